@@ -16,6 +16,8 @@ namespace Fentabex {
 		Week,
 
 		/// <summary>1か月を単位で対象にする。</summary>
-		Month
+		Month,
+		/// <summary>選択範囲を変えない。</summary>
+		Test
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using Common.Util.ColorUtil;
 using Common.Util;
 using System.Xml.Serialization;
 using System.ComponentModel;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 
-using Common.Util.Mail;
-using Common.Util.Io;
 
 using Common;
 using Common.Util;
@@ -11,13 +9,8 @@ using Common.Util;
 using Fentabex.Forms;
 using Fentabex.Schedule;
 using Fentabex.Store;
-using Fentabex.Setting;
-using Fentabex.Crawler;
-using Fentabex.Display;
 
 
-using Mail = Common.Util.Mail.Mail;
-using Fentabex.Softphone;
 
 namespace Fentabex.Alarm
 {

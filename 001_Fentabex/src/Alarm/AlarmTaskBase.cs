@@ -5,7 +5,6 @@ using Fentabex.Schedule;
 using Fentabex.Store;
 using Fentabex.Util;
 using Common.Util;
-using Fentabex.Setting;
 
 namespace Fentabex.Alarm
 {

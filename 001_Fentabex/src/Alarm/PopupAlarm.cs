@@ -8,7 +8,6 @@ using Common.Controls;
 using Common.Util;
 
 using Fentabex.Forms;
-using Fentabex.Service;
 using Fentabex.Properties;
 
 

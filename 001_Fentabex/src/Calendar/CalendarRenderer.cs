@@ -2,7 +2,6 @@ namespace Fentabex.Calendar
 {
     using Common;
     using Common.Util;
-    using Config;
     using Microsoft.Win32;
     using System;
     using System.Drawing;

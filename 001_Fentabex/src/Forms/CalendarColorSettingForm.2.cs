@@ -1,7 +1,5 @@
 using Fentabex.Calendar;
 using Fentabex.Controls;
-using Fentabex.NativeMethods;
-using Fentabex.Plugin;
 using Fentabex.Properties;
 using Fentabex.Util;
 using Common;
@@ -766,14 +764,5 @@ namespace Fentabex.Forms
             this.SetProperty(this.slRadiusCornerBottomRight);
             this.Repaint();
         }
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && this.components != null)
-			{
-				this.components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
 	}
 }

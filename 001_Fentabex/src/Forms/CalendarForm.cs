@@ -806,7 +806,7 @@ namespace Fentabex.Forms {
                     titleBar.Visible = true;
                     break;
                 case TitleBarShowType.OnTime:
-                case TitleBarShowType.DontShow:
+                case TitleBarShowType.Hiden:
                     titleBar.Visible = false;
                     break;
             }

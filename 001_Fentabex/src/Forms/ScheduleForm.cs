@@ -473,7 +473,7 @@ namespace Fentabex.Forms
             }
             this.sv.SetViewRange(start, end);
 
-            if (this.sv.DaysMode == DaysMode.Collapsed)
+            if (this.sv.DaysMode == DaysMode.Short)
             {
                 // The Scroll handler is detached while Maximum and Value are set here, so these
                 // programmatic changes do not reach scrollBarEx_Scroll and move the view.

@@ -3,21 +3,14 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Fentabex.ScheduleItems;
-using Fentabex.GoogleCalendar;
 using Common;
 using Fentabex.Properties;
 using Fentabex.Controls;
 using System.Net.Http;
-using Fentabex.Utils;
 using Ionic.Zip;
-using Common.Forms;
 using Fentabex.Forms;
-using Fentabex.Log;
-using Fentabex.db.Repository;
 using Microsoft.VisualBasic.FileIO;
 using Common.Controls;
-using Fentabex.API;
 
 namespace Fentabex.Forms
 {

@@ -18,7 +18,7 @@ namespace Fentabex.Forms
     using Common.Controls;
     using Common.Util;
     using Common.WebService.Weather;
-    using Common.WebService.YahooTV;
+    using static Common.WebService.YahooTV;
     using Common.WebService;
     using Fentabex.Util;
     using Fentabex.Calendar.Menu;

@@ -1,5 +1,4 @@
 using Fentabex.Alarm;
-using Fentabex.Config;
 using Fentabex.Schedule;
 using Fentabex.Schedule.Iteration;
 using Common;

@@ -6,7 +6,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using Fentabex.Forms;
-using Fentabex.Forms.Setting;
 using Fentabex.Properties;
 using Common;
 using Common.Controls;

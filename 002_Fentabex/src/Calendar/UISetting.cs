@@ -611,7 +611,7 @@ namespace Fentabex.Calendar
             // on the next line is 0.44.
             BackImageRate = new decimal(10, 0, 0, false, (byte)1);
             BackImageTransparency = new decimal(44, 0, 0, false, (byte)2);
-            BackgroundPattern = Fentabex.Calendar.BackgroundPatternSet.None;
+            BackgroundPattern = BackgroundPatternSet.None;
 
             UnderLineMonthNameColor = System.Drawing.Color.Silver;
             UnderLineMonthNameWidth = (decimal)1;

@@ -129,7 +129,7 @@ namespace OutlookSync
                     Log.Debug("Fentabexに予定を登録します。");
                     if (!ai.IsRecurring)
                     {
-                        ItemDBUtil.Add(OutlookSyncUtil.ToOutlookItem(ai).ToItem(), Caller.Outlook);
+                        ItemDBUtil.Add(OutlookSyncUtil.ToOutlookItem(ai).ToItem(), Caller.OutlookSync);
                     }
                     else // 繰り返し予定
                     {
@@ -143,7 +143,7 @@ namespace OutlookSync
                     // Outlookから引き継ぐことができないGoogleIDだけは、登録済みの予定から持ってくる。
                     item.GoogleId = itemList[0].GoogleId;
                     item.ID = itemList[0].ID;
-                    ItemDBUtil.Update(item, Caller.Outlook);
+                    ItemDBUtil.Update(item, Caller.OutlookSync);
                 }
 
                 CalendarForm.ForceRepaintAll();
@@ -180,7 +180,7 @@ namespace OutlookSync
                             continue;
                         }
 
-                        ItemDBUtil.Add(OutlookSyncUtil.ToOutlookItemAsOccurrence(occurrenceItem).ToItem(), Caller.Outlook);
+                        ItemDBUtil.Add(OutlookSyncUtil.ToOutlookItemAsOccurrence(occurrenceItem).ToItem(), Caller.OutlookSync);
                     }
                 }
                 catch
@@ -208,7 +208,7 @@ namespace OutlookSync
                     }
                     else
                     {
-                        ItemDBUtil.Add(OutlookSyncUtil.ToOutlookItemAsOccurrence(e.AppointmentItem).ToItem(), Caller.Outlook);
+                        ItemDBUtil.Add(OutlookSyncUtil.ToOutlookItemAsOccurrence(e.AppointmentItem).ToItem(), Caller.OutlookSync);
                     }
                 }
                 catch
@@ -284,7 +284,7 @@ namespace OutlookSync
                     // Outlookから引き継ぐことができないGoogleIDだけは、登録済みの予定から持ってくる。
                     item.GoogleId = itemList[0].GoogleId;
                     item.ID = itemList[0].ID;
-                    ItemDBUtil.Update(item, Caller.Outlook);
+                    ItemDBUtil.Update(item, Caller.OutlookSync);
                 }
 
                 CalendarForm.ForceRepaintAll();
@@ -338,7 +338,7 @@ namespace OutlookSync
                 foreach (Item item in itemList)
                 {
                     Log.Debug("Fentabexの予定を削除します。ItemId=" + item.ID);
-                    ItemDBUtil.Delete(item, Caller.Outlook);
+                    ItemDBUtil.Delete(item, Caller.OutlookSync);
                 }
             }
             catch (Exception ex)

@@ -113,15 +113,15 @@ namespace OutlookSync
         {
             foreach (var item in insertFentabexItems)
             {
-                Fentabex.Store.ItemDBUtil.Add(item, Fentabex.Store.Caller.Sync);
+                Fentabex.Store.ItemDBUtil.Add(item, Fentabex.Store.Caller.OutlookSync);
             }
             foreach (var item in updateFentabexItems)
             {
-                Fentabex.Store.ItemDBUtil.Update(item, Fentabex.Store.Caller.Sync);
+                Fentabex.Store.ItemDBUtil.Update(item, Fentabex.Store.Caller.OutlookSync);
             }
             foreach (var item in deleteFentabexItems)
             {
-                Fentabex.Store.ItemDBUtil.Delete(item, Fentabex.Store.Caller.Sync);
+                Fentabex.Store.ItemDBUtil.Delete(item, Fentabex.Store.Caller.OutlookSync);
             }
             foreach (var item in insertOutlookItems)
             {
@@ -176,7 +176,7 @@ namespace OutlookSync
                     {
                         //OutlookIdの重複を見つけた場合、削除する。
                         Common.Log.Debug($"同じOutlookIDの予定が登録されているので予定を削除します。件名={item.Title}, OutlookId={item.OutlookId}");
-                        Fentabex.Store.ItemDBUtil.Delete(item, Fentabex.Store.Caller.Sync);
+                        Fentabex.Store.ItemDBUtil.Delete(item, Fentabex.Store.Caller.OutlookSync);
                         continue;
                     }
                     fentabexDic.Add(item.OutlookId, item);
@@ -411,7 +411,7 @@ namespace OutlookSync
             // inserting it again.
             item.OutlookId = newItem.EntryID;
             //新しく生成されたOutlookのIDをFentabex側のデータベースに反映する。
-            Fentabex.Store.ItemDBUtil.Update(item, Fentabex.Store.Caller.Sync);
+            Fentabex.Store.ItemDBUtil.Update(item, Fentabex.Store.Caller.OutlookSync);
         }
 
         private void UpdateOutlookItem(Fentabex.Schedule.Item item)
@@ -607,7 +607,7 @@ namespace OutlookSync
                 case Fentabex.CalendarSelection.Month:
                     viewMode = OlCalendarViewMode.olCalendarViewMonth;
                     break;
-                case Fentabex.CalendarSelection.Any:
+                case Fentabex.CalendarSelection.Manual:
                     viewMode = OlCalendarViewMode.olCalendarViewMultiDay;
                     days2 = days;
                     break;

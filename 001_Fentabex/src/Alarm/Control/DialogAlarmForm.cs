@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Common.Controls;
 using Common.Util;
 
-using Fentabex.Service;
 using Fentabex.Util;
 using Fentabex.Properties;
 using Fentabex.Forms;

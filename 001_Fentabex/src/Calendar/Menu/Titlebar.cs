@@ -3,10 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Fentabex.Forms;
 using Common;
-using Fentabex.Menu;
 using Fentabex.Properties;
 using Common.Util;
-using Fentabex.Display;
 using Common.Controls;
 
 namespace Fentabex.Calendar.Menu
@@ -132,9 +130,9 @@ namespace Fentabex.Calendar.Menu
 					continue;
 				}
 
-				if (command == Command.NONE)
+				if (command == Command.スペーサー)
 				{
-					// A NONE entry is a spacer one third of a button wide, e.g. 6 pixels when
+					// A スペーサー entry is a spacer one third of a button wide, e.g. 6 pixels when
 					// ButtonSize is 20.
 					if (isRemain == true)
 					{
@@ -232,7 +230,7 @@ namespace Fentabex.Calendar.Menu
 				for (int i = atai + 1; i < CalendarMenu.SelectedCommands.Count; i++)
 				{
 					Command command = CalendarMenu.SelectedCommands[i];
-					if (command == Command.NONE)
+					if (command == Command.スペーサー)
 					{
 						width += this.ButtonSize / 3;
 					}

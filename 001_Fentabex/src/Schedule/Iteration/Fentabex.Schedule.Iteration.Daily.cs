@@ -1,4 +1,4 @@
-using Fentabex.Common.Util;
+using Common.Util;
 using System;
 using System.Collections.Generic;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Fentabex.Common.Util;
+using Common.Util;
 
 namespace Fentabex.Schedule.Iteration
 {

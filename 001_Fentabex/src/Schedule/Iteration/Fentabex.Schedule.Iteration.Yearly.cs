@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Fentabex.Common.Util;
+using Common.Util;
 
 namespace Fentabex.Schedule.Iteration
 {

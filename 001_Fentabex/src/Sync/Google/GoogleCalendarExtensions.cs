@@ -251,8 +251,8 @@ namespace Fentabex.Sync.Google {
 		/// </summary>
 		/// <param name="entry">変換するエントリ</param>
 		/// <returns>変換したエントリ</returns>
-		internal static Calendar ToCalendar(this CalendarListEntry entry) {
-			return new Calendar {
+		internal static global::Google.Apis.Calendar.v3.Data.Calendar ToCalendar(this CalendarListEntry entry) {
+			return new global::Google.Apis.Calendar.v3.Data.Calendar {
 				Description = entry.Description,
 				ETag = entry.ETag,
 				Id = entry.Id,

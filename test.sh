@@ -1,0 +1,20 @@
+#!/usr/bin/env bash
+# Builds, then runs the xunit tests under Mono and Xvfb; ends with "N passed, N failed".
+set -euo pipefail
+cd "$(dirname "$0")"
+./build.sh
+cd bin
+# The program keeps its data under the user's application-data folder: the tests get a fresh one.
+export HOME="$(mktemp -d)"
+export MONO_IOMAP=all
+set +e
+xvfb-run -a mono "$(cat xunit-runner.path)" Fentabex.Tests.dll -parallel none -noshadow 2>&1 | tee ../test-output.log
+status=${PIPESTATUS[0]}
+set -e
+line=$(grep -E 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' ../test-output.log | tail -1)
+total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line")
+failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$line")
+errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$line")
+skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$line")
+echo "$((total - failed - skipped)) passed, $((failed + errors)) failed"
+exit $status
