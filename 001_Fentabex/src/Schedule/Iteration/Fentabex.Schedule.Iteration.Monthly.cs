@@ -151,9 +151,9 @@ namespace Fentabex.Schedule.Iteration
         System.Collections.Generic.IEnumerator<DateTime> GetMatchDateSpecificDay()
         {
             int cnt = 0;
-            // Each step adds months to the previous date, so a clamp carries forward: from 31
-            // January the dates go 31 Jan, 28 Feb, 28 Mar.
-            for (DateTime dt = IterationStart; dt <= IterationEnd; dt = dt.AddMonths(Step))
+            // Each date is counted from IterationStart, so a clamp does not carry forward: from 31
+            // January the dates go 31 Jan, 28 Feb, 31 Mar.
+            for (DateTime dt = IterationStart; dt <= IterationEnd; dt = IterationStart.AddMonths(Step * cnt))
             {
                 if (++cnt > IterationBase.IterationMaxCount)
                 {

@@ -104,8 +104,8 @@ namespace Fentabex.Schedule.Iteration
         {
             if (SelectDayType == YearlySelectDayType.SpecificMonthDay)
             {
-                // AddYears clamps 29 February to 28 February in a non-leap year, and later years
-                // step from that clamped date.
+                // AddYears clamps 29 February to 28 February when the final year is not a leap
+                // year.
                 IterationEnd = IterationStart.AddYears(Step * (Count - 1));
             }
             else
@@ -141,9 +141,9 @@ namespace Fentabex.Schedule.Iteration
         System.Collections.Generic.IEnumerator<DateTime> GetMatchDateSpecificMonthDay()
         {
             int cnt = 0;
-            // Dates repeat IterationStart's month and day, so a 29 February start moves to 28
-            // February after the first non-leap year and stays there.
-            for (DateTime dt = IterationStart; dt <= IterationEnd; dt = dt.AddYears(Step))
+            // Dates repeat IterationStart's month and day, counted from IterationStart, so a 29
+            // February start gives 28 February in non-leap years and 29 February in leap years.
+            for (DateTime dt = IterationStart; dt <= IterationEnd; dt = IterationStart.AddYears(Step * cnt))
             {
                 if (++cnt > IterationBase.IterationMaxCount)
                 {
