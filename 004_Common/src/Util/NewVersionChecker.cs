@@ -171,20 +171,17 @@ namespace Common.Util
 
         /// <summary>
         /// Days between two automatic checks for the mode; null when the mode turns automatic
-        /// checks off. Matched by the names of Common.VersionCheckMode's members.
+        /// checks off.
         /// </summary>
         private static int? GetCheckIntervalDays(VersionCheckMode mode)
         {
-            switch (mode.ToString())
+            switch (mode)
             {
-                case "Never":
+                case VersionCheckMode.Never:
                     return null;
-                case "EveryDay":
+                case VersionCheckMode.EveryDay:
                     return 1;
-                case "EveryMonth":
-                    return 30;
                 default:
-                    // EveryWeek, the setting's default.
                     return 7;
             }
         }
