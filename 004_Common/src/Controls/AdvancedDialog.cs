@@ -89,6 +89,9 @@ namespace Common.Controls
                 {
                     form.FormClosed += (s, e) => Finish(form, param, result);
                     form.Show(UsableOwner(owner));
+                    // Some window managers do not focus a new window by themselves; without the
+                    // focus CloseIfDeactive would never fire.
+                    form.Activate();
                 }
             });
             return result;
@@ -96,10 +99,13 @@ namespace Common.Controls
 
         /// <summary>
         /// After the dialog closed: remembers the answer if asked to, then runs the chosen choice.
+        /// A message without choices counts as answered however it was closed; a dialog with
+        /// choices only when one was chosen, since that is the answer to give next time.
         /// </summary>
         private static void Finish(AdvancedDialogForm form, AdvancedDialogParam param, AdvancedDialogResult result)
         {
-            if (form.Answered && form.DontAskAgainBox != null && form.DontAskAgainBox.Checked)
+            bool answered = form.Answered || !param.HasChoices;
+            if (answered && form.DontAskAgainBox != null && form.DontAskAgainBox.Checked)
             {
                 DontAskAgain.Remember(param.Id, form.SelectedIndex);
                 result.DontAskAgainButton = form.DontAskAgainBox;

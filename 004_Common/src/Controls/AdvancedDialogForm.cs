@@ -147,10 +147,10 @@ namespace Common.Controls
             y = Math.Max(y, Pad + IconSize) + Pad - 4;
 
             // Footer: the check box on the left and the OK button on the right.
+            int clientWidth = left + width + Pad;
             var footer = new Panel
             {
-                Dock = DockStyle.Bottom,
-                Height = FooterHeight,
+                Bounds = new Rectangle(0, y, clientWidth, FooterHeight),
                 BackColor = SystemColors.Control,
             };
             bool hasFooter = false;
@@ -172,7 +172,6 @@ namespace Common.Controls
                 {
                     Text = this.param.Type == AdvancedDialogType.NotifyCloseButton ? "閉じる" : "OK",
                     Size = new Size(88, 26),
-                    Anchor = AnchorStyles.Top | AnchorStyles.Right,
                     UseVisualStyleBackColor = true,
                 };
                 ok.Location = new Point(left + width - ok.Width, (FooterHeight - ok.Height) / 2);
@@ -186,7 +185,7 @@ namespace Common.Controls
             {
                 this.Controls.Add(footer);
             }
-            this.ClientSize = new Size(left + width + Pad, y + (hasFooter ? FooterHeight : 0));
+            this.ClientSize = new Size(clientWidth, y + (hasFooter ? FooterHeight : 0));
 
             if (firstButton != null)
             {
