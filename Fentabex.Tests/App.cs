@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Fentabex.Tests
+{
+    /// <summary>
+    /// Starts the program's own initialization once (Program.Initialize, as Program.Main calls it) on
+    /// a fresh data folder; test.sh gives the run a new HOME, so the roaming folder starts empty.
+    /// </summary>
+    public class AppFixture
+    {
+        public AppFixture()
+        {
+            StartupDialogs = Dialogs.Answer(() =>
+                typeof(Program).GetMethod("Initialize", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
+        }
+
+        /// <summary>Texts of the dialogs the first start showed.</summary>
+        public List<string> StartupDialogs { get; private set; }
+    }
+
+    [CollectionDefinition("App")]
+    public class AppCollection : ICollectionFixture<AppFixture>
+    {
+    }
+
+    /// <summary>Answers the modal dialogs that the code under test opens, as a user would.</summary>
+    public static class Dialogs
+    {
+        /// <summary>
+        /// Runs the action; every form that opens meanwhile is answered by clicking the button whose
+        /// text contains <paramref name="button"/> (or closed when there is none). Returns the texts
+        /// each dialog showed.
+        /// </summary>
+        public static List<string> Answer(Action action, string button = null)
+        {
+            var seen = new List<string>();
+            var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            var done = new ManualResetEvent(false);
+            var answered = new HashSet<Form>();
+            var watcher = new Thread(() =>
+            {
+                while (!done.WaitOne(100))
+                {
+                    Form[] forms;
+                    try
+                    {
+                        forms = Application.OpenForms.Cast<Form>().ToArray();
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        continue;
+                    }
+                    foreach (Form form in forms.Where(f => !before.Contains(f) && !answered.Contains(f) && f.Visible && f.IsHandleCreated))
+                    {
+                        answered.Add(form);
+                        Form target = form;
+                        target.BeginInvoke(new Action(() =>
+                        {
+                            lock (seen)
+                            {
+                                seen.Add(string.Join("\n", new[] { target.Text }.Concat(Texts(target))));
+                            }
+                            Button choice = button == null ? null : Controls(target).OfType<Button>()
+                                .FirstOrDefault(b => b.Text.Replace("&", "").Contains(button));
+                            if (choice != null)
+                            {
+                                choice.PerformClick();
+                            }
+                            else
+                            {
+                                target.Close();
+                            }
+                        }));
+                    }
+                }
+            });
+            watcher.IsBackground = true;
+            watcher.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                done.Set();
+                watcher.Join();
+            }
+            lock (seen)
+            {
+                return seen.ToList();
+            }
+        }
+
+        private static IEnumerable<Control> Controls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control child in Controls(c))
+                {
+                    yield return child;
+                }
+            }
+        }
+
+        private static IEnumerable<string> Texts(Control parent)
+        {
+            return Controls(parent).Where(c => !(c is Button) && !string.IsNullOrEmpty(c.Text)).Select(c => c.Text);
+        }
+    }
+}
