@@ -166,7 +166,7 @@ namespace Fentabex.Store
                 connection.Open();
 
                 // sqlite_sequence has rows only for AUTOINCREMENT tables that have already issued
-                // an id, so -1 means no id has been issued yet or the table does not use
+                // an id, so 0 means no id has been issued yet (the first one is 1) or the table does not use
                 // AUTOINCREMENT.
                 command.CommandText = String.Format("select * from sqlite_sequence where name='" + Escape(table) + "';");
 
@@ -178,7 +178,7 @@ namespace Fentabex.Store
                     }
                 }
             }
-            return -1;
+            return 0;
         }
 
         /// <summary>
