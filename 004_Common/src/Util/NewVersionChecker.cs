@@ -94,7 +94,7 @@ namespace Common.Util
                 }
 
                 settings.LastVersionCheck = DateTime.Now;
-                settings.Save();
+                SaveSettings();
 
                 Version current = assembly.GetName().Version;
                 Log.Debug("バージョンチェック 現在:" + current + " 最新:" + newest);
@@ -139,7 +139,7 @@ namespace Common.Util
                 new Choice("(&S)このバージョンをスキップする", o =>
                 {
                     Settings.Default.LastCheckedVersion = newest;
-                    Settings.Default.Save();
+                    SaveSettings();
                 }),
                 new Choice("(&L)後で", null),
             };
@@ -167,6 +167,19 @@ namespace Common.Util
             {
                 Log.Error("更新用の画面を開けません。", ex);
             }
+        }
+
+        /// <summary>
+        /// Saves the settings. Mono's settings provider writes a setting that was never assigned as
+        /// an empty value, so each one is assigned to itself first.
+        /// </summary>
+        private static void SaveSettings()
+        {
+            foreach (System.Configuration.SettingsProperty property in Settings.Default.Properties)
+            {
+                Settings.Default[property.Name] = Settings.Default[property.Name];
+            }
+            Settings.Default.Save();
         }
 
         /// <summary>
