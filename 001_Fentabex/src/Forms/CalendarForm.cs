@@ -163,6 +163,8 @@ namespace Fentabex.Forms {
         /// フォーム表示時の初期化
         /// </summary>
         private void CalendarForm_Shown(object sender, EventArgs e) {
+            // Shown is handled once: Mono raises it again when Visible turns true inside this handler.
+            this.Shown -= this.CalendarForm_Shown;
             // The form stays hidden while its location, title bar and schedule form are set up, so
             // it does not flash at the designer's off-screen position.
             this.Visible = false;
