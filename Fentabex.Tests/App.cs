@@ -10,19 +10,70 @@ using Xunit;
 namespace Fentabex.Tests
 {
     /// <summary>
-    /// Starts the program's own initialization once (Program.Initialize, as Program.Main calls it) on
-    /// a fresh data folder; test.sh gives the run a new HOME, so the roaming folder starts empty.
+    /// Starts the program once, as a user does: Program.Main runs on its own GUI thread (single
+    /// instance mutex, initialization, the hidden main form that opens the calendar) on a fresh data
+    /// folder; test.sh gives the run a new HOME, so the roaming folder starts empty. The first-start
+    /// dialogs are answered with OK.
     /// </summary>
-    public class AppFixture
+    public class AppFixture : IDisposable
     {
+        private Thread gui;
+
         public AppFixture()
         {
             StartupDialogs = Dialogs.Answer(() =>
-                typeof(Program).GetMethod("Initialize", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
+            {
+                gui = new Thread(() => Program.Main());
+                gui.SetApartmentState(ApartmentState.STA);
+                gui.IsBackground = true;
+                gui.Start();
+                DateTime limit = DateTime.Now.AddSeconds(60);
+                while (Forms.MainDummyForm.Instance == null || !Forms.MainDummyForm.Instance.Loaded)
+                {
+                    if (DateTime.Now > limit)
+                    {
+                        throw new TimeoutException("Fentabex did not start.");
+                    }
+                    Thread.Sleep(100);
+                }
+            }, "OK");
         }
 
         /// <summary>Texts of the dialogs the first start showed.</summary>
         public List<string> StartupDialogs { get; private set; }
+
+        public void Dispose()
+        {
+            Ui.Run(() => Forms.MainDummyForm.Instance.Close());
+            gui.Join(10000);
+        }
+    }
+
+    /// <summary>Runs code on the program's GUI thread, where its forms live.</summary>
+    public static class Ui
+    {
+        public static void Run(Action action)
+        {
+            Forms.MainDummyForm.Instance.Invoke(action);
+        }
+
+        public static T Run<T>(Func<T> func)
+        {
+            return (T)Forms.MainDummyForm.Instance.Invoke(func);
+        }
+
+        /// <summary>Calls a non-public method of an object (an event handler a click would call).</summary>
+        public static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Invoke(target, args);
+        }
+
+        /// <summary>Reads a non-public field of an object (a control of a form).</summary>
+        public static T Field<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
     }
 
     [CollectionDefinition("App")]
