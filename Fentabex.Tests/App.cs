@@ -85,7 +85,7 @@ namespace Fentabex.Tests
     public static class Dialogs
     {
         /// <summary>
-        /// Runs the action; every form that opens meanwhile is answered by clicking the button whose
+        /// Runs the action; every modal dialog that opens meanwhile is answered by clicking the button whose
         /// text contains <paramref name="button"/> (or closed when there is none). Returns the texts
         /// each dialog showed.
         /// </summary>
@@ -108,7 +108,7 @@ namespace Fentabex.Tests
                     {
                         continue;
                     }
-                    foreach (Form form in forms.Where(f => !before.Contains(f) && !answered.Contains(f) && f.Visible && f.IsHandleCreated))
+                    foreach (Form form in forms.Where(f => !before.Contains(f) && !answered.Contains(f) && f.Modal && f.Visible && f.IsHandleCreated))
                     {
                         answered.Add(form);
                         Form target = form;
