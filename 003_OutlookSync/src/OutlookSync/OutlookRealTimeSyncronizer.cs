@@ -217,7 +217,8 @@ namespace OutlookSync
             }
 
             // COM オブジェクトを解放する。
-            if (rpat != null)
+            // (only COM objects: a managed stand-in for Outlook makes ReleaseComObject throw)
+            if (rpat != null && System.Runtime.InteropServices.Marshal.IsComObject(rpat))
             {
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(rpat);
             }

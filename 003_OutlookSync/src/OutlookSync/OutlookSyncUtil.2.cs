@@ -136,7 +136,8 @@ namespace OutlookSync
                 finally
                 {
                     // COM Interopオブジェクトの参照カウントをデクリメント
-                    if (recurrencePattern != null)
+                    // (only for COM objects: a managed stand-in for Outlook makes ReleaseComObject throw)
+                    if (recurrencePattern != null && System.Runtime.InteropServices.Marshal.IsComObject(recurrencePattern))
                     {
                         System.Runtime.InteropServices.Marshal.ReleaseComObject(recurrencePattern);
                     }

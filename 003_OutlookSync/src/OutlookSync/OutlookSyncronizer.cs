@@ -138,9 +138,10 @@ namespace OutlookSync
         /// </summary>
         public override void TearDown()
         {
-            Marshal.ReleaseComObject(mapiFolder);
-            Marshal.ReleaseComObject(nameSpace);
-            Marshal.ReleaseComObject(outlook);
+            // Only COM objects are released: a managed stand-in for Outlook makes ReleaseComObject throw.
+            if (Marshal.IsComObject(mapiFolder)) Marshal.ReleaseComObject(mapiFolder);
+            if (Marshal.IsComObject(nameSpace)) Marshal.ReleaseComObject(nameSpace);
+            if (Marshal.IsComObject(outlook)) Marshal.ReleaseComObject(outlook);
         }
 
         private Dictionary<String, Fentabex.Schedule.Item> fentabexDic = new Dictionary<string, Fentabex.Schedule.Item>();
@@ -298,7 +299,7 @@ namespace OutlookSync
 
                 }
             }
-            if (recurrencePattern != null)
+            if (recurrencePattern != null && Marshal.IsComObject(recurrencePattern))
                 Marshal.ReleaseComObject(recurrencePattern);
             return outlookItems;
         }
