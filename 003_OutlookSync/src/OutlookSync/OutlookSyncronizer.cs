@@ -203,12 +203,14 @@ namespace OutlookSync
                 items.IncludeRecurrences = true;
                 var startDay = Range.Start;
                 var endDay = Range.End;
-                // The filter uses a two-digit year, month and day, e.g. 2024-03-05 gives 24/03/05.
+                // The filter uses a four-digit year, month and day, e.g. 2024-03-05 gives 2024/03/05:
+                // a two-digit year is read through the two-digit-year window (1930-2029 by default),
+                // so a range reaching past it matched nothing and the sync deleted the linked items.
                 // Items ending after midnight at the start of Range.End are excluded.
                 string restrict =
-                    string.Format("[Start] >= '{0:D2}/{1:D2}/{2:D2} 0:00 AM' AND [END] <= '{3:D2}/{4:D2}/{5:D2} 0:00 AM'",
-                        startDay.Year % 100, startDay.Month, startDay.Day,
-                        endDay.Year % 100, endDay.Month, endDay.Day);
+                    string.Format("[Start] >= '{0:D4}/{1:D2}/{2:D2} 0:00 AM' AND [END] <= '{3:D4}/{4:D2}/{5:D2} 0:00 AM'",
+                        startDay.Year, startDay.Month, startDay.Day,
+                        endDay.Year, endDay.Month, endDay.Day);
 
                 foreach (AppointmentItem item in items.Restrict(restrict))
                 {
