@@ -2,12 +2,13 @@ using System;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
+using Common.Util;
 
 namespace Fentabex.Forms
 {
     /// <summary>
     /// Shows the product name, version, copyright and description of the program, read from the
-    /// program's assembly.
+    /// program's assembly, and checks for a newer version on request.
     /// </summary>
     public class AboutBox : Form
     {
@@ -15,6 +16,7 @@ namespace Fentabex.Forms
         private Label labelVersion;
         private Label labelCopyright;
         private Label labelDescription;
+        private Button buttonCheckUpdate;
         private Button buttonOK;
 
         /// <summary>
@@ -46,12 +48,23 @@ namespace Fentabex.Forms
             return attribute == null ? string.Empty : value(attribute);
         }
 
+        /// <summary>
+        /// Looks for a newer version at once, as the daily check does, and also says when there
+        /// is none. The box closes first, so the check's dialogs are not hidden behind it.
+        /// </summary>
+        private void ButtonCheckUpdate_Click(object sender, EventArgs e)
+        {
+            Hide();
+            NewVersionChecker.CheckUpdated(typeof(Program).Assembly, true);
+        }
+
         private void InitializeComponent()
         {
             labelProduct = new Label();
             labelVersion = new Label();
             labelCopyright = new Label();
             labelDescription = new Label();
+            buttonCheckUpdate = new Button();
             buttonOK = new Button();
             SuspendLayout();
 
@@ -68,6 +81,11 @@ namespace Fentabex.Forms
             labelDescription.Location = new Point(22, 104);
             labelDescription.Size = new Size(316, 48);
 
+            buttonCheckUpdate.Location = new Point(22, 160);
+            buttonCheckUpdate.Size = new Size(160, 30);
+            buttonCheckUpdate.Text = "最新バージョンを確認";
+            buttonCheckUpdate.Click += ButtonCheckUpdate_Click;
+
             buttonOK.Location = new Point(250, 160);
             buttonOK.Size = new Size(88, 30);
             buttonOK.Text = "OK";
@@ -80,6 +98,7 @@ namespace Fentabex.Forms
             Controls.Add(labelVersion);
             Controls.Add(labelCopyright);
             Controls.Add(labelDescription);
+            Controls.Add(buttonCheckUpdate);
             Controls.Add(buttonOK);
             Font = new Font("メイリオ", 9F);
             FormBorderStyle = FormBorderStyle.FixedDialog;
