@@ -35,7 +35,7 @@ namespace Fentabex.Controls.Popup
         private FlowLayoutPanel flowBody;
 
         /// <summary>
-        /// Creates the window for a date and starts fetching its contents.
+        /// Creates the window for a date; its contents are fetched when it is shown.
         /// </summary>
         /// <param name="date">Date whose events and news are shown.</param>
         public WhatsTodayPopup(DateTime date)
@@ -45,6 +45,15 @@ namespace Fentabex.Controls.Popup
             labelDate.Text = this.date.ToString("yyyy年M月d日(ddd)") + "は何の日？";
             Text = this.date.ToString("M月d日") + " この日何の日";
             PlaceAtCursor();
+        }
+
+        /// <summary>
+        /// Starts fetching once the window exists: the fetched contents are handed to the window,
+        /// and a fetch that ended before would be lost.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
             LoadContents(false);
         }
 
