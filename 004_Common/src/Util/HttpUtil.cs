@@ -23,7 +23,11 @@ namespace Common.Util
         {
             try
             {
-                Process process = Process.Start(url);
+                // Mono's shell execute does not hand a URL over to the desktop's opener, so on
+                // Unix xdg-open is started with it directly.
+                Process process = Environment.OSVersion.Platform == PlatformID.Unix
+                    ? Process.Start(new ProcessStartInfo("xdg-open", "\"" + url + "\"") { UseShellExecute = false })
+                    : Process.Start(url);
                 if (process != null)
                 {
                     process.Dispose();
