@@ -59,8 +59,8 @@ namespace Fentabex.Sync.Google
                         "Googleカレンダーと今すぐ同期する")
                         {
                             MainText = "Googleカレンダーと今すぐ同期しますか？",
-                            SubText = "同期すると、" + SyncManager.UpdateSpanManual.Hours
-                                    + "時間経過するまで再同期できません。",
+                            SubText = "同期すると、" + SyncManager.UpdateSpanManual.Minutes
+                                    + "分経過するまで再同期できません。",
                         };
 
                     p.Choices = new Choice[] {
