@@ -108,7 +108,10 @@ namespace Fentabex.Tests
                     {
                         continue;
                     }
-                    foreach (Form form in forms.Where(f => !before.Contains(f) && !answered.Contains(f) && f.Visible && f.IsHandleCreated))
+                    // The program's own main windows, which open while it starts, are no dialogs:
+                    // closing the calendar would end the program, closing its title bar breaks the menu.
+                    foreach (Form form in forms.Where(f => !before.Contains(f) && !answered.Contains(f) && f.Visible && f.IsHandleCreated
+                        && !(f is Forms.CalendarForm) && !(f is Forms.MainDummyForm) && !(f is Calendar.Menu.Titlebar)))
                     {
                         answered.Add(form);
                         Form target = form;
