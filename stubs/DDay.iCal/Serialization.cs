@@ -65,9 +65,10 @@ namespace DDay.iCal.Serialization.iCalendar
                 }
                 if (ev.End != null)
                 {
-                    // A DATE end is exclusive: an all-day event ending during a day ends on the next one.
+                    // The end of an all-day event is its last day (Fentabex ends one at 0:00 or 23:59
+                    // of it); a DATE end is exclusive, so it is the day after.
                     DateTime end = ev.End.Value;
-                    Line(sb, ev.IsAllDay ? "DTEND;VALUE=DATE:" + FormatDate(end.TimeOfDay == TimeSpan.Zero ? end : end.Date.AddDays(1)) : "DTEND:" + FormatDateTime(end));
+                    Line(sb, ev.IsAllDay ? "DTEND;VALUE=DATE:" + FormatDate(end.Date.AddDays(1)) : "DTEND:" + FormatDateTime(end));
                 }
                 Text(sb, "SUMMARY", ev.Summary);
                 Text(sb, "DESCRIPTION", ev.Description);
@@ -151,6 +152,7 @@ namespace DDay.iCal.Serialization.iCalendar
             var calendars = new iCalendarCollection();
             global::DDay.iCal.iCalendar calendar = null;
             Event ev = null;
+            bool endIsDate = false;
             // Components nested in an event (e.g. VALARM) are skipped with their properties.
             int nested = 0;
             foreach (string line in Unfold(text))
@@ -176,6 +178,7 @@ namespace DDay.iCal.Serialization.iCalendar
                     else if (component == "VEVENT" && calendar != null)
                     {
                         ev = new Event();
+                        endIsDate = false;
                     }
                     continue;
                 }
@@ -187,6 +190,12 @@ namespace DDay.iCal.Serialization.iCalendar
                     }
                     else if (ev != null)
                     {
+                        // A DATE end is exclusive; an all-day event ends at 23:59 of its last day,
+                        // as one made in Fentabex does.
+                        if (ev.IsAllDay && endIsDate && ev.Start != null && ev.End.Value > ev.Start.Value)
+                        {
+                            ev.End.Value = ev.End.Value.AddMinutes(-1);
+                        }
                         calendar.Events.Add(ev);
                         ev = null;
                     }
@@ -224,7 +233,7 @@ namespace DDay.iCal.Serialization.iCalendar
                         ev.IsAllDay = isDate;
                         break;
                     case "DTEND":
-                        ev.End = new iCalDateTime(ParseDate(value, parameters, out isDate));
+                        ev.End = new iCalDateTime(ParseDate(value, parameters, out endIsDate));
                         break;
                 }
             }
