@@ -3,6 +3,7 @@
 using System;
 using System.Configuration;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Fentabex.Forms;
@@ -69,7 +70,7 @@ namespace Fentabex.Util
                     // Settings export copies the whole roaming folder, database included, so the
                     // database is removed afterwards when it was not selected.
                     FileSystem.CopyDirectory(orgSettingFolder, orgScheduleFolder);
-                    string orgSettingPath = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath;
+                    string orgSettingPath = UserConfigPath();
                     string dstSettingPath = Path.Combine(tempFolder, Local);
                     FileSystem.CopyFile(orgSettingPath, dstSettingPath);
 
@@ -145,7 +146,7 @@ namespace Fentabex.Util
                 string orgSettingFile = Path.Combine(tempFolder, Local);
                 if (File.Exists(orgSettingFile))
                 {
-                    string dstSettingFile = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath;
+                    string dstSettingFile = UserConfigPath();
                     FileSystem.CopyFile(orgSettingFile, dstSettingFile, true);
                 }
                 
@@ -179,6 +180,21 @@ namespace Fentabex.Util
             {
                 // 例外は無視
             }
+        }
+
+        /// <summary>
+        /// The user.config file the settings are saved in. Mono's ConfigurationManager names a file
+        /// that its own settings provider does not use, so under Mono the provider's file is taken.
+        /// </summary>
+        private static string UserConfigPath()
+        {
+            Type provider = typeof(SettingsProvider).Assembly.GetType("System.Configuration.CustomizableFileSettingsProvider");
+            PropertyInfo path = provider == null ? null : provider.GetProperty("UserLocalFullPath", BindingFlags.Static | BindingFlags.NonPublic);
+            if (Type.GetType("Mono.Runtime") != null && path != null)
+            {
+                return (string)path.GetValue(null, null);
+            }
+            return ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath;
         }
 
         private static string SelectExoprtFile()
