@@ -35,7 +35,7 @@ namespace Common.Util
         /// </summary>
         public static bool IsRegistStartup(string name)
         {
-            return File.Exists(Path.Combine(StartupFolder, name));
+            return File.Exists(ShortcutPath(name));
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace Common.Util
         /// </summary>
         public static void RegistStartup(string name, string arguments)
         {
-            string path = Path.Combine(StartupFolder, name);
+            string path = ShortcutPath(name);
             string target = Application.ExecutablePath;
             try
             {
@@ -72,7 +72,17 @@ namespace Common.Util
         /// </summary>
         public static void RemoveStartup(string name)
         {
-            FileUtil.Delete(Path.Combine(StartupFolder, name));
+            FileUtil.Delete(ShortcutPath(name));
+        }
+
+        /// <summary>
+        /// The shortcut's file in the Startup folder. Without the Windows shell it is a desktop
+        /// entry, which an autostart folder runs only when its name ends in ".desktop".
+        /// </summary>
+        private static string ShortcutPath(string name)
+        {
+            string path = Path.Combine(StartupFolder, name);
+            return GetShellType() != null ? path : Path.ChangeExtension(path, ".desktop");
         }
 
         /// <summary>
@@ -120,14 +130,15 @@ namespace Common.Util
         }
 
         /// <summary>
-        /// Writes a desktop entry that runs the program (through mono when it runs under Mono).
+        /// Writes a desktop entry that runs the program in its folder (through mono, with the
+        /// backslash paths mapped, when it runs under Mono).
         /// </summary>
         private static void CreateDesktopEntry(string path, string target, string arguments)
         {
             string command = "\"" + target + "\"";
             if (Type.GetType("Mono.Runtime") != null)
             {
-                command = "mono " + command;
+                command = "env MONO_IOMAP=all mono " + command;
             }
             if (!string.IsNullOrEmpty(arguments))
             {
@@ -138,6 +149,7 @@ namespace Common.Util
             sb.Append("Type=Application\n");
             sb.Append("Name=" + Path.GetFileNameWithoutExtension(path) + "\n");
             sb.Append("Exec=" + command + "\n");
+            sb.Append("Path=" + Path.GetDirectoryName(target) + "\n");
             File.WriteAllText(path, sb.ToString(), new UTF8Encoding(false));
         }
     }
