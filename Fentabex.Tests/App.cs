@@ -86,8 +86,8 @@ namespace Fentabex.Tests
     {
         /// <summary>
         /// Runs the action; every modal dialog that opens meanwhile is answered by clicking the button whose
-        /// text contains <paramref name="button"/> (or closed when there is none). Returns the texts
-        /// each dialog showed.
+        /// text contains <paramref name="button"/>, or one of its texts separated by "|" (or closed
+        /// when there is none). Returns the texts each dialog showed.
         /// </summary>
         public static List<string> Answer(Action action, string button = null)
         {
@@ -119,7 +119,7 @@ namespace Fentabex.Tests
                                 seen.Add(string.Join("\n", new[] { target.Text }.Concat(Texts(target))));
                             }
                             Button choice = button == null ? null : Controls(target).OfType<Button>()
-                                .FirstOrDefault(b => b.Text.Replace("&", "").Contains(button));
+                                .FirstOrDefault(b => button.Split('|').Any(t => b.Text.Replace("&", "").Contains(t)));
                             if (choice != null)
                             {
                                 choice.PerformClick();
@@ -163,7 +163,10 @@ namespace Fentabex.Tests
 
         private static IEnumerable<string> Texts(Control parent)
         {
-            return Controls(parent).Where(c => !(c is Button) && !string.IsNullOrEmpty(c.Text)).Select(c => c.Text);
+            // Mono's MessageBox paints its text itself.
+            FieldInfo message = parent.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            return (message == null ? new string[0] : new[] { (string)message.GetValue(parent) })
+                .Concat(Controls(parent).Where(c => !(c is Button) && !string.IsNullOrEmpty(c.Text)).Select(c => c.Text));
         }
     }
 }
