@@ -265,6 +265,7 @@ namespace Fentabex.Tests
             {
                 Ui.Run(() =>
                 {
+                    OpenSettings("その他");
                     Ui.Call(SettingForm.Instance, "ButtonDateManagement_Click", null, EventArgs.Empty);
                     form = Application.OpenForms.OfType<DataManagementForm>().Single();
                 });
