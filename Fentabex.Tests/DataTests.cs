@@ -364,6 +364,13 @@ namespace Fentabex.Tests
                     {
                         tabs.SelectedIndex = i;
                     }
+                    // A control bound to a setting follows the setting: ticking Outlook sync enables
+                    // its group of options.
+                    Control<CheckBox>("cbEnableOutlook").Checked = true;
+                    Assert.True(Control<GroupBox>("groupBox22").Enabled);
+                    Control<CheckBox>("cbEnableOutlook").Checked = false;
+                    Assert.False(Control<GroupBox>("groupBox22").Enabled);
+
                     tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(p => p.Text == "その他");
                     // The preview of the minimised calendar is shown while the window is open.
                     Assert.True(Ui.Field<Form>(form, "minForm").Visible);

@@ -340,7 +340,6 @@ namespace Fentabex.Forms
             // tabs are reloaded here; the calendar, Google and Outlook tab controls keep whatever
             // they showed.
             Settings.Default.Reset();
-            ReadBindings(this);
 
             this.InitializeSchedule();
             this.InitializeAlarm();
@@ -845,8 +844,6 @@ namespace Fentabex.Forms
             // Reload discards every unsaved change, including those the sliders and check boxes
             // wrote straight into the settings.
             Settings.Default.Reload();
-            // Mono's data bindings do not follow a change of the settings, so they are read again.
-            ReadBindings(this);
 
             // These calls reapply settings that took effect immediately when edited, since
             // reloading values alone does not change the live windows.
@@ -854,21 +851,6 @@ namespace Fentabex.Forms
             CalendarForm.Instance.ShowTitleBar(Settings.Default.TitleBarShowType);
             CalendarForm.Instance.UpdateStylesBridge();
             CalendarForm.Instance.MonthView.SetTransparentMode();
-        }
-
-        /// <summary>
-        /// Reads the settings into every data-bound control again.
-        /// </summary>
-        private static void ReadBindings(Control parent)
-        {
-            foreach (Control control in parent.Controls)
-            {
-                foreach (Binding binding in control.DataBindings)
-                {
-                    binding.ReadValue();
-                }
-                ReadBindings(control);
-            }
         }
 
         /// <summary>
