@@ -67,8 +67,10 @@ namespace Fentabex.Controls
             DataGridViewAdvancedBorderStyle borderStyle,
             DataGridViewPaintParts paintParts)
         {
+            // The item is drawn below, so the base paints no content: Mono's base content paint
+            // reads the cell's own Style, which is null here, and throws.
             base.Paint(g, clipBounds, cellBounds, rowIndex, cellState, value,
-                formattedValue, errorText, cellStyle, borderStyle, paintParts);
+                formattedValue, errorText, cellStyle, borderStyle, paintParts & ~DataGridViewPaintParts.ContentForeground);
 
             var item = value as Item;
             if( item==null ){

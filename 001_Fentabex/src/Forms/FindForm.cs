@@ -37,11 +37,12 @@ namespace Fentabex.Forms
             }
 
             cbSortKey.Items.Add(NotCondition);
-            cbSortKey.Items.Add(new Fentabex.Store.SortKey("ID", "登録順"));
+            // Qualified: with the alarm filter the query also selects alarm.id, and a bare ID is ambiguous.
+            cbSortKey.Items.Add(new Fentabex.Store.SortKey("item.id", "登録順"));
             cbSortKey.Items.Add(new Fentabex.Store.SortKey("start", "開始日時"));
             cbSortKey.Items.Add(new Fentabex.Store.SortKey("end", "終了日時"));
             cbSortKey.Items.Add(new Fentabex.Store.SortKey("title", "件名"));
-            cbSortKey.Items.Add(new Fentabex.Store.SortKey("body", "本文"));
+            cbSortKey.Items.Add(new Fentabex.Store.SortKey("memo", "本文"));
             cbSortKey.Items.Add(new Fentabex.Store.SortKey("categoryId", "カテゴリー"));
 
             SetDefaultCondition();
@@ -192,7 +193,8 @@ namespace Fentabex.Forms
                 string day = item.StartDate.ToString("ddd");
                 string duration = GetDuration(item);
                 string category = CategoryMaster.GetCategory(item.CategoryID).Name;
-                Image iteration = item.IterationId != -1 ? Resources.Iteration : null;
+                // Empty rather than null: .NET shows the column's Image (Empty) for null, Mono a red cross.
+                Image iteration = item.IterationId != -1 ? Resources.Iteration : Resources.Empty;
                 Image alarm = item.HasAlarm ? Resources.Bell : null;
                 DataGridViewImageButtonCell button = new DataGridViewImageButtonCell();
 

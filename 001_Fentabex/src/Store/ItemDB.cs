@@ -689,7 +689,8 @@ namespace Fentabex.Store
             if (condition.FindStart != DateTime.MinValue)
             {
                 var v = DBAccess.ToSQLDateTime(condition.FindStart.Date);
-                where += " and @findStart<start";
+                // Inclusive, so an item starting at midnight of the first day (an all-day item) is found.
+                where += " and @findStart<=start";
                 parameters.Add(new System.Data.SQLite.SQLiteParameter("@findStart", v));
             }
             if (condition.FindEnd != DateTime.MinValue)
@@ -734,7 +735,7 @@ namespace Fentabex.Store
             string limit = " limit " + (condition.MaxCount + 1) + " offset " + (condition.MaxCount * page);
 
             // SQLの作成
-            var selectField = "item.id,item.start,item.end,item.allday,item.parentId,item.title,item.memo,item.categoryId,item.color,item.location,item.iteration_id";
+            var selectField = "item.id,item.start,item.end,item.allday,item.parentId,item.title,item.memo,item.categoryId,item.color,item.location,item.iteration_id,item.googleId,item.outlookId,item.lastupdate";
             string sql = null;
             if ((condition.Alarm != null) && (bool)condition.Alarm)
             {
