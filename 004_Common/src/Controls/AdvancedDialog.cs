@@ -60,6 +60,12 @@ namespace Common.Controls
         private static AdvancedDialogResult Show(IWin32Window owner, AdvancedDialogParam param, bool modal)
         {
             var result = new AdvancedDialogResult();
+            if (owner == null && modal)
+            {
+                // A modal dialog belongs to the active window (it cannot close meanwhile), so it
+                // stays in front of it even when that window is TopMost (the item window is).
+                owner = Form.ActiveForm;
+            }
             if (owner == null)
             {
                 owner = MainForm;
