@@ -38,8 +38,8 @@ namespace Fentabex.Forms
         Item copyItem = null;
         CategorySelector cs = null;
         /// <summary>
-        /// Repeat rule as loaded from storage. It is passed with the edited Item so that later
-        /// occurrences can be updated against the old rule.
+        /// Repeat rule of a stored item as the form first showed it. It is passed with the edited
+        /// Item so that a changed rule re-creates the occurrences and an unchanged one updates them.
         /// </summary>
         IterationBase oldIteration = null;
         /// <summary>
@@ -768,6 +768,14 @@ namespace Fentabex.Forms
 
             // 日付ラベルをセットする
             IterationSelectionChange(nudCount, System.EventArgs.Empty);
+
+            // The stored rule lacks what the rebuilt one holds (the monthly and yearly day and week,
+            // the weekdays in the check boxes' order, excluded days before this occurrence), so it
+            // never equalled it and every save deleted the series and re-added it from this day on.
+            if (oldIteration != null)
+            {
+                oldIteration = iteration;
+            }
         }
 
         /// <summary>

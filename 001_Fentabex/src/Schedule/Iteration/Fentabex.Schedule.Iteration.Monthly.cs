@@ -171,9 +171,10 @@ namespace Fentabex.Schedule.Iteration
         System.Collections.Generic.IEnumerator<DateTime> GetMatchDateNthWeekDay()
         {
             int cnt = 0;
-            // dt only picks the year and month; the day comes from NthWDay, so a start late in a
-            // month can still yield an earlier day of that month.
-            for (DateTime dt = IterationStart; dt <= IterationEnd; dt = dt.AddMonths(Step))
+            // dt only picks the year and month, so it runs on the 1st: from the start's own day it
+            // passed an end date between the Nth weekday and that day, losing the last month. The
+            // day comes from NthWDay, and a day after the end is not yielded.
+            for (DateTime dt = new DateTime(IterationStart.Year, IterationStart.Month, 1); dt <= IterationEnd; dt = dt.AddMonths(Step))
             {
                 if (++cnt > IterationBase.IterationMaxCount)
                 {
@@ -187,7 +188,7 @@ namespace Fentabex.Schedule.Iteration
                 }
                 catch { }
 
-                if (ndate != DateTime.MinValue)
+                if (ndate != DateTime.MinValue && ndate <= IterationEnd)
                 {
                     yield return ndate;
                 }

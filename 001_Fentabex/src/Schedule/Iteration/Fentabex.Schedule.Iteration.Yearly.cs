@@ -161,7 +161,9 @@ namespace Fentabex.Schedule.Iteration
         System.Collections.Generic.IEnumerator<DateTime> GetMatchDateMonthNthWeekDay()
         {
             int cnt = 0;
-            for (DateTime dt = IterationStart; dt <= IterationEnd; dt = dt.AddYears(Step))
+            // As in Monthly: dt runs on the 1st of the month, and a day after the end is not
+            // yielded.
+            for (DateTime dt = new DateTime(IterationStart.Year, IterationStart.Month, 1); dt <= IterationEnd; dt = dt.AddYears(Step))
             {
                 if (++cnt > IterationBase.IterationMaxCount)
                 {
@@ -176,7 +178,7 @@ namespace Fentabex.Schedule.Iteration
                     ndate = DateUtil.NthWDay(dt.Year, dt.Month, SpecificWeekNo, SpecificWeek);
                 }
                 catch { }
-                if (ndate != DateTime.MinValue)
+                if (ndate != DateTime.MinValue && ndate <= IterationEnd)
                 {
                     yield return ndate;
                 }
