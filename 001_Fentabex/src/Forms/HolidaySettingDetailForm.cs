@@ -54,6 +54,9 @@ namespace Fentabex.Forms
             this.tbDayName.Text = specialDay.Name;
             this.cbIsHoliday.Checked = specialDay.IsHoliday;
             nuMonth.Value = specialDay.Month;
+            // Without these the boxes keep 1 and 9999, and saving widened the entry to every year.
+            nudStartYear.Value = specialDay.Start;
+            nudEndYear.Value = specialDay.End;
 
             if (specialDay.GetType() == typeof(SpecialDayAsMMDD))
             {

@@ -525,6 +525,10 @@ namespace Fentabex.Util
                 SpecialDay holiday = SpecialDay.CreateSpecialDayAsMMDD("バレンタインデー", 2, 14, false);
                 AddSpecialDay(holiday);
             }
+            {
+                SpecialDay holiday = SpecialDay.CreateSpecialDayAsMMDD("天皇誕生日", 2, 23, true, 2020);
+                AddSpecialDay(holiday);
+            }
 
             //●3月
             {
@@ -642,7 +646,8 @@ namespace Fentabex.Util
 
             //●12月
             {
-                SpecialDay holiday = SpecialDay.CreateSpecialDayAsMMDD("天皇誕生日", 12, 23, true, 1989);
+                // Until 2018; from 2020 the holiday is on February 23 (no Emperor's Birthday in 2019).
+                SpecialDay holiday = SpecialDay.CreateSpecialDayAsMMDD("天皇誕生日", 12, 23, true, 1989, 2018);
                 AddSpecialDay(holiday);
             }
             {
