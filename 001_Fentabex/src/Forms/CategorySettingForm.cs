@@ -171,6 +171,9 @@ namespace Fentabex.Forms
             list.Add(new Category(0, 0, "なし", Color.Empty, null));
 
             TableLayoutControlCollection coll = tableLayoutPanelCategory.Controls;
+            // Counted on per new row: the master learns of them only when saved, so asking it for
+            // each row gave two new rows one ID, and the second was lost.
+            int nextId = CategoryMaster.GetNextCategoryID();
 
             for (int i = 1; i <= 10; i++)
             {
@@ -184,7 +187,7 @@ namespace Fentabex.Forms
                 int id;
                 // A row with no Tag is new and takes a fresh ID. A loaded or swapped row keeps the
                 // ID it carries.
-                if (label.Tag == null) id = CategoryMaster.GetNextCategoryID();
+                if (label.Tag == null) id = nextId++;
                 else id = (label.Tag as Category).ID;
 
                 var colorLabel = coll["colorLabelCategory" + i] as Common.Controls.ColorLabel;
