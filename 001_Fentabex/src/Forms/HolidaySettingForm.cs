@@ -171,6 +171,9 @@ namespace Fentabex.Forms
             this.dgvSpecialDays.Rows.Clear();
             List<SpecialDay> li = new List<SpecialDay>();
             li = SpecialDayMaster.Reset();
+            // Reset also drops the saved days from the master in memory; read them back, so that
+            // only OK puts the defaults in force (after Cancel the calendar lost the user's days).
+            SpecialDayMaster.Load();
             SetSpceialDaysToGridView(li);
         }
 
