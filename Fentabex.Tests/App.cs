@@ -36,7 +36,7 @@ namespace Fentabex.Tests
                     }
                     Thread.Sleep(100);
                 }
-            }, "OK");
+            }, "OK", true); // only the modal first-start dialogs: the calendar shows meanwhile
         }
 
         /// <summary>Texts of the dialogs the first start showed.</summary>
@@ -89,7 +89,7 @@ namespace Fentabex.Tests
         /// text contains <paramref name="button"/> (or closed when there is none). Returns the texts
         /// each dialog showed.
         /// </summary>
-        public static List<string> Answer(Action action, string button = null)
+        public static List<string> Answer(Action action, string button = null, bool modalOnly = false)
         {
             var seen = new List<string>();
             var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
@@ -108,7 +108,7 @@ namespace Fentabex.Tests
                     {
                         continue;
                     }
-                    foreach (Form form in forms.Where(f => !before.Contains(f) && !answered.Contains(f) && f.Visible && f.IsHandleCreated))
+                    foreach (Form form in forms.Where(f => !before.Contains(f) && !answered.Contains(f) && f.Visible && f.IsHandleCreated && (f.Modal || !modalOnly)))
                     {
                         answered.Add(form);
                         Form target = form;
