@@ -195,7 +195,7 @@ namespace Fentabex.Forms
                 string category = CategoryMaster.GetCategory(item.CategoryID).Name;
                 // Empty rather than null: .NET shows the column's Image (Empty) for null, Mono a red cross.
                 Image iteration = item.IterationId != -1 ? Resources.Iteration : Resources.Empty;
-                Image alarm = item.HasAlarm ? Resources.Bell : null;
+                Image alarm = item.HasAlarm ? Resources.Bell : Resources.Empty;
                 DataGridViewImageButtonCell button = new DataGridViewImageButtonCell();
 
                 dgv1.Rows.Add(
