@@ -36,7 +36,7 @@ namespace Fentabex.Tests
                     }
                     Thread.Sleep(100);
                 }
-            }, "OK");
+            }, "OK", true); // only the modal first-start dialogs: the calendar shows meanwhile
         }
 
         /// <summary>Texts of the dialogs the first start showed.</summary>
@@ -81,15 +81,16 @@ namespace Fentabex.Tests
     {
     }
 
-    /// <summary>Answers the modal dialogs that the code under test opens, as a user would.</summary>
+    /// <summary>Answers the dialogs that the code under test opens, as a user would.</summary>
     public static class Dialogs
     {
         /// <summary>
-        /// Runs the action; every modal dialog that opens meanwhile is answered by clicking the button whose
-        /// text contains <paramref name="button"/>, or one of its texts separated by "|" (or closed
-        /// when there is none). Returns the texts each dialog showed.
+        /// Runs the action; every window that opens meanwhile (only the modal ones with
+        /// <paramref name="modalOnly"/>) is answered by clicking the button whose text contains
+        /// <paramref name="button"/>, or one of its texts separated by "|" (or closed when there is
+        /// none). Returns the texts each dialog showed.
         /// </summary>
-        public static List<string> Answer(Action action, string button = null)
+        public static List<string> Answer(Action action, string button = null, bool modalOnly = false)
         {
             var seen = new List<string>();
             var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
@@ -108,7 +109,7 @@ namespace Fentabex.Tests
                     {
                         continue;
                     }
-                    foreach (Form form in forms.Where(f => !before.Contains(f) && !answered.Contains(f) && f.Modal && f.Visible && f.IsHandleCreated))
+                    foreach (Form form in forms.Where(f => !before.Contains(f) && !answered.Contains(f) && f.Visible && f.IsHandleCreated && (f.Modal || !modalOnly)))
                     {
                         answered.Add(form);
                         Form target = form;
