@@ -717,10 +717,12 @@ namespace Common.Controls
                 {
                     outlinePen.Brush = leftLine;
                     g.DrawLine(outlinePen, 0, cornerRadius - outlineSize, 0, Height);
+                    // Setting Color replaces the gradient brush with a solid one for the corner
+                    // arcs. It is set while the brush lives: libgdiplus reads the pen's brush
+                    // there, and a disposed one crashes the process.
+                    outlinePen.Color = color1;
                 }
 
-                // Setting Color replaces the gradient brush with a solid one for the corner arcs.
-                outlinePen.Color = color1;
                 g.DrawArc(outlinePen, this.rectLeftCorner, 180, 90);
                 outlinePen.Color = color2;
                 g.DrawArc(outlinePen, this.rectRightCorner, 270, 90);
