@@ -1052,6 +1052,8 @@ namespace Fentabex.Forms
             Settings.Default.MailFrom = from;
             Settings.Default.MailTo = to;
             Settings.Default.MailUseSSL = useSSL;
+            // The port too, or the test mail goes to the port last applied.
+            Settings.Default.MailPort = (int)this.numericUpDownPort.Value;
 
             AlarmManager.DisplaySample("メール");
 
