@@ -103,6 +103,9 @@ namespace Fentabex.Alarm.Control
                 // バックフォームの作成
                 backForm = new FullScreenForm();
                 // This covers the primary screen's working area, which leaves the taskbar visible.
+                // Manual keeps the location given here: with the default start position the X11
+                // window manager places a window at 0,0 itself (Windows puts a borderless one there).
+                backForm.StartPosition = FormStartPosition.Manual;
                 backForm.Top = SystemInformation.WorkingArea.Top;
                 backForm.Left = SystemInformation.WorkingArea.Left;
                 backForm.Height = SystemInformation.WorkingArea.Height;
