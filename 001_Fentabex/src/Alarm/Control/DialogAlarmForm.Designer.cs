@@ -245,6 +245,8 @@ namespace Fentabex.Alarm.Control
             this.Text = "Fentabex アラーム";
             this.TopMost = true;
             this.Resize += new System.EventHandler(this.ResizeItemWidth);
+            // The handler that applies IsTopDialogAlarm was not attached.
+            this.Load += new System.EventHandler(this.alarmNotifyControl_Load);
             this.contextMenu.ResumeLayout(false);
             this.ResumeLayout(false);
 
