@@ -5,14 +5,11 @@ namespace Common
     /// </summary>
     public enum CapitalMode
     {
-        /// <summary>The name is left as the date format gives it.</summary>
+        /// <summary>The name is left as the date format gives it ("Sun").</summary>
         None,
 
-        /// <summary>Capitalized word ("Sun").</summary>
+        /// <summary>Only the initial letter in upper case, as the date format gives it ("Sun").</summary>
         Capital,
-
-        /// <summary>Only the initial letter in upper case ("Sun").</summary>
-        Inicial,
 
         /// <summary>Every letter in upper case ("SUN").</summary>
         Upper,

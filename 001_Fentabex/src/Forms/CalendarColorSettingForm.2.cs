@@ -228,9 +228,9 @@ namespace Fentabex.Forms
 				string[] directories = System.IO.Directory.GetDirectories(ImageManager.ImageSetDir);
 				for (int i = 0; i < directories.Length; i++)
 				{
-					// Only the ImageSetDir prefix is removed, leaving the folder name. This match
-					// only works if ImageSetDir is written exactly as GetDirectories returns it.
-					string item = directories[i].Replace(ImageManager.ImageSetDir, "");
+					// The folder name alone: under Mono GetDirectories returns the path with other
+					// separators than ImageSetDir has, so removing that prefix left a "/" in front.
+					string item = System.IO.Path.GetFileName(directories[i]);
 					this.backImageSetComboBox.Items.Add(item);
 					if (item == this.UISetting.BackImageSet)
 					{
@@ -441,17 +441,18 @@ namespace Fentabex.Forms
 				this.UISetting.DayNamesLength = 3;
 				this.UISetting.DayNamesFormat = "dddd";
 			}
+			// Stored under the names that InitDayNameSetting and MonthView.GetDayName read.
 			if (this.rbDayNameUpper.Checked)
 			{
-				this.UISetting.DayNameCapitalMode = CapitalMode.Capital;
+				this.UISetting.DayNameCapitalMode = CapitalMode.Upper;
 			}
 			else if (this.rbDayNameCapital.Checked)
 			{
-				this.UISetting.DayNameCapitalMode = CapitalMode.Inicial;
+				this.UISetting.DayNameCapitalMode = CapitalMode.Capital;
 			}
 			else
 			{
-				this.UISetting.DayNameCapitalMode = CapitalMode.None;
+				this.UISetting.DayNameCapitalMode = CapitalMode.Lower;
 			}
 			this.Repaint();
 		}
@@ -696,12 +697,13 @@ namespace Fentabex.Forms
             {
                 this.cbMonthArrow.Items.Clear();
 
-                // Only files ending in "_b.png" are listed, and the directory prefix and that
-                // suffix are removed to give the arrow set name.
+                // Only files ending in "_b.png" are listed, and the file name without that suffix
+                // is the arrow set name (taken with GetFileName, as under Mono GetFiles returns the
+                // path with other separators than MonthArrowDir has).
                 string[] files = System.IO.Directory.GetFiles(ImageManager.MonthArrowDir, "*_b.png");
                 for (int i = 0; i < files.Length; i++)
                 {
-                    string item = files[i].Replace(ImageManager.MonthArrowDir, "").Replace("_b.png", "");
+                    string item = System.IO.Path.GetFileName(files[i]).Replace("_b.png", "");
                     this.cbMonthArrow.Items.Add(item);
                     if (item == this.UISetting.MonthArrow)
                     {
