@@ -169,7 +169,9 @@ namespace Fentabex.Util
                 var filename = ImageSetDir + SetName + @"\" + month + ".png";
                 try
                 {
-                    BackImages[month] = Image.FromFile(filename);
+                    // Read through System.IO like the other images: GDI+ opens the file itself,
+                    // which under Mono does not take this path's backslashes.
+                    BackImages[month] = ImageUtil.FromFile(filename);
                     BackImages[month].Tag = filename;
                 }
                 catch (Exception ex)
