@@ -408,6 +408,22 @@ namespace Fentabex.Calendar.Menu
 			}
 		}
 
+		/// <summary>
+		/// Under Mono the X11 driver gives every top-level window a minimum size of
+		/// SystemInformation.MinimumWindowSize (110x22) in its window-manager hints, so the window
+		/// manager makes the 20-pixel bar 22 high. Setting it back to 20 on each mouse move made the
+		/// window manager correct it again, which Mono takes for a move of the window by the user and
+		/// closes any open context menu; the bar keeps the height the window manager allows.
+		/// </summary>
+		protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+		{
+			if (Type.GetType("Mono.Runtime") != null)
+			{
+				height = Math.Max(height, SystemInformation.MinimumWindowSize.Height);
+			}
+			base.SetBoundsCore(x, y, width, height, specified);
+		}
+
 		protected override void OnSizeChanged(EventArgs e)
 		{
 			this.SetRegion();
