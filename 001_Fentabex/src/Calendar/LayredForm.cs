@@ -126,6 +126,16 @@ namespace Fentabex.Calendar
         }
 
         /// <summary>
+        /// Mono has no layered windows (UpdateLayeredWindow does nothing there and the extended
+        /// styles are ignored), so the overlay would show as an empty window over the calendar and
+        /// take its clicks. Under Mono it stays hidden.
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            base.SetVisibleCore(value && Type.GetType("Mono.Runtime") == null);
+        }
+
+        /// <summary>
         /// Pushes the bitmap to the screen as per-pixel-alpha content, placed at this form's Left
         /// and Top with the form's size.
         /// </summary>
