@@ -492,10 +492,11 @@ namespace Fentabex.Forms {
             // margin 5 in 3 columns gives a width of 588.
             int width = ((newSize.Width + (int)uiSetting.CalendarMargin) * x);
             int height = ((newSize.Height + (int)uiSetting.CalendarMargin) * y);
-            this.Width = width;
+            // Width and height go in one call: under Mono each is a request to the window manager,
+            // and a reply to the first one coming after the second is taken for a resize by the
+            // user, whose end then fits the form to the half-changed size.
+            this.Size = new Size(width, height);
             this.titleBar.Width = width;
-
-            this.Height = height;
 
             Point p = this.Location;
 
