@@ -68,7 +68,9 @@ namespace Fentabex.Calendar.Menu {
     /// </summary>
     public static void PinMinimumMode() {
       // This throws if the pause command is missing from Items.
-      var button = Forms.CalendarForm.Instance.CalendarMenu.GetItem(Command.基本SEP自動最小化一時停止).Button;
+      // The command is also in the context menu; when it has no title-bar button, a button that
+      // nothing shows takes the colour, so the pause still toggles.
+      var button = Forms.CalendarForm.Instance.CalendarMenu.GetItem(Command.基本SEP自動最小化一時停止).Button ?? new GlassButton();
       if(Properties.Settings.Default.MinimizeMouseLeave == false) {
         AdvancedDialog.ShowModal(AdvancedDialogType.Information,
           "自動最小化の一時停止が無効", "このボタンは現在無効です。", "このボタンは以下の設定が有効な場合にのみ機能します。\n「設定」→「最小化」→「マウスがカレンダーの外に移動したら最小化する」");
