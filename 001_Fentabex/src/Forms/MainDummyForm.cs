@@ -56,13 +56,19 @@ namespace Fentabex.Forms
             Instance = this;
         }
 
-        /// <summary>Keeps the form out of the Alt+Tab list.</summary>
+        /// <summary>
+        /// Keeps the form out of the Alt+Tab list. As a popup window it is also one that an X11
+        /// window manager leaves alone under Mono: otherwise the window manager pulled it onto the
+        /// screen and, when the form hid itself before being taken in, still showed it there as a
+        /// small empty box.
+        /// </summary>
         protected override CreateParams CreateParams
         {
             get
             {
                 CreateParams cp = base.CreateParams;
                 cp.ExStyle |= 0x80; // WS_EX_TOOLWINDOW
+                cp.Style |= unchecked((int)0x80000000); // WS_POPUP
                 return cp;
             }
         }
