@@ -50,6 +50,13 @@ namespace Fentabex.Forms
 
 				// WS_EX_TOOLWINDOW
 				cp.ExStyle |= 0x00000080;
+				// Under Mono every window the window manager takes in is at least 110x22, which
+				// made the 40x40 icon a wide bar; as a popup window the window manager leaves it
+				// alone and it keeps its size.
+				if(Type.GetType("Mono.Runtime") != null)
+				{
+					cp.Style |= unchecked((int)0x80000000); // WS_POPUP
+				}
 				return cp;
 			}
 		}
