@@ -138,8 +138,6 @@ namespace Fentabex.Tests
             Type commands = Cal.FentabexType("Fentabex.Calendar.Menu.CalendarMenuCommand");
             bool leave = Settings.Default.MinimizeMouseLeave;
             int interval = Settings.Default.MinimizeMouseLeaveInterval;
-            Settings.Default.MinimizeMouseLeave = true;
-            Settings.Default.MinimizeMouseLeaveInterval = 50;
             Cal.Keep(() =>
             {
                 try
@@ -148,6 +146,9 @@ namespace Fentabex.Tests
                     Assert.Null(Ui.Run(() => calendar.CalendarMenu.GetItem(Command.基本SEP自動最小化一時停止).Button));
                     Cal.Execute(Command.基本SEP自動最小化一時停止);
                     Assert.True((bool)Cal.Get(commands, "DisableMinimizeMouseLeave"));
+                    // Turned on only once paused: the pointer rests outside the calendar.
+                    Settings.Default.MinimizeMouseLeave = true;
+                    Settings.Default.MinimizeMouseLeaveInterval = 50;
 
                     Ui.Run(() => calendar.MinimizeOrSetOpacity());
                     Thread.Sleep(400);
