@@ -60,8 +60,10 @@ namespace Fentabex.Schedule.Render
         }
 
         /// <summary>
-        /// Height of an item bar in the short view and in the all-day row: the font height plus
-        /// ItemHeightMargin above and below.
+        /// Height of a 30-minute item, which is one row of the time scale
+        /// (ScheduleUISetting.TimeScaleUnitHeight, "30分の予定の高さ"). The view and the scheduler's
+        /// scroll bar divide the day body by it to count the rows shown, for example 20 rows in a
+        /// 450 px body with 22 px rows, so it must equal TimeScaleUnitHeight.
         /// </summary>
         public int StandardItemHeight { get; set; }
 
@@ -69,6 +71,12 @@ namespace Fentabex.Schedule.Render
         /// Height of one time unit row in the expanded view (ScheduleUISetting.TimeScaleUnitHeight).
         /// </summary>
         public int TimeScaleUnitHeight { get; set; }
+
+        /// <summary>
+        /// Height of an item bar in the short view and in the all-day row: the font height plus
+        /// ItemHeightMargin above and below.
+        /// </summary>
+        protected int ItemBarHeight { get; private set; }
 
         /// <summary>
         /// How far an item's shadow reaches beyond the item.
@@ -331,7 +339,7 @@ namespace Fentabex.Schedule.Render
         private void LayoutShortItems(List<ItemEntry> entries)
         {
             var days = View.Days;
-            var step = StandardItemHeight + ItemSpacing;
+            var step = ItemBarHeight + ItemSpacing;
 
             for (var first = 0; first < days.Length; first += 7)
             {
@@ -362,7 +370,7 @@ namespace Fentabex.Schedule.Render
                     {
                         var left = startBody.Left + ItemPadding;
                         var bounds = new Rectangle(left, startBody.Top + slot * step,
-                            endBody.Right - ItemPadding - left, StandardItemHeight);
+                            endBody.Right - ItemPadding - left, ItemBarHeight);
                         entry.Parts.Add(new Item.LayoutPart(bounds, entry.FirstDate >= weekStart, entry.LastDate <= weekEnd));
                     }
                     else
@@ -386,7 +394,7 @@ namespace Fentabex.Schedule.Render
             var days = view.Days;
             var viewFirst = days[0].Date.Date;
             var viewLast = days[days.Length - 1].Date.Date;
-            var step = StandardItemHeight + ItemSpacing;
+            var step = ItemBarHeight + ItemSpacing;
 
             var list = entries.FindAll(x => x.OnDayTop && x.FirstDate <= viewLast && x.LastDate >= viewFirst);
             list.Sort(CompareBars);
@@ -422,7 +430,7 @@ namespace Fentabex.Schedule.Render
                 {
                     var left = start.Left + ItemPadding;
                     var bounds = new Rectangle(left, start.Top + ItemPadding + entry.Slot * step,
-                        end.Right - ItemPadding - left, StandardItemHeight);
+                        end.Right - ItemPadding - left, ItemBarHeight);
                     entry.Parts.Add(new Item.LayoutPart(bounds, entry.FirstDate >= viewFirst, entry.LastDate <= viewLast));
                 }
                 else
@@ -1520,11 +1528,12 @@ namespace Fentabex.Schedule.Render
         {
             var s = scheduleUISetting;
             var fontHeight = Font.Height;
-            StandardItemHeight = fontHeight + 2 * s.ItemHeightMargin + 2;
+            ItemBarHeight = fontHeight + 2 * s.ItemHeightMargin + 2;
             TimeScaleUnitHeight = Math.Max(1, (int)s.TimeScaleUnitHeight);
+            StandardItemHeight = TimeScaleUnitHeight;
             ItemShadowPadding = s.ItemShadowPadding;
             DayHeaderHeight = fontHeight + 2 * s.DayHeaderHeightMargin;
-            DayTopMinHeight = StandardItemHeight + 2 * ItemPadding + 1;
+            DayTopMinHeight = ItemBarHeight + 2 * ItemPadding + 1;
             TimeScaleWidth = TextRenderer.MeasureText("00:00", Font).Width + 8;
             WeekHeaderWidth = TextRenderer.MeasureText("00/00", Font).Width + 6;
         }
