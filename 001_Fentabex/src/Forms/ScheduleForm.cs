@@ -877,11 +877,8 @@ namespace Fentabex.Forms
 
         private void tsmiDeleteItem_Click(object sender, EventArgs e)
         {
-            // Each item is deleted from the database first, and only then removed from the view.
-            foreach (Item item in this.sv.Items.SelectedItems)
-            {
-                ItemDBUtil.Delete(item, Caller.Chornus);
-            }
+            // DeleteSelectedItems deletes through schedule_ItemDeleting, which asks how to delete a
+            // repeated item; deleting here first as well removed the item even when that was cancelled.
             this.sv.DeleteSelectedItems();
         }
 
