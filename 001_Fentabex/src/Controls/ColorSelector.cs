@@ -147,6 +147,11 @@ namespace Fentabex.Controls
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
                 selectedColor = dialog.Color;
+                // Handed on as a palette colour is; the scheduler applies the colour only here.
+                if (ColorSelected != null)
+                {
+                    ColorSelected(null, null);
+                }
                 DialogResult = DialogResult.OK;
                 Close();
             }
