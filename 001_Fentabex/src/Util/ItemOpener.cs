@@ -24,10 +24,10 @@ namespace Fentabex.Util
 
         /// <summary>
         /// Matches http or https, then one or more dot-terminated host labels and a final label,
-        /// then an optional path. The path allows spaces, so a match can run past a space in the
-        /// memo.
+        /// then an optional path. The path stops at a space: with the space among its characters a
+        /// match ran on into the memo's next words (\w takes Japanese letters too).
         /// </summary>
-        private static readonly Regex reg = new Regex("http(s)?://([\\w-]+\\.)+[\\w-]+(/[\\w- .~/?%&=]*)?");
+        private static readonly Regex reg = new Regex("http(s)?://([\\w-]+\\.)+[\\w-]+(/[\\w-.~/?%&=]*)?");
 
         #endregion
 
