@@ -1,0 +1,294 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Fentabex.Forms;
+using Fentabex.Schedule;
+using Fentabex.Store;
+
+namespace Fentabex.Tests
+{
+    /// <summary>
+    /// What the schedule tests do as a user of the scheduler: open it on a range, point at its
+    /// time units and items, press the mouse and keys on the view, answer the windows it opens,
+    /// and read the month calendar's item counts.
+    /// </summary>
+    internal static class ScheduleUi
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        public static ScheduleForm Window
+        {
+            get { return ScheduleForm.Instance; }
+        }
+
+        public static ScheduleView Grid
+        {
+            get { return ScheduleView.Instance; }
+        }
+
+        /// <summary>
+        /// Selects the days on the month calendar (which turns to their month) and opens the
+        /// scheduler with the calendar's command, in a window placed on the screen at a known size.
+        /// </summary>
+        public static void Open(DateTime start, DateTime end)
+        {
+            Ui.Run(() =>
+            {
+                var calendar = CalendarForm.Instance;
+                calendar.MonthView.ViewStart = start;
+                calendar.ForceRepaint();
+                Ui.Call(calendar.MonthView, "SelectRange", start.Date, end.Date);
+                calendar.ShowSchedule();
+                Window.Location = new Point(10, 10);
+                Window.Size = new Size(820, 700);
+                Window.SetViewRange(start.Date, end.Date);
+            });
+        }
+
+        /// <summary>
+        /// Hides the scheduler and turns the month calendar back to the current month.
+        /// </summary>
+        public static void Close()
+        {
+            Ui.Run(() =>
+            {
+                if (Window != null && Window.Visible)
+                {
+                    Window.Close();
+                }
+                CalendarForm.Instance.MonthView.ViewStart = DateTime.Today;
+                CalendarForm.Instance.ForceRepaint();
+            });
+        }
+
+        public static Item Add(string title, DateTime start, int minutes)
+        {
+            var item = new Item { Title = title, StartDate = start, EndDate = start.AddMinutes(minutes), CategoryID = 0 };
+            ItemDBUtil.Add(item, Caller.Chornus);
+            return item;
+        }
+
+        /// <summary>The stored items with the title, in order of start.</summary>
+        public static List<Item> Stored(string title, DateTime from, DateTime to)
+        {
+            return ItemDBUtil.Load(from, to).Where(i => i.Title == title).OrderBy(i => i.StartDate).ToList();
+        }
+
+        /// <summary>The item of the view that stands for the stored item with this id.</summary>
+        public static Item Shown(long id)
+        {
+            return Ui.Run(() =>
+            {
+                foreach (Item item in Grid.Items)
+                {
+                    if (item.ID == id)
+                    {
+                        return item;
+                    }
+                }
+                return null;
+            });
+        }
+
+        /// <summary>Scrolls the view so that the time of day is the first row shown.</summary>
+        public static void ScrollTo(int hour)
+        {
+            Ui.Run(() => { Grid.TimeUnitsOffset = -hour * 2; });
+        }
+
+        /// <summary>The centre of the time unit of the day at the time.</summary>
+        public static Point UnitCentre(DateTime time)
+        {
+            return Ui.Run(() => Centre(Grid.GetTimeUnit(time).Bounds));
+        }
+
+        public static Point Centre(Rectangle r)
+        {
+            return new Point(r.Left + r.Width / 2, r.Top + r.Height / 2);
+        }
+
+        /// <summary>Presses the left button at p, with the pointer put there too.</summary>
+        public static void Down(Point p, MouseButtons button = MouseButtons.Left)
+        {
+            Ui.Run(() =>
+            {
+                Cursor.Position = Grid.PointToScreen(p);
+                Ui.Call(Grid, "OnMouseDown", new MouseEventArgs(button, 1, p.X, p.Y, 0));
+            });
+        }
+
+        public static void Move(Point p, MouseButtons button = MouseButtons.Left)
+        {
+            Ui.Run(() => Ui.Call(Grid, "OnMouseMove", new MouseEventArgs(button, 0, p.X, p.Y, 0)));
+        }
+
+        public static void Up(Point p, MouseButtons button = MouseButtons.Left)
+        {
+            Ui.Run(() => Ui.Call(Grid, "OnMouseUp", new MouseEventArgs(button, 1, p.X, p.Y, 0)));
+        }
+
+        /// <summary>A click on the view: the item or cell under p becomes the selection.</summary>
+        public static void Click(Point p)
+        {
+            Down(p);
+            Up(p);
+        }
+
+        public static void Key(Keys key)
+        {
+            Ui.Run(() => Ui.Call(Grid, "OnKeyDown", new KeyEventArgs(key)));
+        }
+
+        /// <summary>
+        /// Runs the action with the Ctrl key held down. Mono's X11 keyboard keeps the state of the
+        /// modifier keys in a table that Control.ModifierKeys reads; the key is marked pressed there.
+        /// </summary>
+        public static void WithCtrl(Action action)
+        {
+            Type x11 = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+            object keyboard = x11.GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
+            var table = (byte[])keyboard.GetType().GetField("key_state_table", Any).GetValue(keyboard);
+            const int VkControl = 0x11;
+            table[VkControl] = 0x80;
+            try
+            {
+                action();
+            }
+            finally
+            {
+                table[VkControl] = 0;
+            }
+        }
+
+        /// <summary>
+        /// Runs the action; the first form of type T that opens meanwhile is handed to respond on
+        /// its own thread (the user filling it in and closing it).
+        /// </summary>
+        public static void Respond<T>(Action action, Action<T> respond) where T : Form
+        {
+            var before = new HashSet<Form>(OpenForms());
+            var done = new ManualResetEvent(false);
+            var watcher = new Thread(() =>
+            {
+                while (!done.WaitOne(100))
+                {
+                    T form = OpenForms().OfType<T>().FirstOrDefault(f => !before.Contains(f) && f.Visible && f.IsHandleCreated);
+                    if (form != null)
+                    {
+                        form.BeginInvoke(new Action(() => respond(form)));
+                        return;
+                    }
+                }
+            });
+            watcher.IsBackground = true;
+            watcher.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                done.Set();
+                watcher.Join();
+            }
+        }
+
+        /// <summary>Waits until a form of type T is shown and returns it.</summary>
+        public static T WaitFor<T>() where T : Form
+        {
+            DateTime limit = DateTime.Now.AddSeconds(20);
+            while (DateTime.Now < limit)
+            {
+                T form = OpenForms().OfType<T>().FirstOrDefault(f => f.Visible && f.IsHandleCreated);
+                if (form != null)
+                {
+                    return form;
+                }
+                Thread.Sleep(50);
+            }
+            throw new TimeoutException(typeof(T).Name + " did not open.");
+        }
+
+        /// <summary>Waits until no form of type T is shown.</summary>
+        public static void WaitClosed<T>() where T : Form
+        {
+            DateTime limit = DateTime.Now.AddSeconds(20);
+            while (OpenForms().OfType<T>().Any(f => f.Visible))
+            {
+                if (DateTime.Now > limit)
+                {
+                    throw new TimeoutException(typeof(T).Name + " did not close.");
+                }
+                Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>
+        /// Picks the cell of the time selector that starts at the time, as a click on it does.
+        /// </summary>
+        public static void PickTime(Controls.TimeSelector selector, DateTime time)
+        {
+            Ui.Run(() =>
+            {
+                var panels = (Array)typeof(Controls.TimeSelector).GetField("panels", Any).GetValue(selector);
+                foreach (object panel in panels)
+                {
+                    if ((DateTime)panel.GetType().GetProperty("Start").GetValue(panel) == time)
+                    {
+                        int x = (int)panel.GetType().GetProperty("Left").GetValue(panel) + 2;
+                        int y = (int)panel.GetType().GetProperty("Top").GetValue(panel) + 2;
+                        var e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+                        var types = new[] { typeof(object), typeof(MouseEventArgs) };
+                        typeof(Controls.TimeSelector).GetMethod("OnMouseDown", Any, null, types, null).Invoke(selector, new object[] { selector, e });
+                        typeof(Controls.TimeSelector).GetMethod("OnMouseUp", Any, null, types, null).Invoke(selector, new object[] { selector, e });
+                        return;
+                    }
+                }
+                throw new ArgumentException("The time selector shows no cell at " + time);
+            });
+        }
+
+        /// <summary>
+        /// The number of items the month calendar counts on the date (its month must be shown).
+        /// </summary>
+        public static int CountOnCalendar(DateTime date)
+        {
+            return Ui.Run(() =>
+            {
+                var monthView = CalendarForm.Instance.MonthView;
+                var months = (Array)monthView.GetType().GetProperty("Months", Any).GetValue(monthView);
+                foreach (object month in months)
+                {
+                    var first = (DateTime)month.GetType().GetProperty("FirstDay", Any).GetValue(month);
+                    if (first.Year == date.Year && first.Month == date.Month)
+                    {
+                        int index = date.Day + (int)month.GetType().GetProperty("FirstDayIndex", Any).GetValue(month);
+                        var days = (Array)month.GetType().GetProperty("Days", Any).GetValue(month);
+                        return (int)month.GetType().GetMethod("CountItem", Any).Invoke(month, new[] { days.GetValue(index) });
+                    }
+                }
+                throw new ArgumentException("The calendar does not show " + date.ToString("yyyy-MM"));
+            });
+        }
+
+        private static List<Form> OpenForms()
+        {
+            while (true)
+            {
+                try
+                {
+                    return Application.OpenForms.Cast<Form>().ToList();
+                }
+                catch (InvalidOperationException)
+                {
+                    // The collection changed while it was read; read it again.
+                }
+            }
+        }
+    }
+}
