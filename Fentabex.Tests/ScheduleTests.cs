@@ -155,7 +155,7 @@ namespace Fentabex.Tests
         }
 
         [Fact]
-        public void InsertOnATimeCreatesAnItemTitledInPlaceAndDropsAnUntitledOne()
+        public void DoubleClickOnATimeCreatesAnItemTitledInPlaceAndDropsAnUntitledOne()
         {
             var day = new DateTime(2045, 5, 15);
             bool simple = Settings.Default.SimpleEditMode;
@@ -166,7 +166,7 @@ namespace Fentabex.Tests
                 ScrollTo(9);
                 Func<string, string> type = title => Ui.Run(() =>
                 {
-                    Ui.Call(Grid, "OnKeyDown", new KeyEventArgs(Keys.Insert));
+                    Ui.Call(Grid, "OnDoubleClick", EventArgs.Empty);
                     var box = (TextBox)typeof(ScheduleView).GetProperty("TextBox", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Grid);
                     string text = box.Text;
                     box.Text = title;
@@ -217,14 +217,17 @@ namespace Fentabex.Tests
             Assert.Equal(0, CountOnCalendar(day));
             Assert.Equal(1, CountOnCalendar(day.AddDays(1)));
 
-            // Its lower edge dragged down an hour makes it end an hour later, without asking.
+            // Its lower edge dragged down an hour makes it end an hour later, without asking; the
+            // end follows the row a little below the pointer.
             Rectangle bounds = Ui.Run(() => Shown(item.ID).Bounds);
             var edge = new Point(bounds.Left + 20, bounds.Bottom - 2);
-            Rectangle target = Ui.Run(() => Grid.GetTimeUnit(day.AddDays(1).AddHours(13.5)).Bounds);
+            Rectangle target = Ui.Run(() => Grid.GetTimeUnit(day.AddDays(1).AddHours(14)).Bounds);
+            var drop = new Point(edge.X, target.Top - 4);
             Down(edge);
-            Move(new Point(edge.X, target.Top + 2));
-            Up(new Point(edge.X, target.Top + 2));
+            Move(drop);
+            Up(drop);
             Assert.Equal(day.AddDays(1).AddHours(14), ItemDBUtil.Load(item.ID).EndDate);
+            Assert.Equal(day.AddDays(1).AddHours(12), ItemDBUtil.Load(item.ID).StartDate);
             ItemDBUtil.Delete(moved, Caller.Chornus);
         }
 
@@ -273,7 +276,7 @@ namespace Fentabex.Tests
 
             // Dragging an item out of the view opens the time selector instead.
             Down(Centre(Shown(dragged.ID).Bounds));
-            Ui.Run(() => { Cursor.Position = new Point(1270, 1010); });
+            PointAt(new Point(1270, 790));
             PickTime(WaitFor<TimeSelector>(), day.AddDays(1).AddHours(9));
             WaitClosed<TimeSelector>();
             changed = ItemDBUtil.Load(dragged.ID);
@@ -440,20 +443,31 @@ namespace Fentabex.Tests
                 Assert.True(Ui.Field<ToolStripMenuItem>(Window, "tsmiOpenURL").Enabled);
             });
 
-            // The one page left goes straight to the browser. Mono hands it to the desktop's opener,
-            // which these machines lack, so HttpUtil.Browse logs the URL it was given.
-            string log = Path.Combine(Program.RoamingFolder, "log", DateTime.Now.ToString("yyyyMMdd") + ".log");
-            long before = File.Exists(log) ? new FileInfo(log).Length : 0;
-            Ui.Run(() => Ui.Call(Window, "tsmiOpenURL_Click", null, EventArgs.Empty));
-            string written;
-            using (var stream = new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-            using (var reader = new StreamReader(stream))
+            // The one page left goes straight to the browser, which HttpUtil.Browse starts as
+            // xdg-open: a stand-in opener first on the PATH writes down what it was given.
+            string folder = Path.Combine(Path.GetTempPath(), "p2-opener-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string opened = Path.Combine(folder, "opened.txt");
+            string opener = Path.Combine(folder, "xdg-open");
+            File.WriteAllText(opener, "#!/bin/sh\necho \"$@\" >> '" + opened + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + opener).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+            try
             {
-                stream.Seek(before, SeekOrigin.Begin);
-                written = reader.ReadToEnd();
+                Ui.Run(() => Ui.Call(Window, "tsmiOpenURL_Click", null, EventArgs.Empty));
+                DateTime limit = DateTime.Now.AddSeconds(20);
+                while (!File.Exists(opened) && DateTime.Now < limit)
+                {
+                    System.Threading.Thread.Sleep(50);
+                }
+                Assert.Equal(new[] { "https://example.org/p2/agenda?day=2" }, File.ReadAllLines(opened));
             }
-            Assert.Contains("URL=https://example.org/p2/agenda?day=2" + Environment.NewLine, written);
-            Assert.DoesNotContain("style.css", written);
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(folder, true);
+            }
             ItemDBUtil.Delete(item, Caller.Chornus);
         }
 

@@ -112,24 +112,57 @@ namespace Fentabex.Tests
             return new Point(r.Left + r.Width / 2, r.Top + r.Height / 2);
         }
 
-        /// <summary>Presses the left button at p, with the pointer put there too.</summary>
+        /// <summary>
+        /// Presses the button at p, with the pointer put there first: while an item is dragged
+        /// the view watches the pointer and ends the drag when it leaves.
+        /// </summary>
         public static void Down(Point p, MouseButtons button = MouseButtons.Left)
         {
+            Point screen = Ui.Run(() => Grid.PointToScreen(p));
+            PointAt(screen);
             Ui.Run(() =>
             {
-                Cursor.Position = Grid.PointToScreen(p);
+                MarkCtrl();
                 Ui.Call(Grid, "OnMouseDown", new MouseEventArgs(button, 1, p.X, p.Y, 0));
             });
         }
 
+        /// <summary>Puts the pointer on the screen point and waits until it is there.</summary>
+        public static void PointAt(Point screen)
+        {
+            DateTime limit = DateTime.Now.AddSeconds(10);
+            while (Ui.Run(() => { Cursor.Position = screen; return Cursor.Position; }) != screen)
+            {
+                if (DateTime.Now > limit)
+                {
+                    throw new TimeoutException("The pointer did not move to " + screen);
+                }
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// Moves the pointer to p with the button held. The pointer itself goes there first: Mono
+        /// passes the moves of the real pointer on to the view too.
+        /// </summary>
         public static void Move(Point p, MouseButtons button = MouseButtons.Left)
         {
-            Ui.Run(() => Ui.Call(Grid, "OnMouseMove", new MouseEventArgs(button, 0, p.X, p.Y, 0)));
+            PointAt(Ui.Run(() => Grid.PointToScreen(p)));
+            Ui.Run(() =>
+            {
+                MarkCtrl();
+                Ui.Call(Grid, "OnMouseMove", new MouseEventArgs(button, 0, p.X, p.Y, 0));
+            });
         }
 
         public static void Up(Point p, MouseButtons button = MouseButtons.Left)
         {
-            Ui.Run(() => Ui.Call(Grid, "OnMouseUp", new MouseEventArgs(button, 1, p.X, p.Y, 0)));
+            PointAt(Ui.Run(() => Grid.PointToScreen(p)));
+            Ui.Run(() =>
+            {
+                MarkCtrl();
+                Ui.Call(Grid, "OnMouseUp", new MouseEventArgs(button, 1, p.X, p.Y, 0));
+            });
         }
 
         /// <summary>A click on the view: the item or cell under p becomes the selection.</summary>
@@ -141,28 +174,44 @@ namespace Fentabex.Tests
 
         public static void Key(Keys key)
         {
-            Ui.Run(() => Ui.Call(Grid, "OnKeyDown", new KeyEventArgs(key)));
+            Ui.Run(() =>
+            {
+                MarkCtrl();
+                Ui.Call(Grid, "OnKeyDown", new KeyEventArgs(key));
+            });
         }
 
+        private static bool ctrlHeld;
+
         /// <summary>
-        /// Runs the action with the Ctrl key held down. Mono's X11 keyboard keeps the state of the
-        /// modifier keys in a table that Control.ModifierKeys reads; the key is marked pressed there.
+        /// Runs the action with the Ctrl key held down for the presses and moves it makes.
         /// </summary>
         public static void WithCtrl(Action action)
         {
-            Type x11 = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");
-            object keyboard = x11.GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
-            var table = (byte[])keyboard.GetType().GetField("key_state_table", Any).GetValue(keyboard);
-            const int VkControl = 0x11;
-            table[VkControl] = 0x80;
+            ctrlHeld = true;
             try
             {
                 action();
             }
             finally
             {
-                table[VkControl] = 0;
+                ctrlHeld = false;
+                Ui.Run(() => MarkCtrl());
             }
+        }
+
+        /// <summary>
+        /// Marks the Ctrl key pressed or released in the table of key states that Mono's X11
+        /// keyboard keeps and Control.ModifierKeys reads. Mono clears the table whenever the
+        /// focus moves, so it is marked again before each press, move and key.
+        /// </summary>
+        private static void MarkCtrl()
+        {
+            Type x11 = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+            object keyboard = x11.GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
+            var table = (byte[])keyboard.GetType().GetField("key_state_table", Any).GetValue(keyboard);
+            const int VkControl = 0x11;
+            table[VkControl] = (byte)(ctrlHeld ? 0x80 : 0);
         }
 
         /// <summary>
