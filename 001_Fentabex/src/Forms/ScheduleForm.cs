@@ -225,9 +225,9 @@ namespace Fentabex.Forms
                         CalendarForm.Instance.CreateNewItem();
                     }
                     break;
-                case Keys.Insert:
-                    CalendarForm.Instance.CreateNewItem();
-                    break;
+                // Insert is the view's own key (ScheduleView.OnKeyDown creates the item on the
+                // selected times, as tsbCreateItem does); opening the calendar's item window here
+                // as well gave two windows one after the other.
                 case Keys.D:
                     this.tslDispMovePanel_Click(null, null);
                     break;
