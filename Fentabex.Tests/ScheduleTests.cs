@@ -131,7 +131,7 @@ namespace Fentabex.Tests
         }
 
         [Fact]
-        public void DraggingOverTimesCreatesAnItemThroughTheItemWindow()
+        public void DraggingOverTimesOrInsertCreatesAnItemThroughTheItemWindow()
         {
             var day = new DateTime(2045, 5, 8);
             Open(day, day);
@@ -151,7 +151,20 @@ namespace Fentabex.Tests
             Assert.Equal(day.AddHours(11.5), stored.EndDate);
             Assert.Equal(1, CountOnCalendar(day));
             Assert.NotNull(Shown(stored.ID));
+
+            // Insert opens one item window, for the selected time.
+            Click(UnitCentre(day.AddHours(14)));
+            int windows = Respond<ItemDetailForm>(() => Key(Keys.Insert), form =>
+            {
+                Ui.Field<TextBox>(form, "tbTitle").Text = "p2 inserted";
+                Ui.Field<Button>(form, "buttonOK").PerformClick();
+            });
+            Assert.Equal(1, windows);
+            Item inserted = Stored("p2 inserted", day, day.AddDays(1)).Single();
+            Assert.Equal(day.AddHours(14), inserted.StartDate);
+            Assert.Equal(2, CountOnCalendar(day));
             ItemDBUtil.Delete(stored, Caller.Chornus);
+            ItemDBUtil.Delete(inserted, Caller.Chornus);
         }
 
         [Fact]

@@ -215,22 +215,24 @@ namespace Fentabex.Tests
         }
 
         /// <summary>
-        /// Runs the action; the first form of type T that opens meanwhile is handed to respond on
-        /// its own thread (the user filling it in and closing it).
+        /// Runs the action; each form of type T that opens meanwhile is handed to respond on its
+        /// own thread (the user filling it in and closing it). Returns how many opened.
         /// </summary>
-        public static void Respond<T>(Action action, Action<T> respond) where T : Form
+        public static int Respond<T>(Action action, Action<T> respond) where T : Form
         {
-            var before = new HashSet<Form>(OpenForms());
+            var handled = new HashSet<Form>(OpenForms());
+            int count = 0;
             var done = new ManualResetEvent(false);
             var watcher = new Thread(() =>
             {
                 while (!done.WaitOne(100))
                 {
-                    T form = OpenForms().OfType<T>().FirstOrDefault(f => !before.Contains(f) && f.Visible && f.IsHandleCreated);
-                    if (form != null)
+                    foreach (T form in OpenForms().OfType<T>().Where(f => !handled.Contains(f) && f.Visible && f.IsHandleCreated))
                     {
-                        form.BeginInvoke(new Action(() => respond(form)));
-                        return;
+                        handled.Add(form);
+                        Interlocked.Increment(ref count);
+                        T target = form;
+                        target.BeginInvoke(new Action(() => respond(target)));
                     }
                 }
             });
@@ -245,6 +247,7 @@ namespace Fentabex.Tests
                 done.Set();
                 watcher.Join();
             }
+            return count;
         }
 
         /// <summary>Waits until a form of type T is shown and returns it.</summary>
