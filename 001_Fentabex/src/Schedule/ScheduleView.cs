@@ -2153,11 +2153,13 @@ namespace Fentabex.Schedule
                         case DaysMode.Short:
                             switch (e.KeyCode)
                             {
+                                // Scroll1Month takes a wheel delta, negative going forward, so
+                                // PageUp passes a positive one to reach the previous month.
                                 case Keys.PageUp:
-                                    Scroll1Month(-1);
+                                    Scroll1Month(1);
                                     break;
                                 case Keys.PageDown:
-                                    Scroll1Month(1);
+                                    Scroll1Month(-1);
                                     break;
                                 case Keys.Up:
                                     if (ctrl)
