@@ -93,6 +93,16 @@ namespace Fentabex.Tests
             Key(Keys.Left);
             Assert.Equal(new DateTime(2045, 3, 27), Ui.Run(() => Grid.ViewStart));
 
+            // In week rows PageUp and PageDown show the previous and the next whole month.
+            Ui.Run(() => Ui.Call(Window, "btnAddDay_Click", null, EventArgs.Empty));
+            Key(Keys.PageUp);
+            Assert.Equal(new DateTime(2045, 2, 1), Ui.Run(() => Grid.ViewStart));
+            Assert.Equal(new DateTime(2045, 2, 28), Ui.Run(() => Grid.ViewEnd.Date));
+            Key(Keys.PageDown);
+            Key(Keys.PageDown);
+            Assert.Equal(new DateTime(2045, 4, 1), Ui.Run(() => Grid.ViewStart));
+            Assert.Equal(new DateTime(2045, 4, 30), Ui.Run(() => Grid.ViewEnd.Date));
+
             step("btnMoveToday", DateTime.Today);
 
             // Esc hides the scheduler.
