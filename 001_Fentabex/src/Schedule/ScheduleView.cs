@@ -2274,7 +2274,13 @@ namespace Fentabex.Schedule
             base.OnClick(e);
 
             Select();
-            StopMouseGesture();
+            // Mono raises Click before it opens the context menu (.NET after it), so the end of a
+            // right-button gesture is left to the next press; the menu's Opening still sees it.
+            var me = e as MouseEventArgs;
+            if (me == null || (me.Button & MouseButtons.Right) == 0)
+            {
+                StopMouseGesture();
+            }
         }
 
         protected override void OnDoubleClick(EventArgs e)
