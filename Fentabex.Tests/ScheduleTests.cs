@@ -93,6 +93,25 @@ namespace Fentabex.Tests
             Key(Keys.Left);
             Assert.Equal(new DateTime(2045, 3, 27), Ui.Run(() => Grid.ViewStart));
 
+            // Dragging with the right button scrolls the times and opens no menu; under Mono the
+            // click comes before the menu asks whether to open.
+            Point start = UnitCentre(new DateTime(2045, 3, 28, 12, 0, 0));
+            bool cancelled = Ui.Run(() =>
+            {
+                var end = new Point(start.X, start.Y - 4 * Grid.Renderer.TimeScaleUnitHeight - 2);
+                int offset = Grid.TimeUnitsOffset;
+                Ui.Call(Grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, start.X, start.Y, 0));
+                Ui.Call(Grid, "OnMouseMove", new MouseEventArgs(MouseButtons.Right, 0, end.X, end.Y, 0));
+                // Four rows up shows two hours later.
+                Assert.Equal(offset - 4, Grid.TimeUnitsOffset);
+                Ui.Call(Grid, "OnClick", new MouseEventArgs(MouseButtons.Right, 1, end.X, end.Y, 0));
+                var opening = new CancelEventArgs();
+                Ui.Call(Window, "contextMenu_Opening", Grid.ContextMenuStrip, opening);
+                Ui.Call(Grid, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, end.X, end.Y, 0));
+                return opening.Cancel;
+            });
+            Assert.True(cancelled);
+
             // In week rows PageUp and PageDown show the previous and the next whole month.
             Ui.Run(() => Ui.Call(Window, "btnAddDay_Click", null, EventArgs.Empty));
             Key(Keys.PageUp);
