@@ -1341,8 +1341,8 @@ namespace Fentabex.Forms {
                     break;
                 case CalendarSelection.Month:
                     DateTime monthStart = new DateTime(targetDay.Year, targetDay.Month, 1);
-                    // The end is the first day of the next month.
-                    DateTime monthEnd = monthStart.AddMonths(1);
+                    // The end is the month's last day, as the calendar selects a month.
+                    DateTime monthEnd = monthStart.AddMonths(1).AddDays(-1);
 
                     this.scheduleForm.SetViewRange(
                         monthStart,

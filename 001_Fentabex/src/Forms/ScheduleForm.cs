@@ -1044,7 +1044,9 @@ namespace Fentabex.Forms
         {
             // The range starts on the first day of the month that contains the current view start.
             DateTime start = new DateTime(this.sv.ViewStart.Year, this.sv.ViewStart.Month, 1);
-            DateTime end = start.AddMonths(1);
+            // Up to the month's last day, as the calendar selects a month; AddMonths(1) alone
+            // took in the next month's first day too.
+            DateTime end = start.AddMonths(1).AddDays(-1);
             this.calendarForm.MonthView.SelectRange(start, end);
             this.SetCalendarSelection(CalendarSelection.Month);
         }
