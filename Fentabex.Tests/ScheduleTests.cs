@@ -112,8 +112,12 @@ namespace Fentabex.Tests
             });
             Assert.True(cancelled);
 
-            // In week rows PageUp and PageDown show the previous and the next whole month.
+            // The month button shows the whole month of the range's start; in week rows PageUp
+            // and PageDown show the previous and the next month.
             Ui.Run(() => Ui.Call(Window, "btnAddDay_Click", null, EventArgs.Empty));
+            Dialogs.Answer(() => Ui.Run(() => Ui.Call(Window, "tsbDisplay1Month_Click", null, EventArgs.Empty)), "保存しない");
+            Assert.Equal(new DateTime(2045, 3, 1), Ui.Run(() => Grid.ViewStart));
+            Assert.Equal(new DateTime(2045, 3, 31), Ui.Run(() => Grid.ViewEnd.Date));
             Key(Keys.PageUp);
             Assert.Equal(new DateTime(2045, 2, 1), Ui.Run(() => Grid.ViewStart));
             Assert.Equal(new DateTime(2045, 2, 28), Ui.Run(() => Grid.ViewEnd.Date));
