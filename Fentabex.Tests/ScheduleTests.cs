@@ -283,7 +283,7 @@ namespace Fentabex.Tests
             var day = new DateTime(2045, 6, 12);
             Item item = Add("p2 copied", day.AddHours(9), 60);
             Open(day, day.AddDays(1));
-            ScrollTo(8);
+            ScrollTo(7);
 
             List<string> texts = null;
             WithCtrl(() => texts = DragTo(item, day.AddDays(1).AddHours(9), "はい"));

@@ -118,13 +118,26 @@ namespace Fentabex.Tests
         /// </summary>
         public static void Down(Point p, MouseButtons button = MouseButtons.Left)
         {
-            Point screen = Ui.Run(() => Grid.PointToScreen(p));
-            PointAt(screen);
-            Ui.Run(() =>
+            PointerTo(p, () =>
             {
                 MarkCtrl();
                 Ui.Call(Grid, "OnMouseDown", new MouseEventArgs(button, 1, p.X, p.Y, 0));
             });
+        }
+
+        /// <summary>
+        /// Moves the pointer to p with the button held. The pointer itself goes there first: Mono
+        /// passes the moves of the real pointer on to the view too. With Ctrl held it stays where
+        /// it was pressed, as a real move would carry the real keyboard's Ctrl (up) with it.
+        /// </summary>
+        public static void Move(Point p, MouseButtons button = MouseButtons.Left)
+        {
+            FollowWithPointer(p, () => Ui.Call(Grid, "OnMouseMove", new MouseEventArgs(button, 0, p.X, p.Y, 0)));
+        }
+
+        public static void Up(Point p, MouseButtons button = MouseButtons.Left)
+        {
+            FollowWithPointer(p, () => Ui.Call(Grid, "OnMouseUp", new MouseEventArgs(button, 1, p.X, p.Y, 0)));
         }
 
         /// <summary>Puts the pointer on the screen point and waits until it is there.</summary>
@@ -141,28 +154,47 @@ namespace Fentabex.Tests
             }
         }
 
-        /// <summary>
-        /// Moves the pointer to p with the button held. The pointer itself goes there first: Mono
-        /// passes the moves of the real pointer on to the view too.
-        /// </summary>
-        public static void Move(Point p, MouseButtons button = MouseButtons.Left)
+        private static void FollowWithPointer(Point p, Action then)
         {
-            PointAt(Ui.Run(() => Grid.PointToScreen(p)));
-            Ui.Run(() =>
+            Action marked = () =>
             {
                 MarkCtrl();
-                Ui.Call(Grid, "OnMouseMove", new MouseEventArgs(button, 0, p.X, p.Y, 0));
-            });
+                then();
+            };
+            if (ctrlHeld)
+            {
+                Ui.Run(marked);
+            }
+            else
+            {
+                PointerTo(p, marked);
+            }
         }
 
-        public static void Up(Point p, MouseButtons button = MouseButtons.Left)
+        /// <summary>
+        /// Puts the pointer on the view's point p and runs then, in one go on the GUI thread, so
+        /// that the window cannot move in between (Mono settles a moved window's place late).
+        /// </summary>
+        private static void PointerTo(Point p, Action then)
         {
-            PointAt(Ui.Run(() => Grid.PointToScreen(p)));
-            Ui.Run(() =>
+            DateTime limit = DateTime.Now.AddSeconds(10);
+            while (!Ui.Run(() =>
             {
-                MarkCtrl();
-                Ui.Call(Grid, "OnMouseUp", new MouseEventArgs(button, 1, p.X, p.Y, 0));
-            });
+                Cursor.Position = Grid.PointToScreen(p);
+                if (Grid.PointToClient(Cursor.Position) != p)
+                {
+                    return false;
+                }
+                then();
+                return true;
+            }))
+            {
+                if (DateTime.Now > limit)
+                {
+                    throw new TimeoutException("The pointer did not move to " + p);
+                }
+                Thread.Sleep(20);
+            }
         }
 
         /// <summary>A click on the view: the item or cell under p becomes the selection.</summary>
