@@ -174,6 +174,7 @@ namespace Fentabex.Tests
         /// <summary>
         /// Puts the pointer on the view's point p and runs then, in one go on the GUI thread, so
         /// that the window cannot move in between (Mono settles a moved window's place late).
+        /// The move of the real pointer reaches the view before then, not in a later step.
         /// </summary>
         private static void PointerTo(Point p, Action then)
         {
@@ -181,6 +182,11 @@ namespace Fentabex.Tests
             while (!Ui.Run(() =>
             {
                 Cursor.Position = Grid.PointToScreen(p);
+                if (Grid.PointToClient(Cursor.Position) != p)
+                {
+                    return false;
+                }
+                Application.DoEvents();
                 if (Grid.PointToClient(Cursor.Position) != p)
                 {
                     return false;
