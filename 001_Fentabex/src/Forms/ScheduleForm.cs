@@ -225,9 +225,9 @@ namespace Fentabex.Forms
                         CalendarForm.Instance.CreateNewItem();
                     }
                     break;
-                case Keys.Insert:
-                    CalendarForm.Instance.CreateNewItem();
-                    break;
+                // Insert is the view's own key (ScheduleView.OnKeyDown creates the item on the
+                // selected times, as tsbCreateItem does); opening the calendar's item window here
+                // as well gave two windows one after the other.
                 case Keys.D:
                     this.tslDispMovePanel_Click(null, null);
                     break;
@@ -877,11 +877,8 @@ namespace Fentabex.Forms
 
         private void tsmiDeleteItem_Click(object sender, EventArgs e)
         {
-            // Each item is deleted from the database first, and only then removed from the view.
-            foreach (Item item in this.sv.Items.SelectedItems)
-            {
-                ItemDBUtil.Delete(item, Caller.Chornus);
-            }
+            // DeleteSelectedItems deletes through schedule_ItemDeleting, which asks how to delete a
+            // repeated item; deleting here first as well removed the item even when that was cancelled.
             this.sv.DeleteSelectedItems();
         }
 
@@ -1047,7 +1044,9 @@ namespace Fentabex.Forms
         {
             // The range starts on the first day of the month that contains the current view start.
             DateTime start = new DateTime(this.sv.ViewStart.Year, this.sv.ViewStart.Month, 1);
-            DateTime end = start.AddMonths(1);
+            // Up to the month's last day, as the calendar selects a month; AddMonths(1) alone
+            // took in the next month's first day too.
+            DateTime end = start.AddMonths(1).AddDays(-1);
             this.calendarForm.MonthView.SelectRange(start, end);
             this.SetCalendarSelection(CalendarSelection.Month);
         }

@@ -2153,11 +2153,13 @@ namespace Fentabex.Schedule
                         case DaysMode.Short:
                             switch (e.KeyCode)
                             {
+                                // Scroll1Month takes a wheel delta, negative going forward, so
+                                // PageUp passes a positive one to reach the previous month.
                                 case Keys.PageUp:
-                                    Scroll1Month(-1);
+                                    Scroll1Month(1);
                                     break;
                                 case Keys.PageDown:
-                                    Scroll1Month(1);
+                                    Scroll1Month(-1);
                                     break;
                                 case Keys.Up:
                                     if (ctrl)
@@ -2272,7 +2274,13 @@ namespace Fentabex.Schedule
             base.OnClick(e);
 
             Select();
-            StopMouseGesture();
+            // Mono raises Click before it opens the context menu (.NET after it), so the end of a
+            // right-button gesture is left to the next press; the menu's Opening still sees it.
+            var me = e as MouseEventArgs;
+            if (me == null || (me.Button & MouseButtons.Right) == 0)
+            {
+                StopMouseGesture();
+            }
         }
 
         protected override void OnDoubleClick(EventArgs e)
