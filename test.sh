@@ -8,7 +8,8 @@ cd bin
 export HOME="$(mktemp -d)"
 export MONO_IOMAP=all
 set +e
-xvfb-run -a mono "$(cat xunit-runner.path)" Fentabex.Tests.dll -parallel none -noshadow 2>&1 | tee ../test-output.log
+# A test stuck on a window nobody answers must not hold the run forever.
+timeout 1800 xvfb-run -a mono "$(cat xunit-runner.path)" Fentabex.Tests.dll -parallel none -noshadow 2>&1 | tee ../test-output.log
 status=${PIPESTATUS[0]}
 set -e
 line=$(grep -E 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' ../test-output.log | tail -1)

@@ -144,11 +144,15 @@ namespace Fentabex.Tests
                 {
                     // The command has no title-bar button by default; the menu runs it.
                     Assert.Null(Ui.Run(() => calendar.CalendarMenu.GetItem(Command.基本SEP自動最小化一時停止).Button));
-                    Cal.Execute(Command.基本SEP自動最小化一時停止);
+                    // Turned on and paused in one step on the GUI thread, so the pointer resting
+                    // outside the calendar can't minimise it in between.
+                    Ui.Run(() =>
+                    {
+                        Settings.Default.MinimizeMouseLeave = true;
+                        Settings.Default.MinimizeMouseLeaveInterval = 50;
+                        Cal.Execute(Command.基本SEP自動最小化一時停止);
+                    });
                     Assert.True((bool)Cal.Get(commands, "DisableMinimizeMouseLeave"));
-                    // Turned on only once paused: the pointer rests outside the calendar.
-                    Settings.Default.MinimizeMouseLeave = true;
-                    Settings.Default.MinimizeMouseLeaveInterval = 50;
 
                     Ui.Run(() => calendar.MinimizeOrSetOpacity());
                     Thread.Sleep(400);
