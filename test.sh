@@ -9,8 +9,17 @@ export HOME="$(mktemp -d)"
 export MONO_IOMAP=all
 set +e
 # A test stuck on a window nobody answers must not hold the run forever.
-timeout 1800 xvfb-run -a mono "$(cat xunit-runner.path)" Fentabex.Tests.dll -parallel none -noshadow 2>&1 | tee ../test-output.log
-status=${PIPESTATUS[0]}
+run() {
+    timeout 1800 xvfb-run -a mono "$(cat xunit-runner.path)" Fentabex.Tests.dll -parallel none -noshadow 2>&1 | tee ../test-output.log
+    status=${PIPESTATUS[0]}
+}
+run
+# Mono (or libgdiplus) now and then dies of a native crash before the runner sums up: run once more then.
+if grep -q 'Native Crash Reporting' ../test-output.log; then
+    echo "The runner crashed; running the tests once more."
+    export HOME="$(mktemp -d)"
+    run
+fi
 set -e
 line=$(grep -E 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' ../test-output.log | tail -1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line")

@@ -88,9 +88,10 @@ namespace Fentabex.Tests
         /// Runs the action; every window that opens meanwhile (only the modal ones with
         /// <paramref name="modalOnly"/>) is answered by clicking the button whose text contains
         /// <paramref name="button"/>, or one of its texts separated by "|" (or closed when there is
-        /// none). Returns the texts each dialog showed.
+        /// none, or left alone with <paramref name="leaveOthers"/>). Returns the texts each answered
+        /// dialog showed.
         /// </summary>
-        public static List<string> Answer(Action action, string button = null, bool modalOnly = false)
+        public static List<string> Answer(Action action, string button = null, bool modalOnly = false, bool leaveOthers = false)
         {
             var seen = new List<string>();
             var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
@@ -115,12 +116,16 @@ namespace Fentabex.Tests
                         Form target = form;
                         target.BeginInvoke(new Action(() =>
                         {
+                            Button choice = button == null ? null : Controls(target).OfType<Button>()
+                                .FirstOrDefault(b => button.Split('|').Any(t => b.Text.Replace("&", "").Contains(t)));
+                            if (choice == null && leaveOthers)
+                            {
+                                return;
+                            }
                             lock (seen)
                             {
                                 seen.Add(string.Join("\n", new[] { target.Text }.Concat(Texts(target))));
                             }
-                            Button choice = button == null ? null : Controls(target).OfType<Button>()
-                                .FirstOrDefault(b => button.Split('|').Any(t => b.Text.Replace("&", "").Contains(t)));
                             if (choice != null)
                             {
                                 choice.PerformClick();

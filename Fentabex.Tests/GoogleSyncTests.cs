@@ -320,7 +320,7 @@ namespace Fentabex.Tests
             Assert.True(GoogleDB.GetGoogleIds().Contains(dinner.Id));
 
             Assert.Contains("登録：0件", Pull(2062));
-            Assert.Empty(ItemDBUtil.Load(day, day.AddDays(1)).Where(i => i.Title == "P6 dinner"));
+            Assert.DoesNotContain(ItemDBUtil.Load(day, day.AddDays(1)), i => i.Title == "P6 dinner");
 
             // 設定 → Google連携 → クリア (再度同期しない).
             SettingForm form = Ui.Run(() => OpenGoogleTab());

@@ -176,7 +176,7 @@ namespace Fentabex.Tests
         public void WeatherPopupShowsTheParsedDaysAndTheDayPopupShowsTheDaysWeather()
         {
             // The popup is left open; a dialog (a failed fetch) would be answered.
-            Assert.Empty(AnswerWith(() => RunCommand(Command.情報SEP天気予報), "OK"));
+            Assert.Empty(Dialogs.Answer(() => RunCommand(Command.情報SEP天気予報), "OK", leaveOthers: true));
             try
             {
                 object popup = StaticField("Fentabex.Controls.Popup.WeatherPopup", "popup");
@@ -465,12 +465,12 @@ namespace Fentabex.Tests
             CommonSettings.Default.LastVersionCheck = new DateTime(2001, 1, 1);
             CommonSettings.Default.LastCheckedVersion = "";
 
-            List<string> dialogs = AnswerWith(() =>
+            List<string> dialogs = Dialogs.Answer(() =>
             {
                 // The daily timer's handler, on a thread of its own as the timer calls it.
                 typeof(Program).GetMethod("CheckUpdate", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { null, EventArgs.Empty });
                 Assert.True(Wait.Until(() => !Ui.Run(() => Application.OpenForms.OfType<AutoUpdateForm>().Any())));
-            }, "今すぐ更新する", "OK");
+            }, "今すぐ更新する|OK", leaveOthers: true);
 
             Assert.Contains(dialogs, d => d.Contains("新しいバージョン 4.3.0.0 が公開されています。更新しますか？"));
             Assert.Equal(DateTime.Today, CommonSettings.Default.LastVersionCheck.Date);
@@ -493,18 +493,18 @@ namespace Fentabex.Tests
                 // Not yet due (a week by default): nothing is fetched.
                 CommonSettings.Default.LastVersionCheck = DateTime.Now.AddDays(-3);
                 int count = web.Requests.Count(version);
-                Assert.Empty(AnswerWith(() => NewVersionChecker.CheckUpdated(App, false), "後で", "OK"));
+                Assert.Empty(Dialogs.Answer(() => NewVersionChecker.CheckUpdated(App, false), "後で|OK", leaveOthers: true));
                 Assert.Equal(count, web.Requests.Count(version));
 
                 // Due, but the user chose to skip 4.3.0.0: fetched, not offered.
                 CommonSettings.Default.LastVersionCheck = new DateTime(2001, 1, 1);
                 CommonSettings.Default.LastCheckedVersion = "4.3.0.0";
-                Assert.Empty(AnswerWith(() => NewVersionChecker.CheckUpdated(App, false), "後で", "OK"));
+                Assert.Empty(Dialogs.Answer(() => NewVersionChecker.CheckUpdated(App, false), "後で|OK", leaveOthers: true));
                 Assert.Equal(count + 1, web.Requests.Count(version));
 
                 // Versions compare by number: 13.0.0.0 is newer than 4.3.0.0.
                 var later = AssemblyBuilder.DefineDynamicAssembly(new AssemblyName("Later") { Version = new Version(13, 0, 0, 0) }, AssemblyBuilderAccess.Run);
-                List<string> dialogs = AnswerWith(() => NewVersionChecker.CheckUpdated(later, true), "OK");
+                List<string> dialogs = Dialogs.Answer(() => NewVersionChecker.CheckUpdated(later, true), "OK", leaveOthers: true);
                 Assert.Contains(dialogs, d => d.Contains("お使いのバージョンは最新です。"));
 
                 // An unreadable version is reported to a manual check.
@@ -512,7 +512,7 @@ namespace Fentabex.Tests
                 try
                 {
                     NewVersionChecker.VersionCheckUrl = "http://updates.example/missing";
-                    dialogs = AnswerWith(() => NewVersionChecker.CheckUpdated(App, true), "OK");
+                    dialogs = Dialogs.Answer(() => NewVersionChecker.CheckUpdated(App, true), "OK", leaveOthers: true);
                     Assert.Contains(dialogs, d => d.Contains("最新バージョンを確認できませんでした。"));
                 }
                 finally
@@ -524,81 +524,6 @@ namespace Fentabex.Tests
             {
                 CommonSettings.Default.LastCheckedVersion = "";
                 CommonSettings.Default.LastVersionCheck = DateTime.Now;
-            }
-        }
-
-        /// <summary>
-        /// Runs the action; each window that opens meanwhile and has a button with one of the texts
-        /// is answered with it (the first text found wins); other windows are left alone. Returns
-        /// the texts of the answered dialogs.
-        /// </summary>
-        private static List<string> AnswerWith(Action action, params string[] buttons)
-        {
-            var seen = new List<string>();
-            var before = new HashSet<Form>(Ui.Run(() => Application.OpenForms.Cast<Form>().ToList()));
-            var handled = new HashSet<Form>();
-            var done = new ManualResetEvent(false);
-            var watcher = new Thread(() =>
-            {
-                while (!done.WaitOne(100))
-                {
-                    Form[] forms;
-                    try
-                    {
-                        forms = Application.OpenForms.Cast<Form>().ToArray();
-                    }
-                    catch (InvalidOperationException)
-                    {
-                        continue;
-                    }
-                    foreach (Form form in forms.Where(f => !before.Contains(f) && !handled.Contains(f) && f.Visible && f.IsHandleCreated))
-                    {
-                        handled.Add(form);
-                        Form target = form;
-                        target.BeginInvoke(new Action(() =>
-                        {
-                            List<Control> controls = AllControls(target).ToList();
-                            Button choice = buttons.Select(b => controls.OfType<Button>().FirstOrDefault(c => c.Text.Replace("&", "").Contains(b)))
-                                .FirstOrDefault(c => c != null);
-                            if (choice == null)
-                            {
-                                return;
-                            }
-                            lock (seen)
-                            {
-                                seen.Add(string.Join("\n", new[] { target.Text }.Concat(controls.Where(c => !(c is Button)).Select(c => c.Text))));
-                            }
-                            choice.PerformClick();
-                        }));
-                    }
-                }
-            });
-            watcher.IsBackground = true;
-            watcher.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                done.Set();
-                watcher.Join();
-            }
-            lock (seen)
-            {
-                return seen.ToList();
-            }
-        }
-
-        private static IEnumerable<Control> AllControls(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control child in AllControls(c))
-                {
-                    yield return child;
-                }
             }
         }
     }

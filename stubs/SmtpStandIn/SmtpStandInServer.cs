@@ -8,8 +8,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 
@@ -31,9 +29,7 @@ namespace SmtpStandIn
         private const int MaxLineLength = 65536;
 
         private readonly string outputFolder;
-        private readonly int requestedPort;
-        private TcpListener listener;
-        private Thread acceptThread;
+        private readonly LoopbackListener listener;
         private TextWriter log = TextWriter.Null;
         private int messageCount;
 
@@ -43,7 +39,7 @@ namespace SmtpStandIn
         public SmtpStandInServer(string outputFolder, int port)
         {
             this.outputFolder = Path.GetFullPath(outputFolder);
-            requestedPort = port;
+            listener = new LoopbackListener(port, "SmtpStandIn", 60000, RunSession, ex => log.WriteLine("error: " + ex.Message));
         }
 
         /// <summary>
@@ -61,7 +57,7 @@ namespace SmtpStandIn
         /// </summary>
         public int Port
         {
-            get { return listener != null ? ((IPEndPoint)listener.LocalEndpoint).Port : requestedPort; }
+            get { return listener.Port; }
         }
 
         /// <summary>
@@ -70,12 +66,7 @@ namespace SmtpStandIn
         public SmtpStandInServer Start()
         {
             Directory.CreateDirectory(outputFolder);
-            listener = new TcpListener(IPAddress.Loopback, requestedPort);
             listener.Start();
-            acceptThread = new Thread(AcceptLoop);
-            acceptThread.IsBackground = true;
-            acceptThread.Name = "SmtpStandIn";
-            acceptThread.Start();
             return this;
         }
 
@@ -84,52 +75,7 @@ namespace SmtpStandIn
         /// </summary>
         public void Stop()
         {
-            if (listener == null)
-            {
-                return;
-            }
             listener.Stop();
-            acceptThread.Join();
-            listener = null;
-        }
-
-        private void AcceptLoop()
-        {
-            TcpListener current = listener;
-            while (true)
-            {
-                TcpClient client;
-                try
-                {
-                    client = current.AcceptTcpClient();
-                }
-                catch (SocketException)
-                {
-                    return;
-                }
-                catch (ObjectDisposedException)
-                {
-                    return;
-                }
-                ThreadPool.QueueUserWorkItem(o => Serve(client));
-            }
-        }
-
-        private void Serve(TcpClient client)
-        {
-            using (client)
-            {
-                try
-                {
-                    NetworkStream stream = client.GetStream();
-                    stream.ReadTimeout = 60000;
-                    RunSession(stream);
-                }
-                catch (Exception ex)
-                {
-                    log.WriteLine("error: " + ex.Message);
-                }
-            }
         }
 
         /// <summary>

@@ -20,10 +20,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 
 namespace WebStandIn
 {
@@ -54,9 +51,7 @@ namespace WebStandIn
         };
 
         private readonly string dataFolder;
-        private readonly int requestedPort;
-        private TcpListener listener;
-        private Thread acceptThread;
+        private readonly LoopbackListener listener;
         private TextWriter log = TextWriter.Null;
 
         /// <summary>
@@ -65,7 +60,7 @@ namespace WebStandIn
         public WebStandInServer(string dataFolder, int port)
         {
             this.dataFolder = Path.GetFullPath(dataFolder).TrimEnd(Path.DirectorySeparatorChar);
-            requestedPort = port;
+            listener = new LoopbackListener(port, "WebStandIn", 30000, Serve, ex => log.WriteLine("error: " + ex.Message));
         }
 
         /// <summary>
@@ -82,7 +77,7 @@ namespace WebStandIn
         /// </summary>
         public int Port
         {
-            get { return listener != null ? ((IPEndPoint)listener.LocalEndpoint).Port : requestedPort; }
+            get { return listener.Port; }
         }
 
         /// <summary>
@@ -90,12 +85,7 @@ namespace WebStandIn
         /// </summary>
         public WebStandInServer Start()
         {
-            listener = new TcpListener(IPAddress.Loopback, requestedPort);
             listener.Start();
-            acceptThread = new Thread(AcceptLoop);
-            acceptThread.IsBackground = true;
-            acceptThread.Name = "WebStandIn";
-            acceptThread.Start();
             return this;
         }
 
@@ -104,57 +94,17 @@ namespace WebStandIn
         /// </summary>
         public void Stop()
         {
-            if (listener == null)
+            listener.Stop();
+        }
+
+        private void Serve(Stream stream)
+        {
+            string head = ReadHead(stream);
+            if (head == null)
             {
                 return;
             }
-            listener.Stop();
-            acceptThread.Join();
-            listener = null;
-        }
-
-        private void AcceptLoop()
-        {
-            TcpListener current = listener;
-            while (true)
-            {
-                TcpClient client;
-                try
-                {
-                    client = current.AcceptTcpClient();
-                }
-                catch (SocketException)
-                {
-                    return;
-                }
-                catch (ObjectDisposedException)
-                {
-                    return;
-                }
-                ThreadPool.QueueUserWorkItem(o => Serve(client));
-            }
-        }
-
-        private void Serve(TcpClient client)
-        {
-            using (client)
-            {
-                try
-                {
-                    NetworkStream stream = client.GetStream();
-                    stream.ReadTimeout = 30000;
-                    string head = ReadHead(stream);
-                    if (head == null)
-                    {
-                        return;
-                    }
-                    Answer(stream, head);
-                }
-                catch (Exception ex)
-                {
-                    log.WriteLine("error: " + ex.Message);
-                }
-            }
+            Answer(stream, head);
         }
 
         /// <summary>

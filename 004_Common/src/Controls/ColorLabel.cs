@@ -44,33 +44,6 @@ namespace Common.Controls
             }
         }
 
-        protected override bool IsInputKey(Keys keyData)
-        {
-            return keyData == Keys.Space || keyData == Keys.Enter || base.IsInputKey(keyData);
-        }
-
-        protected override void OnKeyDown(KeyEventArgs e)
-        {
-            base.OnKeyDown(e);
-            if (e.KeyCode == Keys.Space || e.KeyCode == Keys.Enter)
-            {
-                e.Handled = true;
-                this.SelectColor();
-            }
-        }
-
-        protected override void OnGotFocus(EventArgs e)
-        {
-            base.OnGotFocus(e);
-            this.Invalidate();
-        }
-
-        protected override void OnLostFocus(EventArgs e)
-        {
-            base.OnLostFocus(e);
-            this.Invalidate();
-        }
-
         /// <summary>
         /// Opens a ColorDialog on the current colour; OK stores the chosen colour and raises
         /// ColorSelected.
@@ -103,10 +76,6 @@ namespace Common.Controls
             base.OnPaint(e);
             Rectangle rect = new Rectangle(1, 1, this.ClientSize.Width - 3, this.ClientSize.Height - 3);
             PaintSwatch(e.Graphics, rect, this.color, this.Font, this.Enabled);
-            if (this.Focused && this.ShowFocusCues)
-            {
-                ControlPaint.DrawFocusRectangle(e.Graphics, Rectangle.Inflate(rect, -2, -2));
-            }
         }
 
         /// <summary>

@@ -45,33 +45,6 @@ namespace Common.Controls
             }
         }
 
-        protected override bool IsInputKey(Keys keyData)
-        {
-            return keyData == Keys.Space || keyData == Keys.Enter || base.IsInputKey(keyData);
-        }
-
-        protected override void OnKeyDown(KeyEventArgs e)
-        {
-            base.OnKeyDown(e);
-            if (e.KeyCode == Keys.Space || e.KeyCode == Keys.Enter)
-            {
-                e.Handled = true;
-                this.SelectFont();
-            }
-        }
-
-        protected override void OnGotFocus(EventArgs e)
-        {
-            base.OnGotFocus(e);
-            this.Invalidate();
-        }
-
-        protected override void OnLostFocus(EventArgs e)
-        {
-            base.OnLostFocus(e);
-            this.Invalidate();
-        }
-
         /// <summary>
         /// Opens a FontDialog on the current font; OK stores the chosen font and raises
         /// FontSelected.
@@ -129,10 +102,6 @@ namespace Common.Controls
                         TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine
                         | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
                 }
-            }
-            if (this.Focused && this.ShowFocusCues)
-            {
-                ControlPaint.DrawFocusRectangle(e.Graphics, Rectangle.Inflate(rect, -2, -2));
             }
         }
     }
