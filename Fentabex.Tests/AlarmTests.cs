@@ -464,14 +464,9 @@ namespace Fentabex.Tests
         /// <summary>Waits for the notify thread (it looks every 10 s).</summary>
         private static void WaitUntil(Func<bool> condition, string what)
         {
-            DateTime limit = DateTime.Now.AddSeconds(40);
-            while (!condition())
+            if (!Wait.Until(condition, 40))
             {
-                if (DateTime.Now > limit)
-                {
-                    throw new TimeoutException("Timed out waiting for: " + what);
-                }
-                Thread.Sleep(100);
+                throw new TimeoutException("Timed out waiting for: " + what);
             }
         }
 

@@ -27,14 +27,9 @@ namespace Fentabex.Tests
                 gui.SetApartmentState(ApartmentState.STA);
                 gui.IsBackground = true;
                 gui.Start();
-                DateTime limit = DateTime.Now.AddSeconds(60);
-                while (Forms.MainDummyForm.Instance == null || !Forms.MainDummyForm.Instance.Loaded)
+                if (!Wait.Until(() => Forms.MainDummyForm.Instance != null && Forms.MainDummyForm.Instance.Loaded, 60))
                 {
-                    if (DateTime.Now > limit)
-                    {
-                        throw new TimeoutException("Fentabex did not start.");
-                    }
-                    Thread.Sleep(100);
+                    throw new TimeoutException("Fentabex did not start.");
                 }
             }, "OK", true); // only the modal first-start dialogs: the calendar shows meanwhile
         }
@@ -81,6 +76,24 @@ namespace Fentabex.Tests
     {
     }
 
+    /// <summary>Polling without fixed sleeps.</summary>
+    public static class Wait
+    {
+        public static bool Until(Func<bool> condition, int seconds = 30)
+        {
+            DateTime limit = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (DateTime.Now > limit)
+                {
+                    return false;
+                }
+                Thread.Sleep(50);
+            }
+            return true;
+        }
+    }
+
     /// <summary>Answers the dialogs that the code under test opens, as a user would.</summary>
     public static class Dialogs
     {
@@ -88,10 +101,11 @@ namespace Fentabex.Tests
         /// Runs the action; every window that opens meanwhile (only the modal ones with
         /// <paramref name="modalOnly"/>) is answered by clicking the button whose text contains
         /// <paramref name="button"/>, or one of its texts separated by "|" (or closed when there is
-        /// none, or left alone with <paramref name="leaveOthers"/>). Returns the texts each answered
-        /// dialog showed.
+        /// none, or left alone with <paramref name="leaveOthers"/>). With <paramref name="awaited"/>,
+        /// it goes on answering after the action until a dialog showing that text has been answered
+        /// (dialogs that open later, from worker threads). Returns the texts each answered dialog showed.
         /// </summary>
-        public static List<string> Answer(Action action, string button = null, bool modalOnly = false, bool leaveOthers = false)
+        public static List<string> Answer(Action action, string button = null, bool modalOnly = false, bool leaveOthers = false, string awaited = null)
         {
             var seen = new List<string>();
             var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
@@ -143,6 +157,16 @@ namespace Fentabex.Tests
             try
             {
                 action();
+                if (awaited != null)
+                {
+                    Assert.True(Wait.Until(() =>
+                    {
+                        lock (seen)
+                        {
+                            return seen.Any(t => t.Contains(awaited));
+                        }
+                    }, 20), "No dialog showed " + awaited);
+                }
             }
             finally
             {

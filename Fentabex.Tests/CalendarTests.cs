@@ -304,12 +304,7 @@ namespace Fentabex.Tests
 
         public static void WaitUntil(Func<bool> condition, int seconds = 10)
         {
-            DateTime limit = DateTime.Now.AddSeconds(seconds);
-            while (!Ui.Run(condition))
-            {
-                Assert.True(DateTime.Now < limit, "timed out");
-                Thread.Sleep(50);
-            }
+            Assert.True(Wait.Until(() => Ui.Run(condition), seconds), "timed out");
         }
 
         /// <summary>The open form of the given class, once it is shown.</summary>

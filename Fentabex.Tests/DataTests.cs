@@ -57,16 +57,6 @@ namespace Fentabex.Tests
             return new Item { Title = title, Memo = "", Location = "", StartDate = start, EndDate = end, CategoryID = category };
         }
 
-        private static void WaitUntil(Func<bool> condition)
-        {
-            DateTime limit = DateTime.Now.AddSeconds(20);
-            while (!condition())
-            {
-                Assert.True(DateTime.Now < limit, "timed out");
-                Thread.Sleep(20);
-            }
-        }
-
         private static T Control<T>(string name)
         {
             return Ui.Field<T>(SettingForm.Instance, name);
@@ -273,7 +263,7 @@ namespace Fentabex.Tests
                 Label past = Ui.Field<Label>(form, "labelOldSchedule");
                 TextBox daysBox = Ui.Field<TextBox>(form, "textBoxDeleteOldSchedule");
                 Func<Label, int> count = label => int.Parse(Ui.Run(() => label.Text).TrimEnd('件'));
-                WaitUntil(() => Ui.Run(() => total.Text).EndsWith("件") && Ui.Run(() => past.Text).EndsWith("件"));
+                Assert.True(Wait.Until(() => Ui.Run(() => total.Text).EndsWith("件") && Ui.Run(() => past.Text).EndsWith("件"), 20), "timed out");
                 int totalBefore = count(total);
                 int pastBefore = count(past);
                 Assert.Equal(ItemDBUtil.Load(DateTime.MinValue, DateTime.MaxValue).Count, totalBefore);
@@ -289,7 +279,7 @@ namespace Fentabex.Tests
                 Assert.Contains("1件のデータを削除しました。", Assert.Single(dialogs));
                 Assert.Null(ItemDBUtil.Load(old.ID));
                 Assert.NotNull(ItemDBUtil.Load(kept.ID));
-                WaitUntil(() => count(total) == totalBefore - 1);
+                Assert.True(Wait.Until(() => count(total) == totalBefore - 1, 20), "timed out");
                 Assert.Equal(pastBefore - 1, count(past));
             }
             finally

@@ -272,12 +272,7 @@ namespace Fentabex.Tests
                 // What CalendarForm_Shown calls when today's items are to be shown at startup.
                 typeof(TodayItemForm).GetMethod("ShowTask", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
                 TodayItemForm form = null;
-                DateTime limit = DateTime.Now.AddSeconds(15);
-                while (form == null && DateTime.Now < limit)
-                {
-                    Thread.Sleep(100);
-                    form = Ui.Run(() => Application.OpenForms.OfType<TodayItemForm>().FirstOrDefault(f => f.Visible));
-                }
+                Wait.Until(() => (form = Ui.Run(() => Application.OpenForms.OfType<TodayItemForm>().FirstOrDefault(f => f.Visible))) != null, 15);
                 Assert.NotNull(form);
                 Assert.Equal("本日の予定", Ui.Run(() => form.Text));
                 List<string> titles = Ui.Run(() => Ui.Field<FlowLayoutPanel>(form, "flowLayoutPanel").Controls.OfType<Controls.ItemBar>().Select(b => b.Item.Title).ToList());

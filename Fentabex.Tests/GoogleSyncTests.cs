@@ -271,12 +271,12 @@ namespace Fentabex.Tests
             typeof(SyncManager).GetMethod("CheckSyncInterval", Members).Invoke(null, new object[] { null, EventArgs.Empty });
             Assert.True(Ui.Run(() => Menu.GetEnable(Command.同期SEPGoogleカレンダー同期)));
 
-            List<string> texts = AnswerUntil(() => Ui.Run(() => SyncIfAllow()), "今は同期しない", "今すぐ同期");
+            List<string> texts = Dialogs.Answer(() => Ui.Run(() => SyncIfAllow()), "今は同期しない", awaited: "今すぐ同期");
             Assert.Contains(texts, t => t.Contains("同期すると、30分経過するまで再同期できません。"));
 
             Pull(2064);
             Assert.False(Ui.Run(() => Menu.GetEnable(Command.同期SEPGoogleカレンダー同期)));
-            texts = AnswerUntil(() => Ui.Run(() => SyncIfAllow()), "OK", "制限時間を経過していません");
+            texts = Dialogs.Answer(() => Ui.Run(() => SyncIfAllow()), "OK", awaited: "制限時間を経過していません");
             Assert.Contains(texts, t => t.Contains("前回の同期から30分経過していないため同期できません。") && t.Contains("後に同期できます。"));
         }
 
@@ -305,11 +305,11 @@ namespace Fentabex.Tests
             try
             {
                 // Not pushed to Google at level None, so the scheduler asks whether to import it again.
-                List<string> texts = AnswerUntil(() => Ui.Run(() =>
+                List<string> texts = Dialogs.Answer(() => Ui.Run(() =>
                 {
                     Select(view, item.ID);
                     view.DeleteSelectedItems();
-                }), "いいえ", "認証できません");
+                }), "いいえ", awaited: "認証できません");
                 Assert.Contains(texts, t => t.Contains("次に同期した時に再度インポートしますか？"));
             }
             finally
@@ -349,7 +349,7 @@ namespace Fentabex.Tests
 
             // Saving queues the item for Google and starts the real-time push; the queue is not
             // written below level 1, and the push stops at its sign-in.
-            AnswerUntil(() => Ui.Run(() => ItemDBUtil.Add(item, Caller.Chornus)), "OK", "認証できません");
+            Dialogs.Answer(() => Ui.Run(() => ItemDBUtil.Add(item, Caller.Chornus)), "OK", awaited: "認証できません");
             Assert.False(GoogleDelaySyncDB.ExsitData(item));
             Assert.False(ItemDBUtil.Load(item.ID).IsGoogleEvent);
             EventsResource.ListRequest list = service.Events.List("primary");
@@ -419,7 +419,7 @@ namespace Fentabex.Tests
                     Select(view, id);
                     Ui.Call(schedule, "tsmiGoogle_Click", null, EventArgs.Empty);
                 });
-                Assert.True(WaitUntil(() => File.Exists(browsed) && File.ReadAllLines(browsed).Length >= 2));
+                Assert.True(Wait.Until(() => File.Exists(browsed) && File.ReadAllLines(browsed).Length >= 2, 20));
                 Assert.Equal(new[] { "https://www.google.com/calendar/render", lecture.HtmlLink }, File.ReadAllLines(browsed));
             }
             finally
@@ -527,102 +527,6 @@ namespace Fentabex.Tests
         private static Event ToEvent(Item item)
         {
             return (Event)typeof(GoogleCalendarExtensions).GetMethod("ToGoogleItem", Members).Invoke(null, new object[] { item });
-        }
-
-        private static bool WaitUntil(Func<bool> condition)
-        {
-            DateTime limit = DateTime.Now.AddSeconds(20);
-            while (!condition())
-            {
-                if (DateTime.Now > limit)
-                {
-                    return false;
-                }
-                Thread.Sleep(50);
-            }
-            return true;
-        }
-
-        /// <summary>
-        /// Dialogs.Answer for the program's dialogs that open later, from its worker threads or
-        /// without waiting: runs the action, then goes on answering until a dialog showing
-        /// <paramref name="awaited"/> has been answered. Returns the texts of the dialogs answered.
-        /// </summary>
-        private static List<string> AnswerUntil(Action action, string button, string awaited)
-        {
-            var seen = new List<string>();
-            var answered = new HashSet<Form>(Ui.Run(() => Application.OpenForms.Cast<Form>().ToList()));
-            var stop = new ManualResetEvent(false);
-            var watcher = new Thread(() =>
-            {
-                while (!stop.WaitOne(50))
-                {
-                    Form[] forms;
-                    try
-                    {
-                        forms = Application.OpenForms.Cast<Form>().ToArray();
-                    }
-                    catch (InvalidOperationException)
-                    {
-                        continue;
-                    }
-                    foreach (Form form in forms.Where(f => f.GetType().Name == "AdvancedDialogForm" && f.Visible && f.IsHandleCreated && answered.Add(f)))
-                    {
-                        Form dialog = form;
-                        dialog.BeginInvoke(new Action(() =>
-                        {
-                            List<Control> controls = All(dialog).ToList();
-                            lock (seen)
-                            {
-                                seen.Add(string.Join("\n", new[] { dialog.Text }.Concat(controls.Where(c => !(c is Button)).Select(c => c.Text))));
-                            }
-                            Button choice = controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "").Contains(button));
-                            if (choice != null)
-                            {
-                                choice.PerformClick();
-                            }
-                            else
-                            {
-                                dialog.Close();
-                            }
-                        }));
-                    }
-                }
-            });
-            watcher.IsBackground = true;
-            watcher.Start();
-            try
-            {
-                action();
-                Assert.True(WaitUntil(() =>
-                {
-                    lock (seen)
-                    {
-                        return seen.Any(t => t.Contains(awaited));
-                    }
-                }), "No dialog showed " + awaited);
-            }
-            finally
-            {
-                stop.Set();
-                watcher.Join();
-            }
-            lock (seen)
-            {
-                return seen.ToList();
-            }
-        }
-
-        private static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control child in All(c))
-                {
-                    yield return child;
-                }
-            }
         }
     }
 }

@@ -116,24 +116,6 @@ namespace Fentabex.Tests
         }
     }
 
-    /// <summary>Polling without fixed sleeps.</summary>
-    public static class Wait
-    {
-        public static bool Until(Func<bool> condition, int seconds = 30)
-        {
-            DateTime limit = DateTime.Now.AddSeconds(seconds);
-            while (!condition())
-            {
-                if (DateTime.Now > limit)
-                {
-                    return false;
-                }
-                Thread.Sleep(50);
-            }
-            return true;
-        }
-    }
-
     /// <summary>
     /// Jobs 32 weather, 33 この日何の日, 34 TV guide, 48 proxy and 50 new version, against the web
     /// stand-in. Its documents are for 7 March 2024 (weather for 東京地方 from that day on).

@@ -502,11 +502,7 @@ namespace Fentabex.Tests
             try
             {
                 Ui.Run(() => Ui.Call(Window, "tsmiOpenURL_Click", null, EventArgs.Empty));
-                DateTime limit = DateTime.Now.AddSeconds(20);
-                while (!File.Exists(opened) && DateTime.Now < limit)
-                {
-                    System.Threading.Thread.Sleep(50);
-                }
+                Wait.Until(() => File.Exists(opened), 20);
                 Assert.Equal(new[] { "https://example.org/p2/agenda?day=2" }, File.ReadAllLines(opened));
             }
             finally

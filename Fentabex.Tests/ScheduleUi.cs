@@ -291,30 +291,20 @@ namespace Fentabex.Tests
         /// <summary>Waits until a form of type T is shown and returns it.</summary>
         public static T WaitFor<T>() where T : Form
         {
-            DateTime limit = DateTime.Now.AddSeconds(20);
-            while (DateTime.Now < limit)
+            T form = null;
+            if (!Wait.Until(() => (form = OpenForms().OfType<T>().FirstOrDefault(f => f.Visible && f.IsHandleCreated)) != null, 20))
             {
-                T form = OpenForms().OfType<T>().FirstOrDefault(f => f.Visible && f.IsHandleCreated);
-                if (form != null)
-                {
-                    return form;
-                }
-                Thread.Sleep(50);
+                throw new TimeoutException(typeof(T).Name + " did not open.");
             }
-            throw new TimeoutException(typeof(T).Name + " did not open.");
+            return form;
         }
 
         /// <summary>Waits until no form of type T is shown.</summary>
         public static void WaitClosed<T>() where T : Form
         {
-            DateTime limit = DateTime.Now.AddSeconds(20);
-            while (OpenForms().OfType<T>().Any(f => f.Visible))
+            if (!Wait.Until(() => !OpenForms().OfType<T>().Any(f => f.Visible), 20))
             {
-                if (DateTime.Now > limit)
-                {
-                    throw new TimeoutException(typeof(T).Name + " did not close.");
-                }
-                Thread.Sleep(50);
+                throw new TimeoutException(typeof(T).Name + " did not close.");
             }
         }
 
