@@ -216,31 +216,36 @@ namespace Fentabex.Tests
                     calendar.Location = new Point(20, 30);
                 });
                 Size one = Ui.Run(() => calendar.ClientSize);
+                Settings.Default.MultiDisplayColumn = 1;
+                Settings.Default.MultiDisplayRow = 1;
 
-                // Press in the bottom-right grip, drag 1.4 months wide, release.
+                // Press in the bottom-right grip, drag to 1.4 months wide and 2.2 high, release.
                 Ui.Run(() =>
                 {
                     Cursor.Position = calendar.PointToScreen(new Point(one.Width - 2, one.Height - 2));
                     Ui.Call(calendar, "CheckGripPoint");
                     Ui.Call(calendar, "monthView_MouseDown", calendar.MonthView, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-                    Cursor.Position = new Point(Cursor.Position.X + one.Width * 4 / 10, Cursor.Position.Y + 5);
+                    Cursor.Position = new Point(Cursor.Position.X + one.Width * 4 / 10, Cursor.Position.Y + one.Height * 12 / 10);
                     Ui.Call(calendar, "monthView_MouseMove", calendar.MonthView, new MouseEventArgs(MouseButtons.Left, 0, 0, 0, 0));
                     Ui.Call(calendar, "monthView_MouseUp", calendar.MonthView, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                 });
-                // The size eases back to one whole month, as 1.4 months is not two.
-                Cal.WaitUntil(() => calendar.ClientSize == one && !calendar.isResizing);
+                // The size eases to one month wide, as 1.4 months is not two, and two high. The
+                // grid is written when the easing ends (the eased size is reached a step or two
+                // earlier, and a drag begun then would be undone by the steps left).
+                Cal.WaitUntil(() => calendar.ClientSize == new Size(one.Width, one.Height * 2) && Settings.Default.MultiDisplayRow == 2);
+                Assert.Equal(1, Settings.Default.MultiDisplayColumn);
 
                 Ui.Run(() =>
                 {
-                    Cursor.Position = calendar.PointToScreen(new Point(one.Width - 2, one.Height - 2));
+                    Cursor.Position = calendar.PointToScreen(new Point(one.Width - 2, one.Height * 2 - 2));
                     Ui.Call(calendar, "CheckGripPoint");
                     Ui.Call(calendar, "monthView_MouseDown", calendar.MonthView, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-                    Cursor.Position = new Point(Cursor.Position.X + one.Width * 12 / 10, Cursor.Position.Y + one.Height);
+                    Cursor.Position = new Point(Cursor.Position.X + one.Width * 12 / 10, Cursor.Position.Y + 5);
                     Ui.Call(calendar, "monthView_MouseMove", calendar.MonthView, new MouseEventArgs(MouseButtons.Left, 0, 0, 0, 0));
                     Ui.Call(calendar, "monthView_MouseUp", calendar.MonthView, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                 });
-                Cal.WaitUntil(() => calendar.ClientSize == new Size(one.Width * 2, one.Height * 2) && Settings.Default.MultiDisplayRow == 2);
-                Assert.Equal(2, Settings.Default.MultiDisplayColumn);
+                Cal.WaitUntil(() => calendar.ClientSize == new Size(one.Width * 2, one.Height * 2) && Settings.Default.MultiDisplayColumn == 2);
+                Assert.Equal(2, Settings.Default.MultiDisplayRow);
                 Assert.Equal(4, Cal.Months().Length);
                 Cal.HidePopup();
             });
