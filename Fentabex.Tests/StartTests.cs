@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using Fentabex.Forms;
 using Fentabex.Store;
@@ -29,6 +30,28 @@ namespace Fentabex.Tests
             Assert.True(Ui.Run(() => CalendarForm.Instance.Visible));
             var view = Ui.Field<Calendar.MonthView>(CalendarForm.Instance, "monthView");
             Assert.Equal(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1), Ui.Run(() => view.ViewStart));
+        }
+
+        [Fact]
+        public void ASecondStartGivesWayToTheRunningOne()
+        {
+            // The program runs in this process; a second one starts for the same user and display.
+            var start = new ProcessStartInfo("mono", "\"" + typeof(Program).Assembly.Location + "\"")
+            {
+                UseShellExecute = false,
+                WorkingDirectory = Program.ApplicationFolder
+            };
+            using (Process second = Process.Start(start))
+            {
+                bool ended = second.WaitForExit(30000);
+                if (!ended)
+                {
+                    second.Kill();
+                }
+                Assert.True(ended, "The second start went on beside the first.");
+                Assert.Equal(0, second.ExitCode);
+            }
+            Assert.True(Ui.Run(() => CalendarForm.Instance.Visible));
         }
     }
 }

@@ -35,6 +35,12 @@ namespace Fentabex
         /// It is released in the finally block of Main.
         /// </summary>
         private static Mutex mutex;
+        /// <summary>
+        /// Mono does not share a named mutex between processes, but it does share a lock on a file:
+        /// under Mono the running instance also holds a lock on a file in the user's local folder
+        /// (not in RoamingFolder, which the backup copies whole).
+        /// </summary>
+        private static FileStream instanceLock;
 
         // ---------------------------------------------------------------
         // フィールド
@@ -398,7 +404,7 @@ namespace Fentabex
             // 多重起動防止
             mutex = new Mutex(false, SingleInstanceMutex);
             // A zero timeout returns at once. False means another process holds the mutex.
-            if (!mutex.WaitOne(0, false))
+            if (!mutex.WaitOne(0, false) || !LockInstanceFile())
             {
                 FormUtil.ActiveOtherInstance();
                 return;
@@ -432,6 +438,29 @@ namespace Fentabex
                 // Runs even when the loop throws. It is called on the same thread that acquired
                 // the mutex.
                 mutex.ReleaseMutex();
+            }
+        }
+
+        /// <summary>
+        /// False when another process holds the lock; always true outside Mono.
+        /// </summary>
+        private static bool LockInstanceFile()
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                return true;
+            }
+            string folder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            Directory.CreateDirectory(folder);
+            instanceLock = new FileStream(Path.Combine(folder, "Fentabex.lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+            try
+            {
+                instanceLock.Lock(0, 1);
+                return true;
+            }
+            catch (IOException)
+            {
+                return false;
             }
         }
 
