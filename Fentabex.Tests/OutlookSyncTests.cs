@@ -91,6 +91,33 @@ namespace Fentabex.Tests
         }
 
         [Fact]
+        public void SyncFromTheCalendarMenuLeavesTheOpenSettingsWindowsSwitchOn()
+        {
+            WriteStore(null, Appointment("P7-OPEN", "P7 with settings open", new DateTime(2069, 2, 3, 10, 0, 0), 60, new DateTime(2000, 1, 1)));
+            SettingForm form = Ui.Run(() =>
+            {
+                SettingForm f = SettingForm.Instance;
+                f.Show();
+                Ui.Field<TabControl>(f, "tabControl").SelectedTab = Ui.Field<TabPage>(f, "tabOutlook");
+                Ui.Field<CheckBox>(f, "cbEnableOutlook").Checked = true;
+                return f;
+            });
+            try
+            {
+                // The result dialog is modal: while it shows, the settings window is disabled.
+                Dialogs.Answer(() => Cal.Execute(Calendar.Menu.Command.同期SEPOutlook同期), "閉じる", awaited: "Outlook同期完了");
+                Assert.True(Settings.Default.SyncOutlook);
+                Assert.True(Ui.Run(() => Ui.Field<CheckBox>(form, "cbEnableOutlook").Checked && Ui.Field<GroupBox>(form, "groupBox22").Enabled));
+            }
+            finally
+            {
+                Settings.Default.SyncOutlook = false;
+                Settings.Default.Save();
+                Ui.Run(() => form.Close());
+            }
+        }
+
+        [Fact]
         public void FullSyncBringsAppointmentsInAndFollowsChangesAndDeletions()
         {
             var old = new DateTime(2000, 1, 1);

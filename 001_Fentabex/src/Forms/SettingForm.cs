@@ -284,6 +284,14 @@ namespace Fentabex.Forms
 
             InitializeComponent();
 
+            // Mono's ShowDialog disables its owner window through Enabled, which these group boxes,
+            // bound both ways, would write into their settings; under Mono they only follow them.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                this.groupBox22.DataBindings["Enabled"].DataSourceUpdateMode = DataSourceUpdateMode.Never;
+                this.groupBoxGoogle.DataBindings["Enabled"].DataSourceUpdateMode = DataSourceUpdateMode.Never;
+            }
+
             // The calendar form must be fetched before MinimizeForm is built and before Initialize
             // reads its ClientSize.
             this.calendarForm = CalendarForm.Instance;
