@@ -135,6 +135,20 @@ namespace Fentabex.Tests
         }
 
         [Fact]
+        public void CtrlArrowsTypedOnTheSchedulerMoveByWeeksAndMonths()
+        {
+            var day = new DateTime(2045, 8, 16);
+            Open(day, day);
+            ScrollTo(9);
+            Click(UnitCentre(day.AddHours(10)));
+            // As typed: the keys pass the windows' own key handling before they reach the view.
+            Press(Keys.Control | Keys.Right);
+            Assert.Equal(day.AddDays(7), Ui.Run(() => Grid.ViewStart));
+            Press(Keys.Control | Keys.Shift | Keys.Left);
+            Assert.Equal(day.AddDays(-21), Ui.Run(() => Grid.ViewStart));
+        }
+
+        [Fact]
         public void ScrollBarAndWheelStopWithTheLastHourAtTheBottom()
         {
             var day = new DateTime(2045, 3, 14);

@@ -245,11 +245,44 @@ namespace Fentabex.Tests
         /// </summary>
         private static void MarkCtrl()
         {
+            const int VkControl = 0x11;
+            KeyStates()[VkControl] = (byte)(ctrlHeld ? 0x80 : 0);
+        }
+
+        private static byte[] KeyStates()
+        {
             Type x11 = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");
             object keyboard = x11.GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
-            var table = (byte[])keyboard.GetType().GetField("key_state_table", Any).GetValue(keyboard);
-            const int VkControl = 0x11;
-            table[VkControl] = (byte)(ctrlHeld ? 0x80 : 0);
+            return (byte[])keyboard.GetType().GetField("key_state_table", Any).GetValue(keyboard);
+        }
+
+        /// <summary>
+        /// A key press on the view as the message loop hands it on, with the modifiers in keyData
+        /// held: first to PreProcessControlMessage (the view's and its windows' key handling, focus
+        /// movement included), and to the view only when that leaves it.
+        /// </summary>
+        public static void Press(Keys keyData)
+        {
+            const int VkShift = 0x10, VkControl = 0x11, WmKeyDown = 0x100;
+            Ui.Run(() =>
+            {
+                byte[] states = KeyStates();
+                states[VkShift] = (byte)((keyData & Keys.Shift) != 0 ? 0x80 : 0);
+                states[VkControl] = (byte)((keyData & Keys.Control) != 0 ? 0x80 : 0);
+                try
+                {
+                    Message msg = Message.Create(Grid.Handle, WmKeyDown, (IntPtr)(int)(keyData & Keys.KeyCode), IntPtr.Zero);
+                    if (Grid.PreProcessControlMessage(ref msg) != PreProcessControlState.MessageProcessed)
+                    {
+                        Ui.Call(Grid, "WndProc", msg);
+                    }
+                }
+                finally
+                {
+                    states[VkShift] = 0;
+                    MarkCtrl();
+                }
+            });
         }
 
         /// <summary>

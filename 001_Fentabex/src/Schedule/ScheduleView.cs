@@ -2067,6 +2067,13 @@ namespace Fentabex.Schedule
                 return true;
             }
 
+            // Mono's ContainerControl takes arrows with Ctrl (and Shift) for focus movement too,
+            // where .NET leaves them to the control.
+            if (Type.GetType("Mono.Runtime") != null && (keyData & (Keys.Control | Keys.Alt)) == Keys.Control)
+            {
+                return IsInputKey(keyData & ~(Keys.Control | Keys.Shift));
+            }
+
             return base.IsInputKey(keyData);
         }
 
