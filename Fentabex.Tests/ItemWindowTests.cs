@@ -57,6 +57,24 @@ namespace Fentabex.Tests
         }
 
         [Fact]
+        public void NewItemWindowOverTheCalendarInTheCornerOpensOnTheScreen()
+        {
+            CalendarForm calendar = CalendarForm.Instance;
+            Cal.Keep(() =>
+            {
+                Ui.Run(() => calendar.Location = new Point(0, 20));
+                Rectangle shown = Rectangle.Empty;
+                int windows = ScheduleUi.Respond<ItemDetailForm>(() => Cal.Execute(Calendar.Menu.Command.基本SEP予定新規登録), form =>
+                {
+                    shown = form.Bounds;
+                    Ui.Call(form, "buttonCancel_Click", null, EventArgs.Empty);
+                });
+                Assert.Equal(1, windows);
+                Assert.True(Screen.PrimaryScreen.WorkingArea.Contains(shown), shown.ToString());
+            });
+        }
+
+        [Fact]
         public void CancelUndoesTheChosenCategoryAndSaveUpdatesTheStoredItem()
         {
             var start = new DateTime(2050, 2, 8, 14, 0, 0);

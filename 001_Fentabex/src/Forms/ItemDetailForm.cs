@@ -1409,6 +1409,21 @@ namespace Fentabex.Forms
         }
 
         /// <summary>
+        /// Mono centres a CenterParent window over its owner even where that runs off the screen
+        /// (over the small calendar near a corner); .NET keeps it inside the working area.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            if (Type.GetType("Mono.Runtime") != null && this.StartPosition == FormStartPosition.CenterParent)
+            {
+                this.StartPosition = FormStartPosition.Manual;
+                this.CenterToParent();
+                FormUtil.Relocate(this);
+            }
+        }
+
+        /// <summary>
         /// Also disposes the pen created with the form.
         /// </summary>
         protected override void Dispose(bool disposing)
