@@ -203,7 +203,6 @@ namespace Fentabex.Tests
             {
                 // [Title] in quotes keeps its spaces; its own quotes are escaped.
                 Settings.Default.AlarmCommand = "sh " + script + " \"[Title]\" [StartDate] [StartTime] [Location]";
-                // Nothing opens the page here (no browser); the hand-off must not stop the alarm.
                 Settings.Default.AlarmHomepageUrl = "http://127.0.0.1:9/p4-alarm";
                 AddAlarm("コマンド実行", DateTime.Now, item);
                 AddAlarm("ホームページ表示", DateTime.Now, item);
@@ -211,6 +210,7 @@ namespace Fentabex.Tests
                 WaitUntil(() => File.Exists(output), "command run");
                 Assert.Equal(new[] { "P4-command \"quoted\"", start.ToString("yyyy/MM/dd"), start.ToString("HH:mm:ss"), "P4-room" },
                     File.ReadAllLines(output));
+                Assert.True(Browser.WaitFor("http://127.0.0.1:9/p4-alarm"));
                 WaitUntil(() => AlarmDB.LoadAssociatedItem(item.ID).Count == 0, "command and homepage alarms removed");
             }
             finally

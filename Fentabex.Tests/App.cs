@@ -4,8 +4,13 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Diagnostics;
+using System.Net;
 using System.Windows.Forms;
+using WebStandIn;
 using Xunit;
+using CommonSettings = Common.Properties.Settings;
+using Settings = Fentabex.Properties.Settings;
 
 namespace Fentabex.Tests
 {
@@ -13,14 +18,21 @@ namespace Fentabex.Tests
     /// Starts the program once, as a user does: Program.Main runs on its own GUI thread (single
     /// instance mutex, initialization, the hidden main form that opens the calendar) on a fresh data
     /// folder; test.sh gives the run a new HOME, so the roaming folder starts empty. The first-start
-    /// dialogs are answered with OK.
+    /// dialogs are answered with OK. No test reaches an outside host: the browser stand-in is first
+    /// on the PATH, and the program is pointed at the web stand-in through its own proxy setting,
+    /// as a user sets it in the settings.
     /// </summary>
     public class AppFixture : IDisposable
     {
         private Thread gui;
+        private readonly IWebProxy originalProxy = WebRequest.DefaultWebProxy;
 
         public AppFixture()
         {
+            Browser.Install();
+            // The daily check is not due while the tests point the program at a newer version;
+            // the tests that want it make it due.
+            CommonSettings.Default.LastVersionCheck = DateTime.Now;
             StartupDialogs = Dialogs.Answer(() =>
             {
                 gui = new Thread(() => Program.Main());
@@ -32,15 +44,78 @@ namespace Fentabex.Tests
                     throw new TimeoutException("Fentabex did not start.");
                 }
             }, "OK", true); // only the modal first-start dialogs: the calendar shows meanwhile
+
+            string data = Path.Combine(Path.GetDirectoryName(typeof(AppFixture).Assembly.Location), "..", "Fentabex.Tests", "Data", "web");
+            Requests = new RequestLog();
+            Server = new WebStandInServer(data, 0) { Log = Requests }.Start();
+            UseStandIn();
         }
 
         /// <summary>Texts of the dialogs the first start showed.</summary>
         public List<string> StartupDialogs { get; private set; }
 
+        public WebStandInServer Server { get; private set; }
+
+        public RequestLog Requests { get; private set; }
+
+        /// <summary>Sets the proxy settings to the web stand-in and applies them as the program's start does.</summary>
+        public void UseStandIn()
+        {
+            Ui.Run(() =>
+            {
+                Settings.Default.UseProxyServer = true;
+                Settings.Default.ProxyServer = "127.0.0.1";
+                Settings.Default.ProxyPort = Server.Port;
+                Program.SetProxyServer();
+            });
+        }
+
         public void Dispose()
         {
             Ui.Run(() => Forms.MainDummyForm.Instance.Close());
             gui.Join(10000);
+            Server.Stop();
+            WebRequest.DefaultWebProxy = originalProxy;
+            Browser.Remove();
+        }
+    }
+
+    /// <summary>
+    /// The browser stand-in of the whole run: an xdg-open first on the PATH (HttpUtil.Browse and
+    /// Mono's shell start hand URLs to xdg-open) that notes each URL it is given.
+    /// </summary>
+    public static class Browser
+    {
+        private static readonly string Folder = Path.Combine(Path.GetTempPath(), "FentabexBrowser." + Process.GetCurrentProcess().Id);
+        private static readonly string Opened = Path.Combine(Folder, "opened.txt");
+        private static string originalPath;
+
+        public static void Install()
+        {
+            Directory.CreateDirectory(Folder);
+            string opener = Path.Combine(Folder, "xdg-open");
+            File.WriteAllText(opener, "#!/bin/sh\necho \"$@\" >> '" + Opened + "'\n");
+            Process.Start("chmod", "+x \"" + opener + "\"").WaitForExit();
+            originalPath = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Folder + Path.PathSeparator + originalPath);
+        }
+
+        public static void Remove()
+        {
+            Environment.SetEnvironmentVariable("PATH", originalPath);
+            Directory.Delete(Folder, true);
+        }
+
+        /// <summary>How many times the browser was started so far.</summary>
+        public static int Count
+        {
+            get { return File.Exists(Opened) ? File.ReadAllLines(Opened).Length : 0; }
+        }
+
+        /// <summary>Waits until the browser was asked to open the URL (alone).</summary>
+        public static bool WaitFor(string url)
+        {
+            return Wait.Until(() => File.Exists(Opened) && File.ReadAllLines(Opened).Contains(url), 20);
         }
     }
 

@@ -401,14 +401,7 @@ namespace Fentabex.Tests
             Pull(2064);
             long id = Find(2064, "P6 lecture").ID;
 
-            // A browser that notes each URL it is asked to open.
-            string folder = Path.Combine(Path.GetTempPath(), "P6Browser." + Process.GetCurrentProcess().Id);
-            string browsed = Path.Combine(folder, "browsed.txt");
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "xdg-open"), "#!/bin/sh\necho \"$1\" >> '" + browsed + "'\n");
-            Process.Start("chmod", "+x \"" + Path.Combine(folder, "xdg-open") + "\"").WaitForExit();
-            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+            int opened = Browser.Count;
             ScheduleForm schedule = CalendarForm.Instance.ScheduleForm;
             ScheduleView view = ShowScheduler(day);
             try
@@ -419,14 +412,13 @@ namespace Fentabex.Tests
                     Select(view, id);
                     Ui.Call(schedule, "tsmiGoogle_Click", null, EventArgs.Empty);
                 });
-                Assert.True(Wait.Until(() => File.Exists(browsed) && File.ReadAllLines(browsed).Length >= 2, 20));
-                Assert.Equal(new[] { "https://www.google.com/calendar/render", lecture.HtmlLink }, File.ReadAllLines(browsed));
+                Assert.True(Browser.WaitFor("https://www.google.com/calendar/render"));
+                Assert.True(Browser.WaitFor(lecture.HtmlLink));
+                Assert.Equal(opened + 2, Browser.Count);
             }
             finally
             {
                 Ui.Run(() => schedule.Visible = false);
-                Environment.SetEnvironmentVariable("PATH", path);
-                Directory.Delete(folder, true);
             }
         }
 

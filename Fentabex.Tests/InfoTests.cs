@@ -24,70 +24,6 @@ using Settings = Fentabex.Properties.Settings;
 
 namespace Fentabex.Tests
 {
-    /// <summary>
-    /// Points the running program at the web stand-in through its own proxy setting, as a user
-    /// does in the settings, and puts a browser stand-in (an xdg-open that notes each URL) first on
-    /// the PATH.
-    /// </summary>
-    public class InfoFixture : IDisposable
-    {
-        private readonly IWebProxy originalProxy = WebRequest.DefaultWebProxy;
-        private readonly string originalPath = Environment.GetEnvironmentVariable("PATH");
-        private readonly string browserFolder = Path.Combine(Path.GetTempPath(), "FentabexInfoTests." + Process.GetCurrentProcess().Id);
-
-        public InfoFixture()
-        {
-            string data = Path.Combine(Path.GetDirectoryName(typeof(InfoFixture).Assembly.Location), "..", "Fentabex.Tests", "Data", "web");
-            Requests = new RequestLog();
-            Server = new WebStandInServer(data, 0) { Log = Requests }.Start();
-
-            Directory.CreateDirectory(browserFolder);
-            BrowsedFile = Path.Combine(browserFolder, "browsed.txt");
-            string opener = Path.Combine(browserFolder, "xdg-open");
-            File.WriteAllText(opener, "#!/bin/sh\necho \"$1\" >> '" + BrowsedFile + "'\n");
-            Process.Start("chmod", "+x \"" + opener + "\"").WaitForExit();
-            Environment.SetEnvironmentVariable("PATH", browserFolder + Path.PathSeparator + originalPath);
-
-            // The daily check is not due while these tests point the program at a newer version;
-            // the tests that want it make it due.
-            CommonSettings.Default.LastVersionCheck = DateTime.Now;
-            UseStandIn();
-        }
-
-        public WebStandInServer Server { get; private set; }
-
-        public RequestLog Requests { get; private set; }
-
-        /// <summary>File the browser stand-in adds each opened URL to.</summary>
-        public string BrowsedFile { get; private set; }
-
-        /// <summary>Sets the proxy settings to the stand-in and applies them as the program's start does.</summary>
-        public void UseStandIn()
-        {
-            Ui.Run(() =>
-            {
-                Settings.Default.UseProxyServer = true;
-                Settings.Default.ProxyServer = "127.0.0.1";
-                Settings.Default.ProxyPort = Server.Port;
-                Program.SetProxyServer();
-            });
-        }
-
-        /// <summary>Waits until the browser stand-in was asked to open the URL.</summary>
-        public bool WaitBrowsed(string url)
-        {
-            return Wait.Until(() => File.Exists(BrowsedFile) && File.ReadAllLines(BrowsedFile).Contains(url));
-        }
-
-        public void Dispose()
-        {
-            Server.Stop();
-            WebRequest.DefaultWebProxy = originalProxy;
-            Environment.SetEnvironmentVariable("PATH", originalPath);
-            Directory.Delete(browserFolder, true);
-        }
-    }
-
     /// <summary>The stand-in's requests, one line each ("GET http://host/path -> 200 file").</summary>
     public class RequestLog : TextWriter
     {
@@ -121,13 +57,13 @@ namespace Fentabex.Tests
     /// stand-in. Its documents are for 7 March 2024 (weather for 東京地方 from that day on).
     /// </summary>
     [Collection("App")]
-    public class InfoTests : IClassFixture<InfoFixture>
+    public class InfoTests
     {
         private static readonly DateTime Day = new DateTime(2024, 3, 7);
         private static readonly Assembly App = typeof(Program).Assembly;
-        private readonly InfoFixture web;
+        private readonly AppFixture web;
 
-        public InfoTests(InfoFixture web)
+        public InfoTests(AppFixture web)
         {
             this.web = web;
         }
@@ -258,7 +194,7 @@ namespace Fentabex.Tests
         {
             string icons = CachePath("weather", "icon");
             Directory.CreateDirectory(icons);
-            string data = Path.Combine(Path.GetDirectoryName(typeof(InfoFixture).Assembly.Location), "..", "Fentabex.Tests", "Data", "web",
+            string data = Path.Combine(Path.GetDirectoryName(typeof(AppFixture).Assembly.Location), "..", "Fentabex.Tests", "Data", "web",
                 "static.tenki.jp", "images", "icon", "forecast-days-weather", "15.gif");
             File.Copy(data, Path.Combine(icons, "15.gif"), true);
             int connects = web.Requests.Count("CONNECT");
@@ -293,7 +229,7 @@ namespace Fentabex.Tests
 
                 // A section title opens Wikipedia at the section.
                 Ui.Run(() => Ui.Call(popup, "Link_LinkClicked", entries[0], null));
-                Assert.True(web.WaitBrowsed("http://ja.wikipedia.org/wiki/3%E6%9C%887%E6%97%A5#.E3.81.A7.E3.81.8D.E3.81.94.E3.81.A8"));
+                Assert.True(Browser.WaitFor("http://ja.wikipedia.org/wiki/3%E6%9C%887%E6%97%A5#.E3.81.A7.E3.81.8D.E3.81.94.E3.81.A8"));
 
                 // 再読込 fetches both again.
                 int days = web.Requests.Count("whatsday.example/WhatsDay/0307.xml");
@@ -379,7 +315,7 @@ namespace Fentabex.Tests
                 Settings.Default.TVGuideTime = 18;
                 Ui.Run(() => SelectDay(Day));
                 RunCommand(Command.情報SEPテレビ番組表);
-                Assert.True(web.WaitBrowsed("http://tv.yahoo.co.jp/listings/23/?d=20240307&st=18&vb=1&vc=0&vd=0&ve=0&va=6"));
+                Assert.True(Browser.WaitFor("http://tv.yahoo.co.jp/listings/23/?d=20240307&st=18&vb=1&vc=0&vd=0&ve=0&va=6"));
             }
             finally
             {

@@ -504,26 +504,11 @@ namespace Fentabex.Tests
             });
 
             // The one page left goes straight to the browser, which HttpUtil.Browse starts as
-            // xdg-open: a stand-in opener first on the PATH writes down what it was given.
-            string folder = Path.Combine(Path.GetTempPath(), "p2-opener-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            string opened = Path.Combine(folder, "opened.txt");
-            string opener = Path.Combine(folder, "xdg-open");
-            File.WriteAllText(opener, "#!/bin/sh\necho \"$@\" >> '" + opened + "'\n");
-            System.Diagnostics.Process.Start("chmod", "+x " + opener).WaitForExit();
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
-            try
-            {
-                Ui.Run(() => Ui.Call(Window, "tsmiOpenURL_Click", null, EventArgs.Empty));
-                Wait.Until(() => File.Exists(opened), 20);
-                Assert.Equal(new[] { "https://example.org/p2/agenda?day=2" }, File.ReadAllLines(opened));
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", path);
-                Directory.Delete(folder, true);
-            }
+            // xdg-open.
+            int opened = Browser.Count;
+            Ui.Run(() => Ui.Call(Window, "tsmiOpenURL_Click", null, EventArgs.Empty));
+            Assert.True(Browser.WaitFor("https://example.org/p2/agenda?day=2"));
+            Assert.Equal(opened + 1, Browser.Count);
             ItemDBUtil.Delete(item, Caller.Chornus);
         }
 
