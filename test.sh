@@ -8,9 +8,11 @@ cd bin
 export HOME="$(mktemp -d)"
 export MONO_IOMAP=all
 set +e
-# A test stuck on a window nobody answers must not hold the run forever.
+# A test stuck on a window nobody answers must not hold the run forever. The tests run in the
+# runner's own app domain: unloading a second one at the end now and then left Mono spinning (the
+# abort of its timer thread, caught inside a sort, reached the runner's exit handler).
 run() {
-    timeout 1800 xvfb-run -a mono "$(cat xunit-runner.path)" Fentabex.Tests.dll -parallel none -noshadow 2>&1 | tee ../test-output.log
+    timeout 1800 xvfb-run -a mono "$(cat xunit-runner.path)" Fentabex.Tests.dll -parallel none -noshadow -noappdomain 2>&1 | tee ../test-output.log
     status=${PIPESTATUS[0]}
 }
 run
