@@ -45,14 +45,19 @@ namespace Fentabex.Tests
                 }
             }, "OK", true); // only the modal first-start dialogs: the calendar shows meanwhile
 
-            string data = Path.Combine(Path.GetDirectoryName(typeof(AppFixture).Assembly.Location), "..", "Fentabex.Tests", "Data", "web");
             Requests = new RequestLog();
-            Server = new WebStandInServer(data, 0) { Log = Requests }.Start();
+            Server = new WebStandInServer(WebData, 0) { Log = Requests }.Start();
             UseStandIn();
         }
 
         /// <summary>Texts of the dialogs the first start showed.</summary>
         public List<string> StartupDialogs { get; private set; }
+
+        /// <summary>The web stand-in's documents (Fentabex.Tests/Data/web).</summary>
+        public static string WebData
+        {
+            get { return Path.Combine(Path.GetDirectoryName(typeof(AppFixture).Assembly.Location), "..", "Fentabex.Tests", "Data", "web"); }
+        }
 
         public WebStandInServer Server { get; private set; }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
@@ -8,7 +7,6 @@ using System.Net;
 using System.Reflection;
 using System.Reflection.Emit;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using Common.Util;
 using Common.WebService;
@@ -17,7 +15,6 @@ using Fentabex.Calendar;
 using Fentabex.Calendar.Menu;
 using Fentabex.Controls.Popup;
 using Fentabex.Forms;
-using WebStandIn;
 using Xunit;
 using CommonSettings = Common.Properties.Settings;
 using Settings = Fentabex.Properties.Settings;
@@ -194,7 +191,7 @@ namespace Fentabex.Tests
         {
             string icons = CachePath("weather", "icon");
             Directory.CreateDirectory(icons);
-            string data = Path.Combine(Path.GetDirectoryName(typeof(AppFixture).Assembly.Location), "..", "Fentabex.Tests", "Data", "web",
+            string data = Path.Combine(AppFixture.WebData,
                 "static.tenki.jp", "images", "icon", "forecast-days-weather", "15.gif");
             File.Copy(data, Path.Combine(icons, "15.gif"), true);
             int connects = web.Requests.Count("CONNECT");

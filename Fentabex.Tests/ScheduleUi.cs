@@ -221,6 +221,8 @@ namespace Fentabex.Tests
 
         private static bool ctrlHeld;
 
+        private const int VkShift = 0x10, VkControl = 0x11;
+
         /// <summary>
         /// Runs the action with the Ctrl key held down for the presses and moves it makes.
         /// </summary>
@@ -245,7 +247,6 @@ namespace Fentabex.Tests
         /// </summary>
         private static void MarkCtrl()
         {
-            const int VkControl = 0x11;
             KeyStates()[VkControl] = (byte)(ctrlHeld ? 0x80 : 0);
         }
 
@@ -263,7 +264,7 @@ namespace Fentabex.Tests
         /// </summary>
         public static void Press(Keys keyData)
         {
-            const int VkShift = 0x10, VkControl = 0x11, WmKeyDown = 0x100;
+            const int WmKeyDown = 0x100;
             Ui.Run(() =>
             {
                 byte[] states = KeyStates();
