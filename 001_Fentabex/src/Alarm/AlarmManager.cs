@@ -36,6 +36,9 @@ namespace Fentabex.Alarm
 		//アイテムID、アラーム数
 		private static Dictionary<long, int> itemDic = new Dictionary<long, int>();
 
+		// queue と itemDic を保護するロック
+		private static readonly object syncRoot = new object();
+
 		private static Timer timer1;
 
 		private static Timer timer2;
@@ -47,12 +50,12 @@ namespace Fentabex.Alarm
 
 		public static AlarmTaskBase Top
 		{
-			get { return queue.Top; }
+			get { lock (syncRoot) { return queue.Top; } }
 		}
 
 		public static int Count
 		{
-			get { return queue.Count; }
+			get { lock (syncRoot) { return queue.Count; } }
 		}
 
 		public static List<string> GetAlarmTypes()
@@ -157,7 +160,8 @@ namespace Fentabex.Alarm
 				// Alarms due within the next 30 seconds are handled now. With the 10-second sleep,
 				// each alarm fires at most 30 seconds early.
 				DateTime next = DateTime.Now.AddSeconds(30);
-				if (queue.Count == 0)
+				AlarmTaskBase top = Top;
+				if (top == null)
 				{
 					// キューが空ならば Push で AutoEvent がセットされるまで待機します。
 					autoEvent.WaitOne();
@@ -165,7 +169,7 @@ namespace Fentabex.Alarm
 				else
 				{
 					// 30秒以内にアラーム時刻がとどくならば処理を実行。
-					if (queue.Top.AlarmTime < next)
+					if (top.AlarmTime < next)
 					{
 						List<AlarmTaskBase> l = Pops(next);
 						foreach (AlarmTaskBase task in l)
@@ -215,8 +219,11 @@ namespace Fentabex.Alarm
 		 */
 		public static void Push(AlarmTaskBase alarmTask)
 		{
-			queue.Push(alarmTask);
-			AddItem(alarmTask.ItemId);
+			lock (syncRoot)
+			{
+				queue.Push(alarmTask);
+				AddItem(alarmTask.ItemId);
+			}
 			// Wakes the notify thread if it is blocked on an empty queue.
 			autoEvent.Set(); // イベントをセットすると待ち状態を抜ける。
 		}
@@ -226,36 +233,42 @@ namespace Fentabex.Alarm
 		 */
 		public static AlarmTaskBase Pop()
 		{
-			if (queue.Count == 0)
+			lock (syncRoot)
 			{
-				return null;
-			}
+				if (queue.Count == 0)
+				{
+					return null;
+				}
 
-			AlarmTaskBase result = queue.Pop();
-			RemoveItem(result.ItemId);
-			return result;
+				AlarmTaskBase result = queue.Pop();
+				RemoveItem(result.ItemId);
+				return result;
+			}
 		}
 
 		public static List<AlarmTaskBase> Pops()
 		{
 			List<AlarmTaskBase> taskList = new List<AlarmTaskBase>();
 
-			if (queue.Count == 0)
+			lock (syncRoot)
 			{
-				return taskList;
-			}
-			AlarmTaskBase first = queue.Pop();
+				if (queue.Count == 0)
+				{
+					return taskList;
+				}
+				AlarmTaskBase first = queue.Pop();
 
-			taskList.Add(first);
-			RemoveItem(first.ItemId);
+				taskList.Add(first);
+				RemoveItem(first.ItemId);
 
-			// Also takes every following alarm with exactly the same time, e.g. two alarms both
-			// set for 9:00.
-			while (queue.Count != 0 && queue.Top.AlarmTime == first.AlarmTime)
-			{
-				AlarmTaskBase task = queue.Pop();
-				RemoveItem(task.ItemId);
-				taskList.Add(task);
+				// Also takes every following alarm with exactly the same time, e.g. two alarms both
+				// set for 9:00.
+				while (queue.Count != 0 && queue.Top.AlarmTime == first.AlarmTime)
+				{
+					AlarmTaskBase task = queue.Pop();
+					RemoveItem(task.ItemId);
+					taskList.Add(task);
+				}
 			}
 
 			return taskList;
@@ -268,11 +281,14 @@ namespace Fentabex.Alarm
 		{
 			List<AlarmTaskBase> taskList = new List<AlarmTaskBase>();
 
-			while (queue.Count != 0 && queue.Top.AlarmTime <= dt)
+			lock (syncRoot)
 			{
-				AlarmTaskBase task = queue.Pop();
-				RemoveItem(task.ItemId);
-				taskList.Add(task);
+				while (queue.Count != 0 && queue.Top.AlarmTime <= dt)
+				{
+					AlarmTaskBase task = queue.Pop();
+					RemoveItem(task.ItemId);
+					taskList.Add(task);
+				}
 			}
 
 			return taskList;
@@ -283,24 +299,27 @@ namespace Fentabex.Alarm
 		 */
 		public static void Remove(AlarmTaskBase target)
 		{
-			PriorityQueue<AlarmTaskBase> queue2 = new PriorityQueue<AlarmTaskBase>();
-
-			// The queue is drained and rebuilt without the target. Every alarm with a matching ID
-			// is removed, not just the first.
-			while (queue.Count != 0)
+			lock (syncRoot)
 			{
-				AlarmTaskBase task = queue.Pop();
-				if (task.ID != target.ID)
-				{
-					queue2.Push(task);
-				}
-				else
-				{
-					RemoveItem(task.ItemId);
-				}
-			}
+				PriorityQueue<AlarmTaskBase> queue2 = new PriorityQueue<AlarmTaskBase>();
 
-			AlarmManager.queue = queue2;
+				// The queue is drained and rebuilt without the target. Every alarm with a matching ID
+				// is removed, not just the first.
+				while (queue.Count != 0)
+				{
+					AlarmTaskBase task = queue.Pop();
+					if (task.ID != target.ID)
+					{
+						queue2.Push(task);
+					}
+					else
+					{
+						RemoveItem(task.ItemId);
+					}
+				}
+
+				AlarmManager.queue = queue2;
+			}
 		}
 
 		/**
@@ -308,20 +327,23 @@ namespace Fentabex.Alarm
 		 */
 		public static void Remove(long itemId)
 		{
-			PriorityQueue<AlarmTaskBase> queue2 = new PriorityQueue<AlarmTaskBase>();
-
-			while (queue.Count != 0)
+			lock (syncRoot)
 			{
-				AlarmTaskBase task = queue.Pop();
-				if (task.ItemId != itemId)
-				{
-					queue2.Push(task);
-				}
-			}
+				PriorityQueue<AlarmTaskBase> queue2 = new PriorityQueue<AlarmTaskBase>();
 
-			// The whole count entry for the item is dropped, since all of its alarms are gone.
-			itemDic.Remove(itemId);
-			AlarmManager.queue = queue2;
+				while (queue.Count != 0)
+				{
+					AlarmTaskBase task = queue.Pop();
+					if (task.ItemId != itemId)
+					{
+						queue2.Push(task);
+					}
+				}
+
+				// The whole count entry for the item is dropped, since all of its alarms are gone.
+				itemDic.Remove(itemId);
+				AlarmManager.queue = queue2;
+			}
 		}
 
 		/**
@@ -330,9 +352,12 @@ namespace Fentabex.Alarm
 		public static void Remove(DateTime dt)
 		{
 			// Alarms at or before dt are discarded without being notified.
-			while (queue.Count != 0 && queue.Top.AlarmTime <= dt)
+			lock (syncRoot)
 			{
-				RemoveItem(queue.Pop().ItemId);
+				while (queue.Count != 0 && queue.Top.AlarmTime <= dt)
+				{
+					RemoveItem(queue.Pop().ItemId);
+				}
 			}
 		}
 
@@ -342,7 +367,10 @@ namespace Fentabex.Alarm
 		 */
 		public static bool HasAlarm(long itemId)
 		{
-			return itemDic.ContainsKey(itemId);
+			lock (syncRoot)
+			{
+				return itemDic.ContainsKey(itemId);
+			}
 		}
 
 		private static void AddItem(long itemId)
