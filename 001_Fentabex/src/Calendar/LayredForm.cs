@@ -189,7 +189,7 @@ namespace Fentabex.Calendar
         /// </summary>
         public void UpdateContents()
         {
-            Bitmap bitmap = new Bitmap(Width, Height);
+            using (Bitmap bitmap = new Bitmap(Width, Height))
             using (Graphics g = Graphics.FromImage(bitmap))
             using (SolidBrush brush = new SolidBrush(Color.White))
             {
