@@ -240,10 +240,9 @@ namespace Fentabex.Calendar
             int offset = map[(int)hit.DayOfWeek] - (int)UISetting.FirstDayOfWeek;
             if (offset < 0)
                 offset += 7;
-            // The start is written to the field so the end setter is checked against the new
-            // start; the start's own limit check is skipped.
-            this.selectionStart = hit.AddDays(-offset);
-            this.SelectionEnd = this.SelectionStart.AddDays(6);
+            // The start and end are set together, so the limit is checked against the whole
+            // range and the change is announced once.
+            this.SelectRange(hit.AddDays(-offset), hit.AddDays(6 - offset).Date.Add(new TimeSpan(23, 59, 0)));
         }
 
         /// <summary>
@@ -256,14 +255,12 @@ namespace Fentabex.Calendar
             // Offset from Monday. On a Sunday this is -1, which selects the following Monday to
             // Friday.
             int offset = map[(int)hit.DayOfWeek] - 1;
-            this.selectionStart = hit.AddDays(-offset);
-            this.SelectionEnd = this.SelectionStart.AddDays(Math.Abs(1-5));
+            this.SelectRange(hit.AddDays(-offset), hit.AddDays(Math.Abs(1-5) - offset).Date.Add(new TimeSpan(23, 59, 0)));
         }
 
         private void SelectMonth(DateTime hit)
         {
-            this.selectionStart = new DateTime(hit.Year, hit.Month, 1);
-            this.SelectionEnd = new DateTime(hit.Year, hit.Month, DateTime.DaysInMonth(hit.Year, hit.Month));
+            this.SelectRange(new DateTime(hit.Year, hit.Month, 1), new DateTime(hit.Year, hit.Month, DateTime.DaysInMonth(hit.Year, hit.Month), 23, 59, 0));
         }
 
         private void SelectDays(MouseEventArgs e)
@@ -289,8 +286,7 @@ namespace Fentabex.Calendar
             {
                 case CalendarSelection.Manual:
                 case CalendarSelection.Day:
-                    this.selectionStart = start.Date;
-                    this.SelectionEnd = end.Date;
+                    this.SelectRange(start.Date, end.Date.Add(new TimeSpan(23, 59, 0)));
                     break;
                 case CalendarSelection.Test:
                     break;
@@ -373,7 +369,7 @@ namespace Fentabex.Calendar
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool ForwardButtonSelected { get; private set; }
 
-        [DefaultValue(0)]
+        [DefaultValue(1)]
         public int MaxSelectionCount { get; set; }
 
         internal void CalcSize()
