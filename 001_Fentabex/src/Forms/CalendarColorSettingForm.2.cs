@@ -128,7 +128,7 @@ namespace Fentabex.Forms
 
 		/// <summary>
 		/// This handler can fire before the gradient list has a selection, so it returns early
-		/// then. The second colour handler has no such check.
+		/// then. The second colour handler has the same check.
 		/// </summary>
 		private void colorLabelTitleBar1_ColorSelected(object sender, EventArgs e)
 		{
@@ -149,6 +149,10 @@ namespace Fentabex.Forms
 
 		private void colorLabelTitleBar2_ColorSelected(object sender, EventArgs e)
 		{
+			if (this.cbTitleBarGradient.SelectedItem == null)
+			{
+				return;
+			}
 			this.UISetting.ColorTitleBar2 = this.colorLabelTitleBar2.Color;
 			if (this.cbTitleBarGradient.SelectedItem.ToString() == "グラデーションなし")
 			{
