@@ -371,7 +371,9 @@ namespace Fentabex.Forms
 				// 選択された設定ファイルを読み込む
 				UISetting = UISetting.Load(path);
 				// 背景画像もよみこむ
+				ImageManager.LoadBackImage(UISetting.BackImageFileName);
 				ImageManager.LoadBackImages(UISetting.BackImageSet);
+				ImageManager.LoadMonthArrow(UISetting.MonthArrow);
 
 				Initialize();	// 初期化
 				this.MonthView.InitItemCountColorBridge();
