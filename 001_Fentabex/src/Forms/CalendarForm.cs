@@ -292,7 +292,7 @@ namespace Fentabex.Forms {
         /// バックグラウンドスレッドを走らせる
         /// </summary>
         private void LoadMonthlyScheduleAsync() {
-            ThreadPool.QueueUserWorkItem(LoadMonthlyScheduleMain);
+            ThreadPool.QueueUserWorkItem(delegate { this.ForceRepaint(); });
         }
 
         #region サブルーチン群
@@ -623,12 +623,12 @@ namespace Fentabex.Forms {
             FormUtil.InvokeAsGuiThread(this, delegate () {
                 baseX = this.ClientSize.Width;
                 baseY = this.ClientSize.Height;
+                this.monthView.SuspendLayout();
             });
 
             // LoopCount steps follow a sine curve from 0 to 1, so the size eases toward the target
             // and reaches baseX minus the full offset on the last step.
             MotionSlicer slicer = new MotionSlicer(0, 1, this.LoopCount);
-            this.monthView.SuspendLayout();
 
             foreach (double radian in slicer.Sin()) {
                 int newWidth = (int)(baseX - (desired.Width * radian));
@@ -642,12 +642,10 @@ namespace Fentabex.Forms {
 
             FormUtil.InvokeAsGuiThread(this, delegate () {
                 this.Relocate();
+                this.monthView.ResumeLayout();
+                this.UpdateMultiColumnSetting();
+                LocationManager.SetLocation(this);
             });
-
-            this.monthView.ResumeLayout();
-
-            this.UpdateMultiColumnSetting();
-            LocationManager.SetLocation(this);
         }
         #endregion
 
@@ -1130,7 +1128,7 @@ namespace Fentabex.Forms {
             FormUtil.InvokeAsGuiThread(this,
                 delegate () {
                     // 移動してしていなかった場合
-                    if (!this.IsInCalendarOrTitleBar() && !SettingForm.IsActive) {
+                    if (this.MinForm == null && !this.IsInCalendarOrTitleBar() && !SettingForm.IsActive) {
                         this.Minimize();
                     }
                 }
