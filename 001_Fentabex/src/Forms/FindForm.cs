@@ -437,7 +437,7 @@ namespace Fentabex.Forms
             }
 
             string duration = "";
-            if (ts.Days > 1)
+            if (ts.Days > 0)
                 duration = ts.Days.ToString() + "日";
             if (ts.Hours > 0)
                 duration = duration + ts.Hours.ToString() + "時間";
