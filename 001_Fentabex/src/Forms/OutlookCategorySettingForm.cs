@@ -126,6 +126,7 @@ namespace Fentabex.Forms
                 rowIndex++;
             }
             // 描画レイアウトを設定する
+            layout.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -180,7 +181,17 @@ namespace Fentabex.Forms
             if (result == DialogResult.OK)
             {
                 // Rebuilds the rows after the categories were edited; the rows and added height
-                // from the last run are not removed first.
+                // from the last run are removed first.
+                for (int i = layout.Controls.Count - 1; i >= 0; i--)
+                {
+                    Control c = layout.Controls[i];
+                    if (layout.GetRow(c) > 0)
+                    {
+                        layout.Controls.Remove(c);
+                        c.Dispose();
+                    }
+                }
+                this.Height -= (layout.RowCount - 1) * 31;
                 Initialize();
             }
         }
