@@ -215,8 +215,8 @@ namespace Fentabex.Store
                 using (SQLiteCommand command = connection.CreateCommand())
                 {
                     connection.Open();
-                    // Both bounds are exclusive: an item starting exactly at range.Start or ending
-                    // exactly at range.End is left out. The comparison is on text, which works
+                    // Both bounds are inclusive: an item starting exactly at range.Start or ending
+                    // exactly at range.End is kept. The comparison is on text, which works
                     // because ToSQLDateTime writes a fixed-width, most-significant-first format.
                     command.CommandText = String.Format(
                         "select item.id," +
@@ -225,7 +225,7 @@ namespace Fentabex.Store
                              "ge.updated," +
                              "ge.calendar " +
                         "from item inner join google_event as ge on item.googleId = ge.googleId" + " " +
-                        "where item.start > '{0}' and item.end < '{1}'",
+                        "where item.start >= '{0}' and item.end <= '{1}'",
                         ToSQLDateTime(range.Start),
                         ToSQLDateTime(range.End)
                         );
