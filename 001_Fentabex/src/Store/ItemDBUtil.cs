@@ -67,9 +67,11 @@ namespace Fentabex.Store
             if (items == null || items.Count == 0) return false;
             // If the first insert fails the method returns at once, so no iteration data or
             // children are written.
-            bool ret = db.InsertItems(items);
+            List<Item> plainItems = items.Where(i => !i.IsIteration).ToList();
+            bool ret = plainItems.Count == 0 || db.InsertItems(plainItems);
             if (!ret)
                 return ret;
+            SyncManager.Add(caller, plainItems);
 
             foreach (var item in items)
             {
