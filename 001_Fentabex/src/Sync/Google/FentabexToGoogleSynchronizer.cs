@@ -26,6 +26,12 @@ namespace Fentabex.Sync.Google {
 		/// <summary>遅延同期用データ</summary>
 		protected Dictionary<string, GoogleDelaySyncData> delaySyncData;
 
+		/// <summary>直前に処理した1件が成功したかどうか</summary>
+		private bool commitItemSucceeded = true;
+
+		/// <summary>直前のコミットで失敗した項目があったかどうか</summary>
+		private bool hasCommitFailure = false;
+
 		/// <summary>FentabexからGoogleカレンダーに新規登録した件数</summary>
 		private int countInsertFentabexToGoogle = 0;
 
@@ -79,11 +85,11 @@ namespace Fentabex.Sync.Google {
 
 			try {
 				// Commit clears only the entries loaded in this pass. Entries queued during Commit
-				// remain in the store, so the loop runs until a reload finds none.
+				// remain in the store, so the loop runs until a reload finds none or an entry fails.
 				while (true) {
 					PrepareData();
 					Commit();
-					if (GoogleDelaySyncDB.LoadDelaySyncData().Count == 0) {
+					if (this.hasCommitFailure || GoogleDelaySyncDB.LoadDelaySyncData().Count == 0) {
 						break;
 					} else {
 						Log.Debug("Googleカレンダー同期中に更新された予定を更新します。");
@@ -156,12 +162,21 @@ namespace Fentabex.Sync.Google {
 			Log.Debug("  Fentabex→Google 登録:{0} 更新:{1} 削除:{2}", this.CountDelaySyncOperation(DelaySyncType.Add), this.CountDelaySyncOperation(DelaySyncType.Update), this.CountDelaySyncOperation(DelaySyncType.Delete));
 			// Each entry is handled independently. CommitItem and its helpers catch their own
 			// errors, so one failure does not stop the rest.
-			foreach (var p in this.delaySyncData.Values) {
-				this.CommitItem(p);
+			var failedKeys = new List<string>();
+			foreach (var p in this.delaySyncData) {
+				this.commitItemSucceeded = true;
+				this.CommitItem(p.Value);
+				if (!this.commitItemSucceeded) {
+					failedKeys.Add(p.Key);
+				}
 			}
+			foreach (var key in failedKeys) {
+				this.delaySyncData.Remove(key);
+			}
+			this.hasCommitFailure = failedKeys.Count > 0;
 
-			// Entries are cleared whether or not their Google call succeeded, so a failed
-			// operation is not retried by the loop.
+			// Only entries whose Google call succeeded are cleared, so a failed
+			// operation stays queued for the next sync.
 			GoogleDelaySyncDB.Clear(this.delaySyncData);
 			Log.Debug("FentabexからGoogleカレンダーへの同期が完了しました。");
 		}
@@ -182,7 +197,7 @@ namespace Fentabex.Sync.Google {
 					}
 					// An entry without a calendar goes to the user's primary calendar.
 					string calendar = string.IsNullOrEmpty(data.Calendar) ? "primary" : data.Calendar;
-					this.AddTargetItem(addItem, calendar);
+					this.commitItemSucceeded = this.AddTargetItem(addItem, calendar);
 					break;
 				case DelaySyncType.Update:
 					var updItem = ItemDBUtil.Load(data.ItemId);
@@ -197,13 +212,13 @@ namespace Fentabex.Sync.Google {
 						Log.Debug("更新対象となっていますが、Googleイベントが登録されていません。ItemId= " + updItem.ID);
 						break;
 					}
-					this.UpdateTargetItem(updItem, ge);
+					this.commitItemSucceeded = this.UpdateTargetItem(updItem, ge);
 					break;
 				case DelaySyncType.Delete:
 					// A delete builds its target only from the queued ids, because the local item
 					// may already be gone.
 					var gg = new GoogleEvent(data.GoogleId, data.Calendar);
-					this.DeleteTargetItem(gg);
+					this.commitItemSucceeded = this.DeleteTargetItem(gg);
 					break;
 				case DelaySyncType.None:
 					Log.Debug("操作区分がNopです。GoogleId=" + data.GoogleId);
