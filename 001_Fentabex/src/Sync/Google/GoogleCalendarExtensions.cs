@@ -202,9 +202,9 @@ namespace Fentabex.Sync.Google {
 				item.GoogleId = ev.Id;
 				var td = item.EndDate.Subtract(item.StartDate);
 				// TimeSpan.Hours is the 0–23 part, so this means a midnight start lasting whole
-				// days. Seconds are ignored. A 00:00 to next 00:00 event counts as all-day, and so
-				// does a zero-length midnight event.
-				if (ev.Start.Date != null || (item.StartDate.Hour == 0 && item.StartDate.Minute == 0 && td.Minutes == 0 && td.Hours % 24 == 0)) {
+				// days. Seconds are ignored. A 00:00 to next 00:00 event counts as all-day, but a
+				// zero-length midnight event does not.
+				if (ev.Start.Date != null || (item.StartDate.Hour == 0 && item.StartDate.Minute == 0 && td.Ticks > 0 && td.Minutes == 0 && td.Hours % 24 == 0)) {
 					item.IsAllDay = true;
 					// Google's end date is exclusive, while Fentabex keeps an inclusive end. A
 					// next-day 00:00 end becomes 23:59 of the last day. ToGoogleItem reverses
@@ -278,7 +278,7 @@ namespace Fentabex.Sync.Google {
 			var ed = ev.End.ToDateTime();
 			var td = ed.Subtract(st);
 			// Uses the same whole-day rule as ToFentabexItem, so the two must change together.
-			if (st.Hour == 0 && st.Minute == 0 && td.Minutes == 0 && td.Hours % 24 == 0) {
+			if (st.Hour == 0 && st.Minute == 0 && td.Ticks > 0 && td.Minutes == 0 && td.Hours % 24 == 0) {
 				return true;
 			}
 			else {
