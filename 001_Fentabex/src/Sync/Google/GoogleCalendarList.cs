@@ -55,9 +55,8 @@ namespace Fentabex.Sync.Google
 		public static async Task<List<CalendarListEntry>> GetCalendars() {
 		    CalendarService service = await GoogleOAuth.GetCalendarService();
 
-			// The cache is replaced before fetching. If the request throws, the list stays empty
-			// until the next call.
-			calendars = new List<CalendarListEntry>();
+			// The cache is replaced only after the fetch succeeds.
+			var fetched = new List<CalendarListEntry>();
 
 			Common.Log.Debug("カレンダーの一覧を取得します。");
 			var items = service.CalendarList.List().Execute();
@@ -74,9 +73,10 @@ namespace Fentabex.Sync.Google
 				}
 
 				Common.Log.Debug("  " + p.Summary);
-				calendars.Add(p);
+				fetched.Add(p);
 			}
 			// Saving resets the stored selection to whatever Google reports for each calendar.
+			calendars = fetched;
 			SaveCalendars();
 			return calendars;
 		}
