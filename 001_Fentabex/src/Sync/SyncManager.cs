@@ -354,15 +354,14 @@ namespace Fentabex.Sync
         }
 
         /// <summary>
-        /// async void, so SyncAllMain does not wait past the first await. Its Outlook, Google,
-        /// Outlook order holds only up to CanSync, and the Google pass may still be waiting for the
-        /// mutex.
+        /// Runs synchronously on the calling thread, so SyncAllMain waits for it and its Outlook,
+        /// Google, Outlook order holds.
         /// </summary>
-        private async static void SyncGoogleMain(object o)
+        private static void SyncGoogleMain(object o)
         {
             ThreadArgs args = o as ThreadArgs;
             var s1 = new Google.GoogleToFentabexSynchronizer();
-            if (!await s1.CanSync())
+            if (!s1.CanSync().GetAwaiter().GetResult())
             {
                 return;
             }
@@ -380,7 +379,7 @@ namespace Fentabex.Sync
                 // Pulls from Google first, then pushes. The result text combines both only when
                 // the push is allowed.
                 var s2 = new Google.FentabexToGoogleSynchronizer(false);
-                if (await s2.CanSync())
+                if (s2.CanSync().GetAwaiter().GetResult())
                 {
                     s2.Sync(args);
                     resultMessage = s1.Result + "\n\n" + s2.Result;
