@@ -76,7 +76,7 @@ namespace Fentabex.Sync.Outlook
 
         public static DateTime AdjustEndTimeToOutlook(Fentabex.Schedule.Item item)
         {
-            if (AdjustEndTimeFromOutlook(item.EndDate).Equals(item.EndDate.Date))
+            if (item.IsAllDay && !AdjustEndTimeFromOutlook(item.EndDate).Equals(item.EndDate))
                 return item.EndDate.Date.AddDays(1);
             return item.EndDate;
         }
