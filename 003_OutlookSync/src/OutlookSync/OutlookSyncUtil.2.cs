@@ -94,7 +94,7 @@ namespace OutlookSync
                     {
                         // Any exception here is swallowed so that the search can fall through to
                         // the modified occurrences in Exceptions.
-                        return recurrencePattern.GetOccurrence(date);
+                        return recurrencePattern.GetOccurrence(date.Add(recurrencePattern.StartTime.TimeOfDay));
                     }
                     catch (Exception)
                     {
@@ -111,6 +111,10 @@ namespace OutlookSync
                         foreach (var ex in recurrencePattern.Exceptions)
                         {
                             // 該当する日付の例外の予定の場合は、それを返す。
+                            if ((ex as Microsoft.Office.Interop.Outlook.Exception).Deleted)
+                            {
+                                continue;
+                            }
                             Microsoft.Office.Interop.Outlook.AppointmentItem xAI = (ex as Microsoft.Office.Interop.Outlook.Exception).AppointmentItem;
                             if (xAI.Start.Date == date)
                             {
@@ -241,8 +245,8 @@ namespace OutlookSync
                     return currentDate.AddDays(interval);
 
                 case OlRecurrenceType.olRecursWeekly:
-                    // Pattern.Interval is not passed here; the result is the next day after
-                    // currentDate whose bit is in the mask.
+                    // Pattern.Interval is read inside; the result is the next day after
+                    // currentDate whose bit is in the mask, skipping the weeks in between.
                     return IncrementDateWeekly(currentDate, pattern);
 
                 case OlRecurrenceType.olRecursMonthly:
@@ -351,6 +355,10 @@ namespace OutlookSync
             while (true)
             {
                 var nextDate = currentDate.AddDays(1);
+                if (nextDate.DayOfWeek == DayOfWeek.Sunday && pattern.Interval > 1)
+                {
+                    nextDate = nextDate.AddDays(7 * (pattern.Interval - 1));
+                }
                 int mask = CalcDayOfWeekMaskValue(nextDate);
                 if ((dayOfWeekMask & mask) != 0)
                 {

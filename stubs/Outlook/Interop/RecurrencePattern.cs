@@ -30,12 +30,15 @@ namespace Microsoft.Office.Interop.Outlook
         /// <summary>The last day of the series.</summary>
         DateTime PatternEndDate { get; set; }
 
+        /// <summary>The time of day at which the occurrences start.</summary>
+        DateTime StartTime { get; }
+
         /// <summary>The changed and deleted occurrences. Enumerates Exception.</summary>
         Exceptions Exceptions { get; }
 
         /// <summary>
-        /// The occurrence on the date of startDate (its changed form when it has one); throws when the
-        /// series has none that day or it was deleted.
+        /// The occurrence that starts at startDate, date and time (its changed form when it has one);
+        /// throws when the series has none then or it was deleted.
         /// </summary>
         AppointmentItem GetOccurrence(DateTime startDate);
     }

@@ -47,17 +47,27 @@ namespace Microsoft.Office.Interop.Outlook
 
         public DateTime PatternEndDate { get; set; }
 
+        public DateTime StartTime
+        {
+            get { return master.Start; }
+        }
+
         public Exceptions Exceptions
         {
             get { return new StandInList(ExceptionList()); }
         }
 
         /// <summary>
-        /// The occurrence on the day of startDate, in its changed form when it has one.
+        /// The occurrence that starts at startDate, in its changed form when it has one. As in
+        /// Outlook, the time must be the series' start time too.
         /// </summary>
         public AppointmentItem GetOccurrence(DateTime startDate)
         {
             var day = startDate.Date;
+            if (startDate.TimeOfDay != master.Start.TimeOfDay)
+            {
+                throw new COMException("The series has no occurrence at " + startDate.ToString("yyyy-MM-dd HH:mm") + ".");
+            }
             var exception = FindException(day);
             if (exception != null)
             {
