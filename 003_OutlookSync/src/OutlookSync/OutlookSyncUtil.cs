@@ -57,6 +57,7 @@ namespace OutlookSync
             {
                 string parentId = outlookId.Substring(0, outlookId.IndexOf("#"));
                 foreach (var appointment in ns.GetItemFromID(parentId).GetRecurrencePattern().Exceptions) {
+                    if (appointment.Deleted) continue;
                     var apptItem = appointment.AppointmentItem;
                     if (outlookId.Equals(apptItem.EntryID + '#' + apptItem.Start.ToString("yyyyMMdd")))
                         return apptItem;
@@ -81,7 +82,8 @@ namespace OutlookSync
                 case OlRecurrenceType.olRecursWeekly:
                     return dateTime.Date.AddDays(7);
                 case OlRecurrenceType.olRecursMonthly:
-                    return dateTime.Date.AddMonths(pattern.Interval);
+                    var nextMonth = dateTime.Date.AddMonths(pattern.Interval);
+                    return new DateTime(nextMonth.Year, nextMonth.Month, Math.Min(pattern.DayOfMonth, DateTime.DaysInMonth(nextMonth.Year, nextMonth.Month)));
                 case OlRecurrenceType.olRecursYearly:
                     return dateTime.Date.AddYears(pattern.Interval);
                 default:
