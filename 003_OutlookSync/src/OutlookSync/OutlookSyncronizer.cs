@@ -308,22 +308,22 @@ namespace OutlookSync
 
         private void CheckDifferenceMain()
         {
-            // These IDs are skipped only for updates. The insert check above runs first, so new
-            // IDs in this list are still inserted.
+            // These IDs are skipped for both inserts and updates. This check runs before the
+            // insert check, so IDs in this list are not inserted.
             var deleted = Fentabex.Store.OutlookDB.GetOutlookIds();
             foreach (var item2 in outlookDic.Values)
             {
+                if (deleted.Contains(item2.ID))
+                {
+                    Common.Log.Debug($"再同期しない予定です。OutlookID={item2.ID}");
+                    continue;
+                }
+
                 //Outlook 側では存在するが、Fentabex側で存在しないアイテムを登録する。
                 if (!fentabexDic.ContainsKey(item2.ID))
                 {
                     Common.Log.Debug($"OutlookからFentabexへ予定を登録します。OutlookID={item2.ID}");
                     insertFentabexItems.Add(item2.ToItem());
-                    continue;
-                }
-
-                if (deleted.Contains(item2.ID))
-                {
-                    Common.Log.Debug($"再同期しない予定です。OutlookID={item2.ID}");
                     continue;
                 }
 
@@ -623,6 +623,8 @@ namespace OutlookSync
             }
             // The as-cast gives null if the current view is not a calendar view.
             var view = exp.CurrentView as CalendarView;
+            if (view == null)
+                return;
             view.CalendarViewMode = viewMode;
             view.GoToDate(start);
             view.DaysInMultiDayMode = days2;
