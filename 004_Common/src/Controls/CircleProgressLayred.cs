@@ -202,7 +202,7 @@ namespace Common.Controls
         private void UpdateContents()
         {
             // A new Bitmap is created every tick.
-            Bitmap snapShot = new Bitmap(this.Width, this.Height);
+            using (Bitmap snapShot = new Bitmap(this.Width, this.Height))
             using (Graphics g = Graphics.FromImage(snapShot))
             {
                 g.InterpolationMode = InterpolationMode.High;
@@ -286,6 +286,7 @@ namespace Common.Controls
 
             // Stops the timer before Close so no tick draws to a window being destroyed.
             progress.timer.Enabled = false;
+            parentForm.Move -= progress.AdjustLocation;
             progress.Close();
             progress = null;
         }
