@@ -568,20 +568,14 @@ namespace Common.WebService.Weather
 				EnsureImageExist(filename);
 
 				// ファイルを開く（gif, png）
-				using (FileStream fs = new FileStream(Path.Combine(ImageCachePath, filename), FileMode.Open, FileAccess.Read))
-				{
-					return Image.FromStream(fs);
-				}
+				return ImageUtil.FromFile(Path.Combine(ImageCachePath, filename));
 			}
 			catch (Exception ex)
 			{
 				Log.Debug("画像を取得できません。ファイル名=" + filename + " 理由:" + ex.Message);
 				// The relative path resolves against the current working directory. If this file
 				// cannot be opened either, the exception leaves GetImage.
-				using (FileStream fs = new FileStream(@"icon\na.png", FileMode.Open, FileAccess.Read))
-				{
-					return Image.FromStream(fs);
-				}
+				return ImageUtil.FromFile(@"icon\na.png");
 			}
 		}
 
