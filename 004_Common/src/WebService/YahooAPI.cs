@@ -44,7 +44,7 @@ namespace Common.WebService
         {
             // A date later than today yields one placeholder topic with a null URL and no fetch or
             // cache write, so callers always get a non-empty list for future dates.
-            if (DateTime.Now.Date < date)
+            if (DateTime.Now.Date < date.Date)
             {
                 return new List<Topic> { new Topic("まだこの日のニュースはありません。", null, DateTime.MinValue) };
             }
