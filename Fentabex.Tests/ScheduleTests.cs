@@ -94,7 +94,9 @@ namespace Fentabex.Tests
             Assert.Equal(new DateTime(2045, 3, 27), Ui.Run(() => Grid.ViewStart));
 
             // Dragging with the right button scrolls the times and opens no menu; under Mono the
-            // click comes before the menu asks whether to open.
+            // click comes before the menu asks whether to open. Moving the range scrolled to the
+            // current time, so the times are put back where the drag has room.
+            ScrollTo(9);
             Point start = UnitCentre(new DateTime(2045, 3, 28, 12, 0, 0));
             bool cancelled = Ui.Run(() =>
             {
