@@ -170,7 +170,7 @@ namespace OutlookSync
                     // 表示が始まる前の繰り返し予定は無視する。
                     if (definedTime >= ISyncronizer.Range.Start)
                     {
-                        Outlook.AppointmentItem occurrenceItem = rpat.GetOccurrence(definedTime);
+                        Outlook.AppointmentItem occurrenceItem = rpat.GetOccurrence(definedTime.Date.Add(rpat.StartTime.TimeOfDay));
 
                         // 繰り返し予定を個別編集している場合は、個別編集側の予定を登録したいのでこの予定はスキップする。
                         if (occurrenceItem.RecurrenceState == Microsoft.Office.Interop.Outlook.OlRecurrenceState.olApptException)

@@ -267,7 +267,7 @@ namespace OutlookSync
                     // the date.
                     if (currentDate < Range.Start)
                         continue;
-                    AppointmentItem occurrence = recurrencePattern.GetOccurrence(currentDate);
+                    AppointmentItem occurrence = recurrencePattern.GetOccurrence(currentDate.Date.Add(recurrencePattern.StartTime.TimeOfDay));
                     // Exceptions are added by the loop below, so each appears only once.
                     if (occurrence.RecurrenceState == OlRecurrenceState.olApptException)
                         continue;  //Exception はあとで処理するので、ここではスキップする
