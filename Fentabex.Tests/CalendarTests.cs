@@ -94,6 +94,22 @@ namespace Fentabex.Tests
                 Ui.Run(() => view.MoveDay(-1, false, null));
                 Assert.Equal(new DateTime(2040, 6, 9), Ui.Run(() => view.SelectionStart));
                 Assert.Equal(new DateTime(2040, 6, 9), Ui.Run(() => view.SelectionEnd.Date));
+
+                // A click on the last day of a range selects that day alone, and says so once.
+                Ui.Run(() => view.MoveDay(2, true, null));
+                Point last = Cal.DayCentre(new DateTime(2040, 6, 11));
+                int changes = Ui.Run(() =>
+                {
+                    int count = 0;
+                    EventHandler counter = (s, e) => count++;
+                    view.SelectionChanged += counter;
+                    Ui.Call(view, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, last.X, last.Y, 0));
+                    Ui.Call(view, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, last.X, last.Y, 0));
+                    view.SelectionChanged -= counter;
+                    return count;
+                });
+                Assert.Equal(new DateTime(2040, 6, 11), Ui.Run(() => view.SelectionStart));
+                Assert.Equal(1, changes);
             });
         }
 
