@@ -120,8 +120,15 @@ namespace Fentabex.Tests
                 Settings.Default.MinimizeMouseLeaveInterval = 50;
                 try
                 {
-                    Ui.Run(() => calendar.MinimizeOrSetOpacity());
+                    // Left twice within the interval: one icon.
+                    Ui.Run(() =>
+                    {
+                        calendar.MinimizeOrSetOpacity();
+                        calendar.MinimizeOrSetOpacity();
+                    });
                     Cal.WaitUntil(() => calendar.MinForm != null);
+                    Thread.Sleep(500);
+                    Assert.Single(Ui.Run(() => Application.OpenForms.OfType<MinimizeForm>().ToList()));
                 }
                 finally
                 {
