@@ -74,7 +74,7 @@ namespace Fentabex.Tests
         public void FoundItemsAreListedAndOneOpensInTheSchedule()
         {
             Item survey = Add("P3kelp survey", "", new DateTime(2051, 6, 5, 10, 0, 0), TimeSpan.FromHours(2));
-            Add("P3 diving", "around the P3kelp bed", new DateTime(2051, 6, 6, 13, 0, 0), TimeSpan.FromHours(1));
+            Add("P3 diving", "around the P3kelp bed", new DateTime(2051, 6, 6, 13, 0, 0), TimeSpan.FromHours(25));
             Add("P3 lunch", "", new DateTime(2051, 6, 6, 12, 0, 0), TimeSpan.FromHours(1));
 
             FindForm form = OpenFind("p3KELP");
@@ -91,6 +91,7 @@ namespace Fentabex.Tests
                     }
                     Assert.Equal("2051/06/05 10:00", grid.Rows[0].Cells["StartDate"].Value);
                     Assert.Equal("2時間", grid.Rows[0].Cells["Duration"].Value);
+                    Assert.Equal("1日1時間", grid.Rows[1].Cells["Duration"].Value);
                     Click(form, "Item", 0);
                 });
                 Assert.True(Ui.Run(() => CalendarForm.Instance.ScheduleForm.Visible));
