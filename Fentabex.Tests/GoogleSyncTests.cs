@@ -186,10 +186,12 @@ namespace Fentabex.Tests
             Event meeting = Insert(new Event { Summary = "P6 meeting", Description = "agenda\nminutes", Location = "room 6", Start = At(day.AddHours(10)), End = At(day.AddHours(11)) });
             Event trip = Insert(new Event { Summary = "P6 trip", Start = OnDay(day.AddDays(1)), End = OnDay(day.AddDays(3)) });
             Event call = Insert(new Event { Summary = "P6 call", Start = At(day.AddHours(15)), End = At(day.AddHours(16)) });
-            Age(meeting, trip, call);
+            // All day on the first day of the range: it is matched on every later sync too.
+            Event newYear = Insert(new Event { Summary = "P6 new year", Start = OnDay(new DateTime(2060, 1, 1)), End = OnDay(new DateTime(2060, 1, 2)) });
+            Age(meeting, trip, call, newYear);
 
             string result = Pull(2060);
-            Assert.Contains("登録：3件", result);
+            Assert.Contains("登録：4件", result);
             Item imported = Find(2060, "P6 meeting");
             Assert.Equal(day.AddHours(10), imported.StartDate);
             Assert.Equal(day.AddHours(11), imported.EndDate);
@@ -237,10 +239,13 @@ namespace Fentabex.Tests
             Assert.Equal("2061-03-03", back.End.Date);
             Assert.Null(back.Start.DateTime);
 
-            // Midnight to midnight counts as all day too.
+            // Midnight to midnight counts as all day too; no time at all at midnight does not.
             Item wholeDay = ToItem(new Event { Summary = "P6 whole day", Start = At(new DateTime(2061, 3, 5)), End = At(new DateTime(2061, 3, 6)) });
             Assert.True(wholeDay.IsAllDay);
             Assert.Equal(new DateTime(2061, 3, 5, 23, 59, 0), wholeDay.EndDate);
+            Item marker = ToItem(new Event { Summary = "P6 marker", Start = At(new DateTime(2061, 3, 9)), End = At(new DateTime(2061, 3, 9)) });
+            Assert.False(marker.IsAllDay);
+            Assert.Equal(new DateTime(2061, 3, 9), marker.EndDate);
 
             // A timed event keeps its times; the memo gets Windows line feeds; no colour is row 0.
             Item lesson = ToItem(new Event { Summary = "P6 lesson", Description = "a\nb\rc", Start = At(new DateTime(2061, 3, 7, 9, 30, 0)), End = At(new DateTime(2061, 3, 7, 10, 15, 0)) });
