@@ -64,6 +64,12 @@ namespace Fentabex.Tests
                 Assert.Equal(Color.FromArgb(0x9D, 0xB7, 0xE8).ToArgb(), rows[1].Item2);
                 Assert.Equal(Color.FromArgb(0xE7, 0xA1, 0xA2).ToArgb(), rows[2].Item2);
 
+                // Categories edited from here (OK in their window) rebuild the rows in place.
+                int height = Ui.Run(() => mapping.Height);
+                Dialogs.Answer(() => Ui.Run(() => Ui.Call(mapping, "buttonCategorySetting_Click", mapping, EventArgs.Empty)), "OK");
+                Assert.Equal(3 + 3 * 3, Ui.Run(() => Ui.Field<TableLayoutPanel>(mapping, "layout").Controls.Count));
+                Assert.Equal(height, Ui.Run(() => mapping.Height));
+
                 // Automatic mapping gives row N the category shown N-th; OK saves the mapping.
                 Ui.Run(() =>
                 {
