@@ -20,7 +20,7 @@ using Xunit;
 namespace Fentabex.Tests
 {
     /// <summary>
-    /// Alarm delivery (job 27): AlarmManager's notify thread delivers the alarms of items near now
+    /// Alarm delivery: AlarmManager's notify thread delivers the alarms of items near now
     /// through each type; the settings' test buttons show the samples. Every item here is titled
     /// "P4-..." and found by its id, so alarms of other tests stay out of the assertions.
     /// </summary>

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Fentabex.Tests
 {
-    /// <summary>The title bar buttons and the context menu, and their setting (job 7).</summary>
+    /// <summary>The title bar buttons and the context menu, and their setting.</summary>
     [Collection("App")]
     public class CalendarMenuTests
     {

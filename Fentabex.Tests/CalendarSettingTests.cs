@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Fentabex.Tests
 {
-    /// <summary>The calendar appearance settings, CalendarColorSettingForm (job 14).</summary>
+    /// <summary>The calendar appearance settings, CalendarColorSettingForm.</summary>
     [Collection("App")]
     public class CalendarSettingTests
     {

@@ -16,8 +16,8 @@ using Xunit;
 namespace Fentabex.Tests
 {
     /// <summary>
-    /// The month calendar itself: browsing months (job 8), selecting days (job 10), the marks and
-    /// colours on the grid (job 11) and the day popup (job 12). Dates are in 2040-2044.
+    /// The month calendar itself: browsing months, selecting days, the marks and colours on
+    /// the grid and the day popup. Dates are in 2040-2044.
     /// </summary>
     [Collection("App")]
     public class CalendarTests

@@ -17,8 +17,8 @@ using Xunit;
 namespace Fentabex.Tests
 {
     /// <summary>
-    /// The calendar window: quitting (job 2), the tray icon (job 4), minimising (job 5), place,
-    /// size and opacity (job 6), the month grid size (job 9) and transparency (job 13).
+    /// The calendar window: quitting, the tray icon, minimising, place, size and opacity,
+    /// the month grid size and transparency.
     /// </summary>
     [Collection("App")]
     public class CalendarWindowTests

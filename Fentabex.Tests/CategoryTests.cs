@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Fentabex.Tests
 {
-    /// <summary>The category settings window (job 30).</summary>
+    /// <summary>The category settings window.</summary>
     [Collection("App")]
     public class CategoryTests
     {

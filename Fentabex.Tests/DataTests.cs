@@ -14,8 +14,8 @@ using Xunit;
 namespace Fentabex.Tests
 {
     /// <summary>
-    /// Data management (jobs 43 to 46: iCalendar import and export, CSV export, counts and purge,
-    /// backup and restore as a zip) and the settings window (jobs 47, 49 and 3).
+    /// Data management (iCalendar import and export, CSV export, counts and purge, backup and
+    /// restore as a zip) and the settings window.
     /// </summary>
     [Collection("App")]
     public class DataTests

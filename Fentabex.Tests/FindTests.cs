@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Fentabex.Tests
 {
-    /// <summary>Finding items (job 28) and today's items at startup (job 29).</summary>
+    /// <summary>Finding items and today's items at startup.</summary>
     [Collection("App")]
     public class FindTests
     {

@@ -24,7 +24,7 @@ using Settings = Fentabex.Properties.Settings;
 namespace Fentabex.Tests
 {
     /// <summary>
-    /// Google Calendar sync (jobs 35 to 38) against the calendar stand-in, whose store is the file the
+    /// Google Calendar sync against the calendar stand-in, whose store is the file the
     /// program's own CalendarService reads. The sign-in cannot succeed (GoogleOAuth's client id is a
     /// placeholder), so where a sync needs the signed-in service the tests hand the synchronizer a
     /// CalendarService made as GoogleOAuth makes it. The supporter level stays None: nothing is

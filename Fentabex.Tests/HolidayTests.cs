@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Fentabex.Tests
 {
-    /// <summary>The holiday master and the holiday settings windows (job 31).</summary>
+    /// <summary>The holiday master and the holiday settings windows.</summary>
     [Collection("App")]
     public class HolidayTests
     {

@@ -50,7 +50,7 @@ namespace Fentabex.Tests
     }
 
     /// <summary>
-    /// Jobs 32 weather, 33 この日何の日, 34 TV guide, 48 proxy and 50 new version, against the web
+    /// Weather, この日何の日, TV guide, proxy and new version, against the web
     /// stand-in. Its documents are for 7 March 2024 (weather for 東京地方 from that day on).
     /// </summary>
     [Collection("App")]

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Fentabex.Tests
 {
-    /// <summary>The item window: its details (job 24) and its alarms (job 26).</summary>
+    /// <summary>The item window: its details and its alarms.</summary>
     [Collection("App")]
     public class ItemWindowTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Fentabex.Tests
 {
-    /// <summary>Repeating items set up and changed in the item window (job 25).</summary>
+    /// <summary>Repeating items set up and changed in the item window.</summary>
     [Collection("App")]
     public class RepeatTests
     {

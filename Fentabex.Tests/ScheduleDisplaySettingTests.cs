@@ -17,7 +17,7 @@ using static Fentabex.Tests.ScheduleUi;
 namespace Fentabex.Tests
 {
     /// <summary>
-    /// The scheduler's look (job 23): ScheduleDisplaySettingForm with each renderer, colours,
+    /// The scheduler's look: ScheduleDisplaySettingForm with each renderer, colours,
     /// sizes, OK and Cancel, themes, and the operating hours. Dates in January 2046.
     /// </summary>
     [Collection("App")]

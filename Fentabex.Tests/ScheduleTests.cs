@@ -18,7 +18,7 @@ using static Fentabex.Tests.ScheduleUi;
 namespace Fentabex.Tests
 {
     /// <summary>
-    /// The scheduler (jobs 15 to 22): opening and moving it, and creating, moving, copying,
+    /// The scheduler: opening and moving it, and creating, moving, copying,
     /// editing, cutting, pasting, deleting and stepping through items in it, each seen in the
     /// database and in the month calendar's counts. Dates in 2045.
     /// </summary>

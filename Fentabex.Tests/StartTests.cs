@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Fentabex.Tests
 {
-    /// <summary>The first start of the program (job 1).</summary>
+    /// <summary>The first start of the program.</summary>
     [Collection("App")]
     public class StartTests
     {
