@@ -171,7 +171,7 @@ namespace Fentabex.Tests
             var start = new DateTime(2051, 7, 3, 9, 0, 0);
             Item b = Add("P3sort one", "memo b", start, TimeSpan.FromHours(1));
             Item c = Add("P3sort two", "memo c", start.AddDays(1), TimeSpan.FromHours(1));
-            Item a = Add("P3sort three", "memo a", start.AddDays(2), TimeSpan.FromHours(1));
+            Add("P3sort three", "memo a", start.AddDays(2), TimeSpan.FromHours(1));
             AddAlarm(b);
             AddAlarm(c);
 

@@ -35,7 +35,7 @@ namespace Fentabex.Tests
     {
         private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
-        private static readonly Assembly Program = typeof(Fentabex.Program).Assembly;
+        private static readonly Assembly App = typeof(Fentabex.Program).Assembly;
 
         private readonly CalendarService service = new CalendarService(new BaseClientService.Initializer { ApplicationName = "Fentabex" });
 
@@ -75,7 +75,7 @@ namespace Fentabex.Tests
         /// <summary>GoogleCalendarList's list of calendars, which the sync takes the selected ones from.</summary>
         private static List<CalendarListEntry> Calendars
         {
-            set { Program.GetType("Fentabex.Sync.Google.GoogleCalendarList").GetField("calendars", Members).SetValue(null, value); }
+            set { App.GetType("Fentabex.Sync.Google.GoogleCalendarList").GetField("calendars", Members).SetValue(null, value); }
         }
 
         [Fact]
@@ -133,7 +133,7 @@ namespace Fentabex.Tests
 
                 var saved = JArray.Parse(File.ReadAllText(Path.Combine(Fentabex.Program.RoamingFolder, "Calendars.json")));
                 Assert.Equal(new bool?[] { false, true }, saved.Select(c => (bool?)c["Selected"]).ToArray());
-                var selected = (List<CalendarListEntry>)Program.GetType("Fentabex.Sync.Google.GoogleCalendarList").GetProperty("SelectedCalendars", Members).GetValue(null);
+                var selected = (List<CalendarListEntry>)App.GetType("Fentabex.Sync.Google.GoogleCalendarList").GetProperty("SelectedCalendars", Members).GetValue(null);
                 Assert.Equal(new[] { "p6-family" }, selected.Select(c => c.Id).ToArray());
             }
             finally
@@ -459,7 +459,7 @@ namespace Fentabex.Tests
         private static void SyncIfAllow()
         {
             var sync = (WaitCallback)Delegate.CreateDelegate(typeof(WaitCallback), typeof(SyncManager).GetMethod("SyncGoogle", Members));
-            Program.GetType("Fentabex.Sync.Google.GoogleCalendarUtil").GetMethod("SyncIfAllow", Members).Invoke(null, new object[] { sync });
+            App.GetType("Fentabex.Sync.Google.GoogleCalendarUtil").GetMethod("SyncIfAllow", Members).Invoke(null, new object[] { sync });
         }
 
         private string Pull(int year)

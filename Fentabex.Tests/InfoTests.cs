@@ -334,10 +334,10 @@ namespace Fentabex.Tests
             });
             try
             {
-                var port = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-                port.Start();
-                int closed = ((IPEndPoint)port.LocalEndpoint).Port;
-                port.Stop();
+                var listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                int closed = ((IPEndPoint)listener.LocalEndpoint).Port;
+                listener.Stop();
 
                 foreach (int p in new[] { web.Server.Port, closed })
                 {

@@ -320,16 +320,16 @@ namespace Fentabex.Tests
         public void TheTimeSelectorSetsTheTimeFromTheMenuAndAfterDraggingOutOfTheView()
         {
             var day = new DateTime(2045, 6, 19);
-            Item menu = Add("p2 time menu", day.AddHours(10), 60);
+            Item viaMenu = Add("p2 time menu", day.AddHours(10), 60);
             Item dragged = Add("p2 time dragged", day.AddHours(15), 60);
             Open(day, day);
             ScrollTo(9);
 
-            Click(Centre(Shown(menu.ID).Bounds));
+            Click(Centre(Shown(viaMenu.ID).Bounds));
             Ui.Run(() => Ui.Call(Window, "tsmiChangeTime_Click", null, EventArgs.Empty));
             PickTime(WaitFor<TimeSelector>(), day.AddDays(2).AddHours(14));
             WaitClosed<TimeSelector>();
-            Item changed = ItemDBUtil.Load(menu.ID);
+            Item changed = ItemDBUtil.Load(viaMenu.ID);
             Assert.Equal(day.AddDays(2).AddHours(14), changed.StartDate);
             Assert.Equal(day.AddDays(2).AddHours(14.5), changed.EndDate);
             // The other item is still on the day.
@@ -345,7 +345,7 @@ namespace Fentabex.Tests
             Assert.Equal(day.AddDays(1).AddHours(9), changed.StartDate);
             Assert.Equal(day.AddDays(1).AddHours(9.5), changed.EndDate);
             Assert.Equal(0, CountOnCalendar(day));
-            ItemDBUtil.Delete(menu, Caller.Chornus);
+            ItemDBUtil.Delete(viaMenu, Caller.Chornus);
             ItemDBUtil.Delete(dragged, Caller.Chornus);
         }
 
