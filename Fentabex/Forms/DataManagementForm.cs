@@ -18,7 +18,7 @@ namespace Fentabex.Forms
 		private System.Windows.Forms.TextBox textBoxDeleteOldSchedule;
 		private System.Windows.Forms.Button buttonDeleteOldSchedule;
 		private System.Windows.Forms.Button buttonClose;
-		private System.Windows.Forms.Button buttonExportICSV;
+		private System.Windows.Forms.Button buttonExportCSV;
 
 		private DataManager dataManager = new DataManager();
 
@@ -149,7 +149,7 @@ namespace Fentabex.Forms
 			ThreadPool.QueueUserWorkItem(dataManager.ExportICal, dialog.FileName);
 		}
 
-		private void buttonExportICSV_Click(object sender, EventArgs e)
+		private void buttonExportCSV_Click(object sender, EventArgs e)
 		{
 			SaveFileDialog dialog = new SaveFileDialog();
 			dialog.Filter = "CSVファイル(*.csv)|*.csv|すべてのファイル(*.*)|*.*";
@@ -203,7 +203,7 @@ namespace Fentabex.Forms
 			this.textBoxDeleteOldSchedule = new System.Windows.Forms.TextBox();
 			this.buttonDeleteOldSchedule = new System.Windows.Forms.Button();
 			this.buttonClose = new System.Windows.Forms.Button();
-			this.buttonExportICSV = new System.Windows.Forms.Button();
+			this.buttonExportCSV = new System.Windows.Forms.Button();
 			System.Windows.Forms.Label label1 = new System.Windows.Forms.Label();
 			System.Windows.Forms.Label label2 = new System.Windows.Forms.Label();
 			System.Windows.Forms.Label label3 = new System.Windows.Forms.Label();
@@ -332,15 +332,15 @@ namespace Fentabex.Forms
 			label6.TabIndex = 5;
 			label6.Text = "CSVファイルへエクスポート";
 			// 
-			// buttonExportICSV
+			// buttonExportCSV
 			// 
-			this.buttonExportICSV.Location = new System.Drawing.Point(61, 273);
-			this.buttonExportICSV.Name = "buttonExportICSV";
-			this.buttonExportICSV.Size = new System.Drawing.Size(178, 23);
-			this.buttonExportICSV.TabIndex = 14;
-			this.buttonExportICSV.Text = "CSVファイルへエクスポート(&C)";
-			this.buttonExportICSV.UseVisualStyleBackColor = true;
-			this.buttonExportICSV.Click += new System.EventHandler(this.buttonExportICSV_Click);
+			this.buttonExportCSV.Location = new System.Drawing.Point(61, 273);
+			this.buttonExportCSV.Name = "buttonExportCSV";
+			this.buttonExportCSV.Size = new System.Drawing.Size(178, 23);
+			this.buttonExportCSV.TabIndex = 14;
+			this.buttonExportCSV.Text = "CSVファイルへエクスポート(&C)";
+			this.buttonExportCSV.UseVisualStyleBackColor = true;
+			this.buttonExportCSV.Click += new System.EventHandler(this.buttonExportCSV_Click);
 			// 
 			// DataManagementForm
 			// 
@@ -348,7 +348,7 @@ namespace Fentabex.Forms
 			this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
 			this.ClientSize = new System.Drawing.Size(306, 354);
-			this.Controls.Add(this.buttonExportICSV);
+			this.Controls.Add(this.buttonExportCSV);
 			this.Controls.Add(this.buttonClose);
 			this.Controls.Add(label5);
 			this.Controls.Add(this.buttonDeleteOldSchedule);

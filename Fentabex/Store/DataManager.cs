@@ -13,7 +13,6 @@ using Fentabex.Store;
 using Common;
 using DDay.iCal;
 
-using iCalLoader = DDay.iCal.iCalendar;
 using Common.Controls;
 
 namespace Fentabex.Store
@@ -108,7 +107,7 @@ namespace Fentabex.Store
         {
             // This runs off the UI thread, yet the MessageBox calls here are shown from the worker
             // thread.
-            ThreadUtil.MarkThread("DataManagemer.ImportICal");
+            ThreadUtil.MarkThread("DataManager.ImportICal");
 
             string fileName = o as string;
 
@@ -235,7 +234,7 @@ namespace Fentabex.Store
             {
                 // A parse failure returns null, and callers treat null the same as a file with no
                 // events.
-                iCals.AddRange(iCalLoader.LoadFromFile(filename));
+                iCals.AddRange(iCalendar.LoadFromFile(filename));
             }
             catch (Exception ex)
             {
@@ -327,7 +326,7 @@ namespace Fentabex.Store
         /// <param name="o">出力先ファイル</param>
         public void ExportICal(object o)
         {
-            ThreadUtil.MarkThread("DataManagemer.ImportICal");
+            ThreadUtil.MarkThread("DataManager.ExportICal");
             
             //ファイル出力先を取得
             string filePath = o as string;
@@ -365,7 +364,7 @@ namespace Fentabex.Store
             DDay.iCal.Serialization.IStringSerializer serializer = new DDay.iCal.Serialization.iCalendar.SerializerFactory().Build(ical.GetType(), ctx) as DDay.iCal.Serialization.IStringSerializer;
             // This string is built but not used; the file contents come from the Serialize call
             // below.
-            string s_iCal = serializer.SerializeToString(ical);
+            serializer.SerializeToString(ical);
 
             //ファイル出力
             using (FileStream fs = new FileStream(filePath, FileMode.Create))
@@ -382,7 +381,7 @@ namespace Fentabex.Store
         /// <param name="o"></param>
         public void ExportCSV(object o)
         {
-            ThreadUtil.MarkThread("DataManagemer.ImportCSV");
+            ThreadUtil.MarkThread("DataManager.ExportCSV");
 
             //予定リスト取得
             List<Item> items = ItemDBUtil.Load(DateTime.MinValue, DateTime.MaxValue);
