@@ -148,25 +148,25 @@ namespace Fentabex.Calendar
                 IntPtr hdcSrc = gSrc.GetHdc();
                 // GetHbitmap with a zero-alpha background keeps the bitmap's transparency; the
                 // returned GDI bitmap must be freed, which happens when it is deselected below.
-                IntPtr selectObject = NativeMethods.SelectObject(hdcSrc, surface.GetHbitmap(Color.FromArgb(0)));
+                IntPtr oldObject = NativeMethods.SelectObject(hdcSrc, surface.GetHbitmap(Color.FromArgb(0)));
 
                 NativeMethods.Blend blend = new NativeMethods.Blend();
-                blend.BlendOp = 0;
+                blend.BlendOp = NativeMethods.AC_SRC_OVER;
                 blend.BlendFlags = 0;
                 // 255 leaves each pixel's own alpha unscaled, so fill transparency comes only from
                 // the colours drawn.
                 blend.SourceConstantAlpha = 255;
-                blend.AlphaFormat = 1; //AC_SRC_ALPHA
+                blend.AlphaFormat = NativeMethods.AC_SRC_ALPHA;
 
-                Point ptSrc = new Point(this.Left, this.Top);
+                Point ptDst = new Point(this.Left, this.Top);
                 //UpdateLayeredWindow
-                Point ptPos = new Point(0,0);
+                Point ptSrc = new Point(0,0);
                 Size szPos = new Size(this.Width, this.Height);
-                NativeMethods.UpdateLayeredWindow(this.Handle, hdcDest, ref ptSrc, ref szPos, hdcSrc, ref ptPos, 0, ref blend, 2); //ULW_ALPHA
+                NativeMethods.UpdateLayeredWindow(this.Handle, hdcDest, ref ptDst, ref szPos, hdcSrc, ref ptSrc, 0, ref blend, NativeMethods.ULW_ALPHA);
 
                 // Putting the previous object back returns our bitmap, and that bitmap is the one
                 // deleted.
-                NativeMethods.DeleteObject(NativeMethods.SelectObject(hdcSrc, selectObject));
+                NativeMethods.DeleteObject(NativeMethods.SelectObject(hdcSrc, oldObject));
 
                 gDest.ReleaseHdc(hdcDest);
                 gSrc.ReleaseHdc(hdcSrc);

@@ -126,7 +126,7 @@ namespace Fentabex.Controls
                         {
                             // The first index is the weekday as an int, so the saved keys must
                             // fall in 0..6 in DayOfWeek order, starting from Sunday.
-                            cellMatrix[(int)day, (int)i].Selected = true;
+                            cellMatrix[(int)day, i].Selected = true;
                         }
                     }
                 }
@@ -402,9 +402,9 @@ namespace Fentabex.Controls
         /// </summary>
         public Dictionary<DayOfWeek, List<HighlightRange>> GetOperatingTime()
         {
-            var schedule = new Dictionary<DayOfWeek, List<HighlightRange>>(7);
+            var schedule = new Dictionary<DayOfWeek, List<HighlightRange>>(NumDays);
 
-            for(int day = 0; day < 7; ++day)
+            for(int day = 0; day < NumDays; ++day)
             {
                 var highlights = new List<HighlightRange>();
                 HighlightRange range = null;

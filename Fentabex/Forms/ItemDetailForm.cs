@@ -345,7 +345,7 @@ namespace Fentabex.Forms
                 g.SmoothingMode = SmoothingMode.HighQuality;
 
                 // 角を丸くする
-                int samax = 5;
+                int cornerRadius = 5;
 
                 // The name and image are taken from the category looked up by the Item's category
                 // ID. The fill colour comes from the colour box, which may differ from the
@@ -361,7 +361,7 @@ namespace Fentabex.Forms
                 Color lightColor = ColorUtil.GetLightColor(color, 0.8f);
                 Color darkColor = ColorUtil.GetDarkColor(color, 0.8f);
 
-                using (GraphicsPath path = RenderUtil.RoundRectangle(drawRetangle, samax, Corners.All))
+                using (GraphicsPath path = RenderUtil.RoundRectangle(drawRetangle, cornerRadius, Corners.All))
                 {
                     using (LinearGradientBrush brush = new LinearGradientBrush(drawRetangle, lightColor, color, 90.0f))
                     {
@@ -497,8 +497,8 @@ namespace Fentabex.Forms
             }
             else
             {
-                row.Cells[0].Value = "15分前";
-                row.Cells[0].Tag = 15;
+                row.Cells[0].Value = AlarmManager.DefaultTime;
+                row.Cells[0].Tag = AlarmManager.DefaultTimeAsInt;
             }
 
             if (!String.IsNullOrEmpty(Settings.Default.AlarmDefaultType))
@@ -507,7 +507,7 @@ namespace Fentabex.Forms
             }
             else
             {
-                row.Cells[1].Value = "ダイアログ";
+                row.Cells[1].Value = AlarmManager.DefaultType;
             }
             dataGridAlarmTasks.Rows.Add(row);
 
@@ -539,11 +539,11 @@ namespace Fentabex.Forms
                 {
                     return int.Parse(str.Replace("週間前", "")) * 60 * 24 * 7;
                 }
-                return 15;
+                return AlarmManager.DefaultTimeAsInt;
             }
             catch
             {
-                return 15;
+                return AlarmManager.DefaultTimeAsInt;
             }
         }
 
@@ -826,9 +826,7 @@ namespace Fentabex.Forms
             gbIterationType.Enabled = false;
             rbTypeMonthEnd.Visible = false;
 
-            Daily ret = new Daily();
-
-            return ret;
+            return new Daily();
         }
 
         /// <summary>

@@ -513,12 +513,12 @@ namespace Fentabex.Forms
             // tab.
             if (string.IsNullOrEmpty(Settings.Default.AlarmDefaultTime))
             {
-                this.comboBoxAlarmDefaultTime.Text = "15分前";
+                this.comboBoxAlarmDefaultTime.Text = AlarmManager.DefaultTime;
             }
 
             if (string.IsNullOrEmpty(Settings.Default.AlarmDefaultType))
             {
-                this.comboBoxAlarmDefaultType.Text = "ダイアログ";
+                this.comboBoxAlarmDefaultType.Text = AlarmManager.DefaultType;
             }
         }
 

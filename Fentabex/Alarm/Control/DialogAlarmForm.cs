@@ -27,7 +27,7 @@ namespace Fentabex.Alarm.Control {
 		protected override CreateParams CreateParams {
 			get {
 				CreateParams cp = base.CreateParams;
-				cp.ClassStyle |= (int)(0x0200);
+				cp.ClassStyle |= 0x0200;
 				return cp;
 			}
 		}
