@@ -91,7 +91,7 @@ namespace Fentabex.Calendar
             // The image is scaled to fit within rate times the bounds, keeping its aspect ratio,
             // and is centred. For example, a 32x16 image in a 40x40 cell at 0.8 gives min(1.0,
             // 2.0) = 1.0 and is drawn at 32x16, offset (4, 12).
-            float dRate = (float)Math.Min(bw * rate / width, bh * rate / height);
+            float dRate = Math.Min(bw * rate / width, bh * rate / height);
             // 既定の画像大きさに倍率分足した値を取得
             int w = (int)(width * dRate);
             int h = (int)(height * dRate);
@@ -135,10 +135,6 @@ namespace Fentabex.Calendar
 
             var image = ImageManager.GetBackImage(month.FirstDay.Month, month.Bounds, UISetting.BackImageLayout, (float)UISetting.BackImageRate);
             if (image == null) return;
-
-            var firstMonth = view.Months[0];
-            var rect = new Rectangle(0, firstMonth.MonthNameBounds.Height + firstMonth.DayNamesBounds[0].Height,
-                firstMonth.Bounds.Width, firstMonth.Bounds.Height);
 
             DrawBackImage(image, g, month.Bounds, (float)UISetting.BackImageTransparency);
         }
@@ -242,9 +238,9 @@ namespace Fentabex.Calendar
 
             Color color = view.Focused ? UISetting.ColorMonthName : UISetting.ColorMonthNameInactive;
 
-            Color color2 = view.Focused || view.HighlightMonthBound ? UISetting.ColorMonthNameBackground : UISetting.ColorMonthNameBackgroundInactive;
+            Color backColor = view.Focused || view.HighlightMonthBound ? UISetting.ColorMonthNameBackground : UISetting.ColorMonthNameBackgroundInactive;
 
-            CalendarBoxEventArgs e = new CalendarBoxEventArgs(g, month.MonthNameBounds, text, color, color2);
+            CalendarBoxEventArgs e = new CalendarBoxEventArgs(g, month.MonthNameBounds, text, color, backColor);
             e.Font = UISetting.FontMonthName;
 
             // The selected month-name colour is used only when this month is the one at the same
@@ -280,9 +276,9 @@ namespace Fentabex.Calendar
         private void PaintDays(Graphics g, CalendarMonth month)
         {
             CalendarBoxEventArgs e = new CalendarBoxEventArgs(g, Rectangle.Empty, null, Color.Empty, Color.Empty);
-            CalendarBoxEventArgs args2 = new CalendarBoxEventArgs(g, Rectangle.Empty, null, StringAlignment.Center, Color.Empty, Color.Empty, Color.Empty, null);
+            CalendarBoxEventArgs dayArgs = new CalendarBoxEventArgs(g, Rectangle.Empty, null, StringAlignment.Center, Color.Empty, Color.Empty, Color.Empty, null);
 
-            args2.Font = UISetting.FontDay;
+            dayArgs.Font = UISetting.FontDay;
 
             foreach (CalendarDay day in month.Days)
             {
@@ -298,9 +294,9 @@ namespace Fentabex.Calendar
 
                 // 当月の日なら、「選択済み」フラグ等を見て色を取得して描画する
                 Color foreColor = Color.Empty;
-                Color color2 = Color.Empty;
+                Color backColor = Color.Empty;
 
-                SetForeAndBackColor(ref foreColor, ref color2, month, day);
+                SetForeAndBackColor(ref foreColor, ref backColor, month, day);
 
                 string dayText = day.Date.Day.ToString();
 
@@ -326,22 +322,22 @@ namespace Fentabex.Calendar
                     rect = day.Bounds;
                 }
 
-                args2.Bounds = rect;
-                args2.Text = dayText;
-                args2.TextColor = foreColor;
-                args2.BackgroundColor = color2;
-                args2.ItemCount = month.CountItem(day);
-                args2.Day = day;
+                dayArgs.Bounds = rect;
+                dayArgs.Text = dayText;
+                dayArgs.TextColor = foreColor;
+                dayArgs.BackgroundColor = backColor;
+                dayArgs.ItemCount = month.CountItem(day);
+                dayArgs.Day = day;
 
                 // The text area uses the unshrunk day.Bounds minus the item padding, so the
                 // number's position does not depend on line width.
-                args2.TextBounds = new Rectangle(
+                dayArgs.TextBounds = new Rectangle(
                     day.Bounds.X + padding.Left,
                     day.Bounds.Y + padding.Top,
                     day.Bounds.Width - padding.Horizontal,
                     day.Bounds.Height - padding.Vertical);
 
-                DrawBox(args2);
+                DrawBox(dayArgs);
             }
         }
 

@@ -391,22 +391,22 @@ namespace Fentabex.Calendar
             return result;
         }
 
-        YearMonthSelector dys;
+        YearMonthSelector yearMonthSelector;
 
         public void ShowJumpList()
         {
-            this.dys = new YearMonthSelector(ViewStart, ViewEnd);
-            dys.YearMonthSelected += new EventHandler(YearMonthSelected);
+            this.yearMonthSelector = new YearMonthSelector(ViewStart, ViewEnd);
+            yearMonthSelector.YearMonthSelected += new EventHandler(YearMonthSelected);
             // Centres the popup on the cursor, then Relocate adjusts its position.
-            dys.Location = new Point(Control.MousePosition.X - this.dys.Width / 2, Control.MousePosition.Y - this.dys.Height / 2);
-            FormUtil.Relocate(dys);
-            dys.Show();
+            yearMonthSelector.Location = new Point(Control.MousePosition.X - this.yearMonthSelector.Width / 2, Control.MousePosition.Y - this.yearMonthSelector.Height / 2);
+            FormUtil.Relocate(yearMonthSelector);
+            yearMonthSelector.Show();
         }
 
 
         private void YearMonthSelected(object sender, EventArgs e)
         {
-            this.ViewStart = dys.SelectedYearMonth;
+            this.ViewStart = yearMonthSelector.SelectedYearMonth;
         }
 
         bool mouseGriped = false;

@@ -941,12 +941,12 @@ namespace Fentabex.Schedule
         /// </summary>
         private void UpdateSelectionElements()
         {
-            var startTop = selectedElementStart as TimeScaleUnit;
-            var startTitle = selectedElementStart as DayTop;
-            var startBody = selectedElementStart as Day; // date selection
-            var endTop = selectedElementEnd as TimeScaleUnit;
-            var endTitle = selectedElementEnd as DayTop;
-            var endBody = selectedElementEnd as Day; // date selection
+            var startUnit = selectedElementStart as TimeScaleUnit;
+            var startDayTop = selectedElementStart as DayTop;
+            var startDay = selectedElementStart as Day; // date selection
+            var endUnit = selectedElementEnd as TimeScaleUnit;
+            var endDayTop = selectedElementEnd as DayTop;
+            var endDay = selectedElementEnd as Day; // date selection
 
             ClearSelectedComponents();
             if (selectedElementEnd == null || selectedElementStart == null)
@@ -956,30 +956,30 @@ namespace Fentabex.Schedule
 
             if (selectedElementEnd.CompareTo(SelectedElementStart) < 0)
             {
-                startTop = selectedElementEnd as TimeScaleUnit;
-                startTitle = selectedElementEnd as DayTop;
-                startBody = selectedElementEnd as Day;
+                startUnit = selectedElementEnd as TimeScaleUnit;
+                startDayTop = selectedElementEnd as DayTop;
+                startDay = selectedElementEnd as Day;
 
-                endTop = SelectedElementStart as TimeScaleUnit;
-                endTitle = SelectedElementStart as DayTop;
-                endBody = selectedElementStart as Day;
+                endUnit = SelectedElementStart as TimeScaleUnit;
+                endDayTop = SelectedElementStart as DayTop;
+                endDay = selectedElementStart as Day;
             }
 
-            if (startTop != null && endTop != null)
+            if (startUnit != null && endUnit != null)
             {
                 var found = false;
                 // Time units are selected from the start unit onward, carrying over into following
                 // days, until the end unit is reached.
-                for (var i = startTop.Day.Index; !found; i++)
+                for (var i = startUnit.Day.Index; !found; i++)
                 {
-                    for (var j = i == startTop.Day.Index ? startTop.Index : 0;
+                    for (var j = i == startUnit.Day.Index ? startUnit.Index : 0;
                         i < Days.Length && j < Days[i].TimeUnits.Length; j++)
                     {
                         var timeUnit = Days[i].TimeUnits[j];
                         timeUnit.Selected = true;
                         GrowSquare(timeUnit.Bounds);
                         selectedElements.Add(timeUnit);
-                        if (timeUnit.Date == endTop.Date && timeUnit.Index == endTop.Index)
+                        if (timeUnit.Date == endUnit.Date && timeUnit.Index == endUnit.Index)
                         {
                             found = true;
                             break;
@@ -987,9 +987,9 @@ namespace Fentabex.Schedule
                     }
                 }
             }
-            else if (startTitle != null && endTitle != null)
+            else if (startDayTop != null && endDayTop != null)
             {
-                for (var i = startTitle.Day.Index; i <= endTitle.Day.Index; i++)
+                for (var i = startDayTop.Day.Index; i <= endDayTop.Day.Index; i++)
                 {
                     var titleToSelect = Days[i].DayTop;
                     titleToSelect.Selected = true;
@@ -997,9 +997,9 @@ namespace Fentabex.Schedule
                     selectedElements.Add(titleToSelect);
                 }
             }
-            else if (startBody != null && endBody != null)
+            else if (startDay != null && endDay != null)
             {
-                for (var i = startBody.Index; i <= endBody.Index; i++)
+                for (var i = startDay.Index; i <= endDay.Index; i++)
                 {
                     var bodyToSelect = Days[i];
                     bodyToSelect.Selected = true;
@@ -1180,10 +1180,10 @@ namespace Fentabex.Schedule
             SetViewRange(start, end);
 
             var timeUnits = Days[0].TimeUnits;
-            var left = GetTimeUnit(end.AddMinutes(30));
-            EnsureVisible(left != null ? left : timeUnits[timeUnits.Length - 1]);
-            var right = GetTimeUnit(start.AddMinutes(-30));
-            EnsureVisible(right != null ? right : timeUnits[0]);
+            var afterEndUnit = GetTimeUnit(end.AddMinutes(30));
+            EnsureVisible(afterEndUnit != null ? afterEndUnit : timeUnits[timeUnits.Length - 1]);
+            var beforeStartUnit = GetTimeUnit(start.AddMinutes(-30));
+            EnsureVisible(beforeStartUnit != null ? beforeStartUnit : timeUnits[0]);
         }
 
         public bool ViewIntersects(DateTime dateStart, DateTime dateEnd)
@@ -1430,23 +1430,23 @@ namespace Fentabex.Schedule
 
             if (DaysMode == DaysMode.Expanded && hittedDayTop == null)
             {
-                DateTime tmp = dragingItem.StartDate;
+                DateTime originalStart = dragingItem.StartDate;
                 dragingItem.StartDate = itemOnState.StartDate;
-                itemOnState.StartDate = tmp;
-                DateTime tmp2 = dragingItem.EndDate;
+                itemOnState.StartDate = originalStart;
+                DateTime originalEnd = dragingItem.EndDate;
                 dragingItem.EndDate = itemOnState.EndDate;
-                itemOnState.EndDate = tmp2;
+                itemOnState.EndDate = originalEnd;
             }
             else
             {
                 // 複製するときは日付の時刻を入れ替える
-                var tmp = itemOnState.StartDate; ;
+                var droppedStart = itemOnState.StartDate;
                 itemOnState.StartDate = dragingItem.StartDate;
-                dragingItem.StartDate = DateUtil.Combine(tmp, itemOnState.StartDate);
+                dragingItem.StartDate = DateUtil.Combine(droppedStart, itemOnState.StartDate);
 
-                var tmp2 = itemOnState.EndDate; ;
+                var droppedEnd = itemOnState.EndDate;
                 itemOnState.EndDate = dragingItem.EndDate;
-                dragingItem.EndDate = DateUtil.Combine(tmp2, itemOnState.EndDate);
+                dragingItem.EndDate = DateUtil.Combine(droppedEnd, itemOnState.EndDate);
             }
 
             // OnMouseUp has already called SetCursorAsCopy(false), which removes the copy-mode
@@ -1831,8 +1831,8 @@ namespace Fentabex.Schedule
         /// </summary>
         private void DoMouseGestureExpand(MouseEventArgs e)
         {
-            var x = Days.Length == 1 ? SchedulerMouseGestureThresholdX : Days[0].Bounds.Width;
-            var scrollPosX = (e.Location.X - mouseGestureStartPosX) / x;
+            var stepWidth = Days.Length == 1 ? SchedulerMouseGestureThresholdX : Days[0].Bounds.Width;
+            var scrollPosX = (e.Location.X - mouseGestureStartPosX) / stepWidth;
 
             if (scrolldedCountX != scrollPosX)
             {

@@ -145,7 +145,7 @@ namespace Fentabex.Calendar.Menu
 					continue;
 				}
 
-				CalendarMenuItem item = (CalendarMenuItem)CalendarMenu.GetItem(command);
+				CalendarMenuItem item = CalendarMenu.GetItem(command);
 				if (item == null)
 				{
 					Log.Debug("機能に関連づけられたアイテムがありません。機能名:" + command);
@@ -187,7 +187,7 @@ namespace Fentabex.Calendar.Menu
 		 */
 		private GlassButton CreateButton(CalendarMenuItem item)
 		{
-			var labelNew = new GlassButton()
+			var button = new GlassButton()
 			{
 				BaseColor = Color.Transparent,
 				BackColor = Color.Transparent,
@@ -198,20 +198,18 @@ namespace Fentabex.Calendar.Menu
 				CornerRadius = 4
 			};
 
-			Image image = imageList1.Images[item.Command.ToString()];
-
-			labelNew.Image = image;
-			labelNew.ImageSize = new Size(this.ButtonSize - 4, this.ButtonSize - 4);
-			labelNew.ImageAlign = ContentAlignment.MiddleCenter;
-			labelNew.Size = new Size(this.ButtonSize, this.ButtonSize);
-			labelNew.Name = item.Command.ToString();
-			labelNew.Tag = item;
-			labelNew.Margin = new Padding(0);
-			labelNew.BackColor = Color.Transparent;
-			labelNew.MouseDown += new MouseEventHandler(CalendarMenu.ItemClicked);
-			labelNew.MouseLeave += new EventHandler(TitleBar_MouseLeave);
-			labelNew.FakeDiable = !item.Enabled;
-			return labelNew;
+			button.Image = imageList1.Images[item.Command.ToString()];
+			button.ImageSize = new Size(this.ButtonSize - 4, this.ButtonSize - 4);
+			button.ImageAlign = ContentAlignment.MiddleCenter;
+			button.Size = new Size(this.ButtonSize, this.ButtonSize);
+			button.Name = item.Command.ToString();
+			button.Tag = item;
+			button.Margin = new Padding(0);
+			button.BackColor = Color.Transparent;
+			button.MouseDown += new MouseEventHandler(CalendarMenu.ItemClicked);
+			button.MouseLeave += new EventHandler(TitleBar_MouseLeave);
+			button.FakeDiable = !item.Enabled;
+			return button;
 		}
 
 		/**
@@ -224,10 +222,10 @@ namespace Fentabex.Calendar.Menu
 			// buttons at size 20 give 6 + 20 + 20 = 46.
 			int width = 0;
 
-			var atai = CalendarMenu.SelectedCommands.IndexOf(Command.特殊SEPタイトルボタン配置セパレーター);
-			if (atai != -1)
+			var separatorIndex = CalendarMenu.SelectedCommands.IndexOf(Command.特殊SEPタイトルボタン配置セパレーター);
+			if (separatorIndex != -1)
 			{
-				for (int i = atai + 1; i < CalendarMenu.SelectedCommands.Count; i++)
+				for (int i = separatorIndex + 1; i < CalendarMenu.SelectedCommands.Count; i++)
 				{
 					Command command = CalendarMenu.SelectedCommands[i];
 					if (command == Command.スペーサー)

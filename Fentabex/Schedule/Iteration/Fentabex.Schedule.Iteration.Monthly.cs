@@ -113,14 +113,14 @@ namespace Fentabex.Schedule.Iteration
                 // month, so that month's occurrence, which may fall after the start day, is still
                 // inside the range.
                 DateTime startTime = IterationStart.AddMonths(Step * (Count - 1));
-                DateTime startDt = new DateTime(startTime.Year, startTime.Month, 1);
-                IterationEnd = startDt.AddMonths(1).AddDays(-1);
+                DateTime lastPeriodStart = new DateTime(startTime.Year, startTime.Month, 1);
+                IterationEnd = lastPeriodStart.AddMonths(1).AddDays(-1);
             }
             else
             {
                 DateTime startTime = IterationStart.AddMonths(Step * (Count - 1));
-                DateTime startDt = new DateTime(startTime.Year, startTime.Month, 1);
-                IterationEnd = startDt.AddMonths(1).AddDays(-1);
+                DateTime lastPeriodStart = new DateTime(startTime.Year, startTime.Month, 1);
+                IterationEnd = lastPeriodStart.AddMonths(1).AddDays(-1);
             }
         }
 

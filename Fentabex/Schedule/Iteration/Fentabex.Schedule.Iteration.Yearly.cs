@@ -113,8 +113,8 @@ namespace Fentabex.Schedule.Iteration
                 // For the weekday rule the end is pushed to 31 December of the final year so that
                 // year's occurrence stays inside the range.
                 DateTime startTime = IterationStart.AddYears(Step * (Count - 1));
-                DateTime startDt = new DateTime(startTime.Year, 1, 1);
-                IterationEnd = startDt.AddYears(1).AddDays(-1);
+                DateTime lastPeriodStart = new DateTime(startTime.Year, 1, 1);
+                IterationEnd = lastPeriodStart.AddYears(1).AddDays(-1);
             }
         }
 
