@@ -488,7 +488,7 @@ namespace Fentabex.Forms
 				CheckedColorLabel ccl = cc as CheckedColorLabel;
 				if (ccl != null && ccl.Checked)
 				{
-					ccl.Color = (Color)(colorEditor.SelectedColor);
+					ccl.Color = colorEditor.SelectedColor;
 					SetProperty(ccl);
 					doUpdate = true;
 				}

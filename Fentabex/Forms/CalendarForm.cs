@@ -258,23 +258,23 @@ namespace Fentabex.Forms {
             // Walks each day the item covers; subtracting one minute keeps an item ending exactly
             // at midnight from counting on the next day, e.g. 10:00 on the 3rd to 00:00 on the 4th
             // covers only the 3rd, and an all-day item ending 23:59 still counts its last day.
-            for (DateTime jitem = item.StartDate.Date; jitem <= item.EndDate.AddMinutes(-1).Date; jitem = jitem.AddDays(1)) {
+            for (DateTime date = item.StartDate.Date; date <= item.EndDate.AddMinutes(-1).Date; date = date.AddDays(1)) {
                 foreach (CalendarMonth calMonth in this.monthView.Months) {
                     // A null month stops the whole count, not just this month.
                     if (calMonth == null)
                         return;
-                    if (jitem.Date.Year != calMonth.FirstDay.Year)
+                    if (date.Date.Year != calMonth.FirstDay.Year)
                         continue;
-                    if (jitem.Date.Month != calMonth.FirstDay.Month)
+                    if (date.Date.Month != calMonth.FirstDay.Month)
                         continue;
                     // The day cell index is the day of month offset by FirstDayIndex; indexes
                     // outside the Days array are skipped instead of throwing.
-                    if ((jitem.Date.Day + calMonth.FirstDayIndex) < 0)
+                    if ((date.Date.Day + calMonth.FirstDayIndex) < 0)
                         continue;
-                    if ((jitem.Date.Day + calMonth.FirstDayIndex) >= calMonth.Days.Length)
+                    if ((date.Date.Day + calMonth.FirstDayIndex) >= calMonth.Days.Length)
                         continue;
 
-                    CalendarDay day = calMonth.Days[jitem.Date.Day + calMonth.FirstDayIndex];
+                    CalendarDay day = calMonth.Days[date.Date.Day + calMonth.FirstDayIndex];
                     // A count of 1 adds the item to the day; any other value removes it.
                     if (count == 1)
                         calMonth.AddItem(day, item);
@@ -616,7 +616,7 @@ namespace Fentabex.Forms {
 
         private void ResizeForm(object o) {
             ThreadUtil.MarkThread("CalendarForm.ResizeForm");
-            Size desired = (Size)o;
+            Size offset = (Size)o;
             int baseX = 0, baseY = 0;
 
             // The starting client size is read on the GUI thread before the animation begins.
@@ -630,9 +630,9 @@ namespace Fentabex.Forms {
             // and reaches baseX minus the full offset on the last step.
             MotionSlicer slicer = new MotionSlicer(0, 1, this.LoopCount);
 
-            foreach (double radian in slicer.Sin()) {
-                int newWidth = (int)(baseX - (desired.Width * radian));
-                int newHegith = (int)(baseY - (desired.Height * radian));
+            foreach (double rate in slicer.Sin()) {
+                int newWidth = (int)(baseX - (offset.Width * rate));
+                int newHegith = (int)(baseY - (offset.Height * rate));
 
                 FormUtil.InvokeAsGuiThread(this,
                     delegate () {

@@ -215,14 +215,14 @@ namespace Fentabex.Forms
             var colorLabel = coll["colorLabelCategory" + disp1] as Common.Controls.ColorLabel;
             var iconSelector = coll["iconSelector" + disp1] as Controls.IconSelectBar;
 
-            var upper = coll["lDisp" + disp2] as Label;
+            var bottomLabel = coll["lDisp" + disp2] as Label;
             var bottomtextBox = coll["textBoxCategory" + disp2] as TextBox;
             var bottomcolorLabel = coll["colorLabelCategory" + disp2] as Common.Controls.ColorLabel;
             var bottomiconSelector = coll["iconSelector" + disp2] as Controls.IconSelectBar;
 
             var tag = label.Tag;
-            label.Tag = upper.Tag;
-            upper.Tag = tag;
+            label.Tag = bottomLabel.Tag;
+            bottomLabel.Tag = tag;
             var text = textBox.Text;
             textBox.Text = bottomtextBox.Text;
             bottomtextBox.Text = text;

@@ -39,8 +39,8 @@ namespace Fentabex.Forms
                 var lDisp = tableLayoutPanelCategory.Controls[string.Format("lDisp{0}", displayOrder)] as Label;
                 lDisp.BackColor = Common.Util.ColorUtil.FromHex(GoogleColorMapping.GoogleColors[displayOrder]);
 
-                var itemBar = new Schedule.Item { ID = -1, CategoryID = map.Category, Title = CategoryMaster.GetCategory(map.Category).Name };
-                (tableLayoutPanelCategory.Controls[string.Format("itemBar{0}", displayOrder)] as ItemBar).Item = itemBar;
+                var item = new Schedule.Item { ID = -1, CategoryID = map.Category, Title = CategoryMaster.GetCategory(map.Category).Name };
+                (tableLayoutPanelCategory.Controls[string.Format("itemBar{0}", displayOrder)] as ItemBar).Item = item;
 
                 var cl = tableLayoutPanelCategory.Controls[string.Format("colorLabel{0}", displayOrder)] as Common.Controls.ColorLabel;
                 cl.Color = map.Color;
@@ -145,8 +145,8 @@ namespace Fentabex.Forms
 
             // The row index comes from the control name, so "itemBar7" gives "7".
             var num = selectingItemBar.Name.Replace("itemBar", "");
-            var o = tableLayoutPanelCategory.Controls;
-            var c = o["colorLabel" + num] as Common.Controls.ColorLabel;
+            var controls = tableLayoutPanelCategory.Controls;
+            var c = controls["colorLabel" + num] as Common.Controls.ColorLabel;
             // Category 0 resets the colour to the row's calendar colour instead of using a
             // category colour.
             if (this.cs.SelectedCategory.ID != 0)
@@ -155,7 +155,7 @@ namespace Fentabex.Forms
             }
             else
             {
-                var l = o["lDisp" + num] as Label;
+                var l = controls["lDisp" + num] as Label;
                 c.Color = l.BackColor;
             }
         }
@@ -164,9 +164,9 @@ namespace Fentabex.Forms
         {
             var cl = sender as Common.Controls.ColorLabel;
             var num = cl.Name.Replace("colorLabel", "");
-            var o = tableLayoutPanelCategory.Controls;
+            var controls = tableLayoutPanelCategory.Controls;
 
-            var ib = o["itemBar" + num] as ItemBar;
+            var ib = controls["itemBar" + num] as ItemBar;
             // An explicitly chosen colour is shown on the bar as well.
             ib.Item.BackgroundColor = cl.Color;
             ib.Invalidate();

@@ -73,8 +73,7 @@ namespace Fentabex.Forms
 
         private void HolidaySettingForm_Load(object sender, EventArgs e)
         {
-            List<SpecialDay> li = new List<SpecialDay>();
-            li = SpecialDayMaster.GetAllSpecialDays();
+            List<SpecialDay> li = SpecialDayMaster.GetAllSpecialDays();
             SetSpceialDaysToGridView(li);
 
             // Only when opened from the calendar with a date: the list is filled first, then the
@@ -169,8 +168,7 @@ namespace Fentabex.Forms
         {
             // Cleared first so the defaults replace the list instead of being added to it.
             this.dgvSpecialDays.Rows.Clear();
-            List<SpecialDay> li = new List<SpecialDay>();
-            li = SpecialDayMaster.Reset();
+            List<SpecialDay> li = SpecialDayMaster.Reset();
             // Reset also drops the saved days from the master in memory; read them back, so that
             // only OK puts the defaults in force (after Cancel the calendar lost the user's days).
             SpecialDayMaster.Load();
@@ -183,9 +181,9 @@ namespace Fentabex.Forms
 
         private void SetSpceialDaysToGridView(List<SpecialDay> specialDays)
         {
-            foreach (SpecialDay per in specialDays)
+            foreach (SpecialDay specialDay in specialDays)
             {
-                SetSpecialDayToGridView(per);
+                SetSpecialDayToGridView(specialDay);
             }
             // One sort after all rows are added, not one per row.
             this.dgvSpecialDays.Sort(this.dgvSpecialDays.Columns["SortKey"], ListSortDirection.Ascending);

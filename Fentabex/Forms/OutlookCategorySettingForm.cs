@@ -63,7 +63,7 @@ namespace Fentabex.Forms
             this.SuspendLayout();
             // 各行をセットする
             int rowIndex = 0;
-            foreach (Tuple<string, Color> me in categories)
+            foreach (Tuple<string, Color> outlookCategory in categories)
             {
                 // Outlookの各カテゴリを表示するラベルを作成する
                 Label lDisp = new Label();
@@ -76,8 +76,8 @@ namespace Fentabex.Forms
                 lDisp.Size = new Size(226, 23);
                 lDisp.Location = new Point(5, 4 + 31 * (rowIndex + 1));
                 lDisp.TextAlign = ContentAlignment.MiddleCenter;
-                lDisp.Text = me.Item1;
-                lDisp.BackColor = me.Item2;
+                lDisp.Text = outlookCategory.Item1;
+                lDisp.BackColor = outlookCategory.Item2;
 
                 // Outlookのカテゴリとfentabexのカテゴリの間に表示するラベルを作成する
                 Label lMid = new Label();
@@ -107,7 +107,7 @@ namespace Fentabex.Forms
                 itemBar.VisibleTime = false;
                 itemBar.Click += itemBar_Click;
 
-                int fentabexCategoryId = OutlookCategoryMapping.GetFentabexCategoryID(me.Item1);
+                int fentabexCategoryId = OutlookCategoryMapping.GetFentabexCategoryID(outlookCategory.Item1);
 
                 // 各カテゴリのUI属性を作成する
                 Item item = new Item();
@@ -149,10 +149,10 @@ namespace Fentabex.Forms
             // Re-reads the Outlook categories and pairs them with rows by position; if the list
             // differs in count or order from when Initialize ran, a lookup can return null or pair
             // the wrong row.
-            foreach(var map in OutlookSyncronizerShim.GetCategories())
+            foreach(var outlookCategory in OutlookSyncronizerShim.GetCategories())
             {
                 ItemBar itemBar = controls["itemBar" + rowIndex] as ItemBar;
-                categoryMaps.Add(new CategoryMap(map.Item1, itemBar.Item.CategoryID));
+                categoryMaps.Add(new CategoryMap(outlookCategory.Item1, itemBar.Item.CategoryID));
                 rowIndex++;
             }
             OutlookCategoryMapping.Save(categoryMaps);
@@ -207,10 +207,10 @@ namespace Fentabex.Forms
             var controls = layout.Controls;
 
             int rowIndex = 0;
-            foreach (var map in OutlookSyncronizerShim.GetCategories())
+            foreach (var outlookCategory in OutlookSyncronizerShim.GetCategories())
             {
                 Label lDisp = controls["lDisp" + rowIndex] as Label;
-                lDisp.BackColor = map.Item2;
+                lDisp.BackColor = outlookCategory.Item2;
 
                 ItemBar itemBar = controls["itemBar" + rowIndex] as ItemBar;
 

@@ -472,7 +472,7 @@ namespace Fentabex.Forms
       // set outside Minimum..Maximum, so a value above 50 is not caught here.
       if (nudTimeScaleUnitHeight.Minimum < ScheduleUISetting.TimeScaleUnitHeight)
       {
-        nudTimeScaleUnitHeight.Value = (decimal)ScheduleUISetting.TimeScaleUnitHeight;
+        nudTimeScaleUnitHeight.Value = ScheduleUISetting.TimeScaleUnitHeight;
       }
       else
       {

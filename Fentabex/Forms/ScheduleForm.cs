@@ -142,23 +142,23 @@ namespace Fentabex.Forms
         }
         private void sv_MouseClick(object sender, MouseEventArgs e)
         {
-            // st tracks whether any item is selected, st1 whether any selected item came from
-            // Google, and st2 whether any has a URL. Each toolbar button is enabled from its own
+            // anySelected tracks whether any item is selected, anyGoogleEvent whether any selected item came from
+            // Google, and anyHasUrl whether any has a URL. Each toolbar button is enabled from its own
             // flag.
-            bool st = false, st1 = false, st2 = false;
+            bool anySelected = false, anyGoogleEvent = false, anyHasUrl = false;
             foreach (var item in this.sv.Items)
             {
                 if (item.Selected)
                 {
-                    st = true;
-                    st1 |= item.IsGoogleEvent;
-                    st2 |= ItemOpener.ExistUrl(item);
+                    anySelected = true;
+                    anyGoogleEvent |= item.IsGoogleEvent;
+                    anyHasUrl |= ItemOpener.ExistUrl(item);
                 }
             }
-            tsbOpenItemAsFentabex.Enabled = st;
-            tsbDeleteItem.Enabled = st;
-            tsbOpenItemAsGoogleCalendar.Enabled = st1;
-            tsbOpenUrl.Enabled = st2;
+            tsbOpenItemAsFentabex.Enabled = anySelected;
+            tsbDeleteItem.Enabled = anySelected;
+            tsbOpenItemAsGoogleCalendar.Enabled = anyGoogleEvent;
+            tsbOpenUrl.Enabled = anyHasUrl;
         }
         private void schedule_ItemDoubleClick(object sender, ItemEventArgs e)
         {
