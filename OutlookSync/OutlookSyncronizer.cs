@@ -310,42 +310,42 @@ namespace OutlookSync
         {
             // These IDs are skipped for both inserts and updates. This check runs before the
             // insert check, so IDs in this list are not inserted.
-            var deleted = Fentabex.Store.OutlookDB.GetOutlookIds();
-            foreach (var item2 in outlookDic.Values)
+            var dontReSyncIds = Fentabex.Store.OutlookDB.GetOutlookIds();
+            foreach (var outlookItem in outlookDic.Values)
             {
-                if (deleted.Contains(item2.ID))
+                if (dontReSyncIds.Contains(outlookItem.ID))
                 {
-                    Common.Log.Debug($"再同期しない予定です。OutlookID={item2.ID}");
+                    Common.Log.Debug($"再同期しない予定です。OutlookID={outlookItem.ID}");
                     continue;
                 }
 
                 //Outlook 側では存在するが、Fentabex側で存在しないアイテムを登録する。
-                if (!fentabexDic.ContainsKey(item2.ID))
+                if (!fentabexDic.ContainsKey(outlookItem.ID))
                 {
-                    Common.Log.Debug($"OutlookからFentabexへ予定を登録します。OutlookID={item2.ID}");
-                    insertFentabexItems.Add(item2.ToItem());
+                    Common.Log.Debug($"OutlookからFentabexへ予定を登録します。OutlookID={outlookItem.ID}");
+                    insertFentabexItems.Add(outlookItem.ToItem());
                     continue;
                 }
 
                 //双方で存在するアイテムを更新する。
-                var item1 = fentabexDic[item2.ID];
-                if (item2.CheckDiff(item1))
+                var fentabexItem = fentabexDic[outlookItem.ID];
+                if (outlookItem.CheckDiff(fentabexItem))
                 {
                     // On equal timestamps Outlook wins and the store item is overwritten.
-                    if (item2.LastUpdate < item1.LastUpdate)
+                    if (outlookItem.LastUpdate < fentabexItem.LastUpdate)
                     {
                         if (GeneralProperty1)
                         {
-                            Common.Log.Debug($"Fentabexの予定が更新されました。Outlookの予定を更新します。OutlookID={item2.ID}");
-                            updateOutlookItems.Add(item1);
+                            Common.Log.Debug($"Fentabexの予定が更新されました。Outlookの予定を更新します。OutlookID={outlookItem.ID}");
+                            updateOutlookItems.Add(fentabexItem);
                         }
                     }
                     else
                     {
-                        Common.Log.Debug($"Outlookの予定が更新されました。Fentabexの予定を更新します。OutlookID={item2.ID}");
-                        // CopyTo changes item1 in place, so the dictionary entry already reflects
+                        Common.Log.Debug($"Outlookの予定が更新されました。Fentabexの予定を更新します。OutlookID={outlookItem.ID}");
+                        // CopyTo changes fentabexItem in place, so the dictionary entry already reflects
                         // Outlook's values.
-                        var item = item2.CopyTo(item1);
+                        var item = outlookItem.CopyTo(fentabexItem);
                         updateFentabexItems.Add(item);
                     }
                 }
@@ -595,7 +595,7 @@ namespace OutlookSync
             exp.CurrentFolder = mapiFolder;
             var viewMode = OlCalendarViewMode.olCalendarViewDay;
             // Stays 0 unless the mode is Any.
-            var days2 = 0;
+            var multiDayCount = 0;
             switch (selectMode)
             {
                 case Fentabex.CalendarSelection.Day:
@@ -612,14 +612,14 @@ namespace OutlookSync
                     break;
                 case Fentabex.CalendarSelection.Manual:
                     viewMode = OlCalendarViewMode.olCalendarViewMultiDay;
-                    days2 = days;
+                    multiDayCount = days;
                     break;
             }
-            if (viewMode == OlCalendarViewMode.olCalendarViewMultiDay && days2 == 1)
+            if (viewMode == OlCalendarViewMode.olCalendarViewMultiDay && multiDayCount == 1)
             {
                 //bugfix: DaysInMultiDayMode=1を設定するとエラーになるので、日単位に変更する。
                 viewMode = OlCalendarViewMode.olCalendarViewDay;
-                days2 = 0;
+                multiDayCount = 0;
             }
             // The as-cast gives null if the current view is not a calendar view.
             var view = exp.CurrentView as CalendarView;
@@ -627,7 +627,7 @@ namespace OutlookSync
                 return;
             view.CalendarViewMode = viewMode;
             view.GoToDate(start);
-            view.DaysInMultiDayMode = days2;
+            view.DaysInMultiDayMode = multiDayCount;
             view.Save();
         }
     }

@@ -95,18 +95,18 @@ namespace Fentabex.Store
 
             // Each item is queued with realtime off, and a single push is triggered after the
             // loop, so a list of N items triggers one push instead of N.
-            bool hasNext = false;
+            bool anyQueued = false;
             foreach (Item item in items)
             {
                 // Items that already carry an online event are skipped, since queuing them as adds
                 // would create a duplicate event.
                 if (!item.IsGoogleEvent)
                 {
-                    hasNext = true;
+                    anyQueued = true;
                     Set(item, DelaySyncType.Add, false, calendar);
                 }
             }
-            if (hasNext)
+            if (anyQueued)
             {
                 Sync.SyncManager.SyncGoogleRealTime();
             }

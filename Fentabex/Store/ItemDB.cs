@@ -141,8 +141,8 @@ namespace Fentabex.Store
                                         // date/times, so string comparisons between them still
                                         // order correctly.
                                         string alarmTime = a.AlarmTime.ToString("yyyy-MM-dd HH:mm:ss");
-                                        string studyStatus = string.Format("update alarm set type='{0}',alarmTime='{1}' where id='{2}';", type, alarmTime, a.ID);
-                                        ExecuteNonQuery(command, studyStatus);
+                                        string alarmUpdateSql = string.Format("update alarm set type='{0}',alarmTime='{1}' where id='{2}';", type, alarmTime, a.ID);
+                                        ExecuteNonQuery(command, alarmUpdateSql);
 
                                         // Pushed after each row update so the running alarm
                                         // schedule gets the shifted time.

@@ -360,8 +360,8 @@ namespace Fentabex.Sync
         private static void SyncGoogleMain(object o)
         {
             ThreadArgs args = o as ThreadArgs;
-            var s1 = new Google.GoogleToFentabexSynchronizer();
-            if (!s1.CanSync().GetAwaiter().GetResult())
+            var googleToFentabex = new Google.GoogleToFentabexSynchronizer();
+            if (!googleToFentabex.CanSync().GetAwaiter().GetResult())
             {
                 return;
             }
@@ -373,16 +373,16 @@ namespace Fentabex.Sync
             string resultMessage = "";
             try
             {
-                s1.Sync(args);
-                resultMessage = s1.Result;
+                googleToFentabex.Sync(args);
+                resultMessage = googleToFentabex.Result;
 
                 // Pulls from Google first, then pushes. The result text combines both only when
                 // the push is allowed.
-                var s2 = new Google.FentabexToGoogleSynchronizer(false);
-                if (s2.CanSync().GetAwaiter().GetResult())
+                var fentabexToGoogle = new Google.FentabexToGoogleSynchronizer(false);
+                if (fentabexToGoogle.CanSync().GetAwaiter().GetResult())
                 {
-                    s2.Sync(args);
-                    resultMessage = s1.Result + "\n\n" + s2.Result;
+                    fentabexToGoogle.Sync(args);
+                    resultMessage = googleToFentabex.Result + "\n\n" + fentabexToGoogle.Result;
                 }
                 CalendarForm.ForceRepaintAll();
             }
@@ -420,8 +420,8 @@ namespace Fentabex.Sync
         {
             ThreadArgs args = o as ThreadArgs;
 
-            var s2 = new Google.FentabexToGoogleSynchronizer(true);
-            if (!await s2.CanSync())
+            var fentabexToGoogle = new Google.FentabexToGoogleSynchronizer(true);
+            if (!await fentabexToGoogle.CanSync())
             {
                 return;
             }
@@ -432,7 +432,7 @@ namespace Fentabex.Sync
             }
             try
             {
-                s2.Sync(args);
+                fentabexToGoogle.Sync(args);
             }
             catch { }
             finally

@@ -38,13 +38,13 @@ namespace Fentabex.Sync.Google
 				Common.Log.Debug("Googleカレンダー一覧を初期化します。");
 				// With no saved file, the list falls back to a single selected primary entry so
 				// that sync has a target.
-				var nullEntry = new CalendarListEntry();
-				nullEntry.Summary = "primary";
-				nullEntry.Id = "primary";
-				nullEntry.BackgroundColor = "#9fc6e7";
-				nullEntry.Selected = true;
+				var primaryEntry = new CalendarListEntry();
+				primaryEntry.Summary = "primary";
+				primaryEntry.Id = "primary";
+				primaryEntry.BackgroundColor = "#9fc6e7";
+				primaryEntry.Selected = true;
 				calendars = new List<CalendarListEntry>();
-				calendars.Add(nullEntry);
+				calendars.Add(primaryEntry);
 				return calendars;
 			}
 		}
@@ -134,15 +134,15 @@ namespace Fentabex.Sync.Google
 			string calendarName = null;
 			foreach(var p in SelectedCalendars) {
 				// The id is copied to a local variable so each callback captures its own value.
-				var temp = p.Id;
+				var calendarId = p.Id;
 				choices[ix] = new Choice(p.Summary, new System.Threading.WaitCallback((o) => {
 					// 選択されたカレンダーを記憶する
-					calendarName = temp;
+					calendarName = calendarId;
 				}));
 				ix++;
 			}
 			choices[ix] = new Choice(
-				(Image)Properties.Resources.Delete,
+				Properties.Resources.Delete,
 				"Googleカレンダーに登録しない",
 				new System.Threading.WaitCallback((o) => {
 					calendarName = null;

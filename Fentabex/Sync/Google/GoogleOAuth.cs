@@ -78,13 +78,13 @@ namespace Fentabex.Sync.Google
             // error dialog and a false result.
             try
             {
-                var ssClient = await GetCalendarService();
+                var service = await GetCalendarService();
 
                 Log.Info("Googleカレンダーの認証に成功しました。");
 
                 // A list call is made to confirm the credential actually works before success is
                 // reported.
-                if (ssClient.CalendarList.List().Execute() != null)
+                if (service.CalendarList.List().Execute() != null)
                 {
                     AdvancedDialog.ShowModal(
                         AdvancedDialogType.Information,
