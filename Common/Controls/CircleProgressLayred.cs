@@ -173,7 +173,7 @@ namespace Common.Controls
             using (Graphics gDesk = Graphics.FromHwnd(IntPtr.Zero))
             {
 
-                IntPtr hSrcDC = gDesk.GetHdc();
+                IntPtr hScreenDC = gDesk.GetHdc();
                 IntPtr hMemDC = gSrc.GetHdc();
                 // GetHbitmap creates a new GDI bitmap each frame; it is freed by the DeleteObject
                 // below once the old object is selected back.
@@ -189,12 +189,12 @@ namespace Common.Controls
                 Point topPos = new Point(this.Left, this.Top);
                 Point pointSource = new Point(0, 0);
                 Size size = new Size(this.Width, this.Height);
-                NativeMethods.UpdateLayeredWindow(this.Handle, hSrcDC, ref topPos, ref size, hMemDC, ref pointSource, 0x00, ref blend, NativeMethods.ULW_ALPHA);
+                NativeMethods.UpdateLayeredWindow(this.Handle, hScreenDC, ref topPos, ref size, hMemDC, ref pointSource, 0x00, ref blend, NativeMethods.ULW_ALPHA);
 
                 // SelectObject returns the bitmap selected in earlier, so this both restores the
                 // DC and deletes this frame's HBITMAP. Skipping it leaks one GDI handle per tick.
                 NativeMethods.DeleteObject(NativeMethods.SelectObject(hMemDC, hOld));
-                gDesk.ReleaseHdc(hSrcDC);
+                gDesk.ReleaseHdc(hScreenDC);
                 gSrc.ReleaseHdc(hMemDC);
             }
         }

@@ -118,7 +118,7 @@ namespace Common.Controls
             {
                 this.val = value;
 
-                int c = this.GetDigit(value);
+                int c = this.GetDigitCount(value);
                 // Growing DigitCount already runs SetSingleFigures and Refresh, so returning here
                 // avoids doing them twice.
                 if (c > this.DigitCount)
@@ -226,14 +226,14 @@ namespace Common.Controls
         private void SetSingleFigures()
         {
             bool needRefresh = false;
-            int[] figures = this.GetDigits(this.val);
+            int[] digits = this.GetDigits(this.val);
             for (int i = 0; i < this.DigitCount; i++)
             {
                 SingleFigure sf = this.figures[i];
-                sf.Value = figures[i];
+                sf.Value = digits[i];
                 // Once a digit changes, every digit to its right is restarted too, so lower places
                 // roll along with a higher one.
-                if (needRefresh || sf.PrevValue != figures[i])
+                if (needRefresh || sf.PrevValue != digits[i])
                 {
                     needRefresh = true;
                     sf.ResetFrame();
@@ -246,7 +246,7 @@ namespace Common.Controls
         /// <summary>
         /// Digit count of the integer part, at least 1: 0 and 9 give 1, and 10 gives 2.
         /// </summary>
-        private int GetDigit(decimal val)
+        private int GetDigitCount(decimal val)
         {
             int res = 1;
             while (true)
@@ -274,22 +274,22 @@ namespace Common.Controls
         private int[] GetDigits(decimal val)
         {
             // Place value of the leftmost digit: with 3 digits it is 100, so 345 gives 3, 4, 5.
-            decimal rad = (decimal)Math.Pow(10, this.DigitCount - 1);
+            decimal placeValue = (decimal)Math.Pow(10, this.DigitCount - 1);
 
             int[] digits = new int[this.DigitCount];
 
             decimal rest = val;
             for (int i = 0; i < this.DigitCount; i++)
             {
-                int digit = (int)(rest / rad);
+                int digit = (int)(rest / placeValue);
                 // Once the remainder reaches zero, the remaining places stay at the array default
                 // of 0.
                 if (rest > 0)
                 {
-                    rest -= (rad * digit);
+                    rest -= (placeValue * digit);
                     digits[i] = digit;
                 }
-                rad /= 10;
+                placeValue /= 10;
             }
 
             return digits;

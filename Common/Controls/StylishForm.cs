@@ -514,7 +514,7 @@ namespace Common.Controls
         }
 
         /// <summary>
-        /// realizewindowregionで使う。
+        /// ApplyRegionで使う。
         /// </summary>
         private void FillTransparent(Graphics g)
         {

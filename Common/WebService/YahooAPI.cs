@@ -80,12 +80,12 @@ namespace Common.WebService
 
             try
             {
-                string topics = HttpUtil.GetContents(url, enc);
-                if (topics == null)
+                string html = HttpUtil.GetContents(url, enc);
+                if (html == null)
                 {
                     return ret;
                 }
-                int startPos = topics.IndexOf(startTag);
+                int startPos = html.IndexOf(startTag);
                 if (startPos == -1)
                 {
                     Log.Debug("トピック一覧を取得できません。先頭位置が見つかりません。");
@@ -93,7 +93,7 @@ namespace Common.WebService
                 }
                 // The end marker is searched from startPos, so every title and URL found later
                 // must lie before endPos.
-                int endPos = topics.IndexOf(endTag, startPos);
+                int endPos = html.IndexOf(endTag, startPos);
                 if (endPos == -1)
                 {
                     Log.Debug("トピック一覧を取得できません。終了位置がありません。");
@@ -105,14 +105,14 @@ namespace Common.WebService
                 DateTime now = DateTime.Now;
                 while (true)
                 {
-                    int titleStartPos = topics.IndexOf(titleStartTag, pos);
+                    int titleStartPos = html.IndexOf(titleStartTag, pos);
                     // A title past the list end stops the loop, so links elsewhere on the page are
                     // never read.
                     if (titleStartPos == -1 || titleStartPos > endPos)
                     {
                         break;
                     }
-                    int titleEndPos = topics.IndexOf(titleEndTag, titleStartPos);
+                    int titleEndPos = html.IndexOf(titleEndTag, titleStartPos);
                     if (titleEndPos == -1 || titleEndPos > endPos)
                     {
                         Log.Debug("トピックスの本文を取得できません。終了位置がありません。");
@@ -121,21 +121,21 @@ namespace Common.WebService
 
                     // Skips past "<dt>" so the title holds only the text between the tags.
                     titleStartPos += titleStartTag.Length;
-                    string title = topics.Substring(titleStartPos, titleEndPos - titleStartPos);
+                    string title = html.Substring(titleStartPos, titleEndPos - titleStartPos);
 
                     // URLを取り出します。
-                    string urlStartString = null;
+                    string topicUrl = null;
                     // The URL search starts from pos, not titleStartPos; a match is used only when
                     // it ends before this title's closing tag, otherwise the topic keeps a null
                     // URL.
-                    int urlStartPos = topics.IndexOf(urlStartStringBase, pos);
+                    int urlStartPos = html.IndexOf(urlStartStringBase, pos);
                     if (urlStartPos != -1 && urlStartPos < titleEndPos)
                     {
-                        int urlEndPos = topics.IndexOf(urlEndString, urlStartPos);
+                        int urlEndPos = html.IndexOf(urlEndString, urlStartPos);
                         if (urlEndPos != -1 && urlEndPos < titleEndPos)
                         {
                             urlStartPos += urlStartStringBase.Length;
-                            urlStartString = topics.Substring(urlStartPos, urlEndPos - urlStartPos);
+                            topicUrl = html.Substring(urlStartPos, urlEndPos - urlStartPos);
                         }
                         else
                         {
@@ -143,7 +143,7 @@ namespace Common.WebService
                         }
                     }
 
-                    ret.Add(new Topic(title, urlStartString, now));
+                    ret.Add(new Topic(title, topicUrl, now));
                     // Moving pos to the title end makes the next search start after this entry, so
                     // the loop always advances and ends.
                     pos = titleEndPos;

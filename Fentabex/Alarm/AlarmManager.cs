@@ -405,13 +405,12 @@ namespace Fentabex.Alarm
 		 */
 		public static void DisplaySample(string type)
 		{
-			string type2 = type;
 			long id = -1;
 			DateTime dt = DateTime.Now;
 			dt = dt.Date;
 			// The sample is placed at 16:00 yesterday, so it displays as already started.
 			dt = dt.AddDays(-1);
-			AlarmTaskBase alarm = AlarmManager.Create(type2, id, dt.AddHours(16), -1);
+			AlarmTaskBase alarm = AlarmManager.Create(type, id, dt.AddHours(16), -1);
 			alarm.Item = GetSampleItem();
 			ThreadPool.QueueUserWorkItem(alarm.Notify);
 

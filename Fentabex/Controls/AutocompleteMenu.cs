@@ -575,13 +575,13 @@ namespace Fentabex.Controls
             }
             // Copies into a List so the call below binds to the List<string> overload, which the
             // compiler prefers; it does not recurse.
-            List<string> dummy = new List<string>();
+            List<string> itemList = new List<string>();
             foreach (string str in items)
             {
-                dummy.Add(str);
+                itemList.Add(str);
             }
 
-            this.SetItems(dummy);
+            this.SetItems(itemList);
             return;
         }
 

@@ -91,13 +91,13 @@ namespace Fentabex.Controls
             buttonArea.Width -= buttonAdjustment.Width;
 
             // セルの中央に画像を配置するためのRectangleの作成(image-size=16x16)
-            Rectangle buttonImgEllipseRectangle = new Rectangle(
+            Rectangle imageBounds = new Rectangle(
                 buttonArea.X + (cellBounds.Width / 2 - 8),
                 buttonArea.Y + (cellBounds.Height / 2 - 8) + 1, 
                 16, 16);
 
             // ボタンを描画
-            ButtonRenderer.DrawButton(graphics, buttonArea, this.ButtonImage, buttonImgEllipseRectangle, false, this.ButtonState);
+            ButtonRenderer.DrawButton(graphics, buttonArea, this.ButtonImage, imageBounds, false, this.ButtonState);
         }
     }
 }

@@ -427,7 +427,7 @@ namespace Fentabex.Controls
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.Manual;
-            this.Deactivate += new EventHandler(SelectColorForm_Deactivate);
+            this.Deactivate += new EventHandler(YearMonthSelector_Deactivate);
             this.KeyDown += new KeyEventHandler(YearMonthSelector_KeyDown);
             ((System.ComponentModel.ISupportInitialize)this.dgv).EndInit();
             this.ResumeLayout(false);
@@ -437,7 +437,7 @@ namespace Fentabex.Controls
 
         public event EventHandler YearMonthSelected;
 
-        private void SelectColorForm_Deactivate(object sender, EventArgs e)
+        private void YearMonthSelector_Deactivate(object sender, EventArgs e)
         {
             // 上の方に出たバルーンヘルプをクリックするとコントロール内のポイントになることがある
             if (this.ClientRectangle.Contains(this.PointToClient(Cursor.Position)))

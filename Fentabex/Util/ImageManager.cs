@@ -219,7 +219,7 @@ namespace Fentabex.Util
                     // Stretch ignores rate and fills the bounds exactly, so aspect ratio is not
                     // preserved.
                     case ImageLayout.Stretch:
-                        backImage = GetCenterImage(image, bounds);
+                        backImage = GetStretchedImage(image, bounds);
                         break;
                     default:
                         return null;
@@ -307,8 +307,8 @@ namespace Fentabex.Util
 
             // One extra tile per axis covers the remainder. For example, with bounds 250 and w
             // 100, three tiles are drawn and the last is clipped by the bitmap.
-            int numX = (int)(bounds.Width / w) + 1;
-            int numY = (int)(bounds.Height / h) + 1;
+            int numX = (bounds.Width / w) + 1;
+            int numY = (bounds.Height / h) + 1;
 
             Image backImage = new Bitmap(bounds.Width, bounds.Height);
             Graphics g = Graphics.FromImage(backImage);
@@ -327,12 +327,12 @@ namespace Fentabex.Util
             return backImage;
         }
 
-        private static Image GetCenterImage(Image image, Rectangle screen)
+        private static Image GetStretchedImage(Image image, Rectangle bounds)
         {
-            Bitmap bmp = new Bitmap(screen.Width, screen.Height);
+            Bitmap bmp = new Bitmap(bounds.Width, bounds.Height);
             Graphics g = Graphics.FromImage(bmp);
 
-            Rectangle dst = new Rectangle(0, 0, screen.Width, screen.Height);
+            Rectangle dst = new Rectangle(0, 0, bounds.Width, bounds.Height);
             g.DrawImage(image, dst, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel);
 
             return bmp;

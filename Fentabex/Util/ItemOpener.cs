@@ -106,11 +106,11 @@ namespace Fentabex.Util
                 return;
             }
             var urlCms = new ContextMenuStrip();
-            Set<string> anotherUrls = new Set<string>();
+            Set<string> addedUrls = new Set<string>();
             urlCms.Items.Clear();
             foreach (string url in urls)
             {
-                if (anotherUrls.Contains(url))
+                if (addedUrls.Contains(url))
                 {
                     continue;
                 }
@@ -118,9 +118,9 @@ namespace Fentabex.Util
                 tsmi.Image = Properties.Resources.Browser;
                 // Reads the URL from the clicked item's text rather than capturing the loop
                 // variable.
-                tsmi.Click += delegate(object s, EventArgs a) { HttpUtil.Browse(((ToolStripMenuItem)s).Text.ToString()); };
+                tsmi.Click += delegate(object s, EventArgs a) { HttpUtil.Browse(((ToolStripMenuItem)s).Text); };
                 urlCms.Items.Add(tsmi);
-                anotherUrls.Add(url);
+                addedUrls.Add(url);
             }
             // Walks up to the top-level control so the menu is anchored to the window itself.
             for (; parent.Parent != null; parent = parent.Parent)

@@ -61,15 +61,15 @@ namespace Fentabex.Util
                 DeleteFolderNoThrow(tempFolder);
                 Directory.CreateDirectory(tempFolder);
                 string orgSettingFolder = Program.RoamingFolder;
-                string orgScheduleFolder = Path.Combine(tempFolder, Roaming);
+                string dstSettingFolder = Path.Combine(tempFolder, Roaming);
                 string srcSchedulePath = Path.Combine(orgSettingFolder, FentabexDB);
-                string dstSchedulePath = Path.Combine(orgScheduleFolder, FentabexDB);
+                string dstSchedulePath = Path.Combine(dstSettingFolder, FentabexDB);
 
                 if (selectForm.SaveSettingData)
                 {
                     // Settings export copies the whole roaming folder, database included, so the
                     // database is removed afterwards when it was not selected.
-                    FileSystem.CopyDirectory(orgSettingFolder, orgScheduleFolder);
+                    FileSystem.CopyDirectory(orgSettingFolder, dstSettingFolder);
                     string orgSettingPath = UserConfigPath();
                     string dstSettingPath = Path.Combine(tempFolder, Local);
                     FileSystem.CopyFile(orgSettingPath, dstSettingPath);
@@ -82,7 +82,7 @@ namespace Fentabex.Util
                 // Schedule-only export copies just the database file into Roaming.
                 if (!selectForm.SaveSettingData && selectForm.SaveScheduleData)
                 {
-                    Directory.CreateDirectory(orgScheduleFolder);
+                    Directory.CreateDirectory(dstSettingFolder);
                     File.Copy(srcSchedulePath, dstSchedulePath);
                 }
                 ZipFile zipFile = new ZipFile();
@@ -127,12 +127,11 @@ namespace Fentabex.Util
             DeleteFolderNoThrow(tempFolder);
             try
             {
-                string filename = importFile;
                 ReadOptions options = new ReadOptions();
                 // Entry names are read as Shift-JIS so that Japanese file names inside the archive
                 // come out right.
                 options.Encoding = Encoding.GetEncoding("Shift-JIS");
-                using (ZipFile zipFile = ZipFile.Read(filename, options))
+                using (ZipFile zipFile = ZipFile.Read(importFile, options))
                 {
                     zipFile.ExtractExistingFile = ExtractExistingFileAction.OverwriteSilently;
                     zipFile.ExtractAll(tempFolder);

@@ -979,24 +979,24 @@ namespace Fentabex.Util
                 return retVal;//siteiされた日が祝日だったら返す
             }
 
-            DateTime fDate = dt.AddDays(-1);
+            DateTime prevDate = dt.AddDays(-1);
 
             // Walks back from the day before over consecutive plain holidays; a substitute holiday
             // is produced only when the run contains a holiday falling on Sunday. Non-Sunday
             // holidays step one day further back, so a chain such as 5/3 (Sun), 5/4, 5/5 still
             // yields a substitute on 5/6.
-            while (IsHolidayWithoutSubstituteHoliday(fDate))//指定された日が合致する日
+            while (IsHolidayWithoutSubstituteHoliday(prevDate))//指定された日が合致する日
             {
                 // The pointer is never moved on a Sunday. If the Sunday matches only entries with
                 // IsHoliday false, the loop keeps testing the same date; it leaves only through
                 // the return inside.
-                if (fDate.DayOfWeek == DayOfWeek.Sunday)
+                if (prevDate.DayOfWeek == DayOfWeek.Sunday)
                 {
-                    //fDate =5/6
-                    foreach (SpecialDay day in instance.SpecialDayDic[fDate.Month])
+                    //prevDate =5/6
+                    foreach (SpecialDay day in instance.SpecialDayDic[prevDate.Month])
                     {
                         //5/6
-                        if (day.Match(fDate) && day.IsHoliday == true)
+                        if (day.Match(prevDate) && day.IsHoliday == true)
                         {
                             // The substitute entry carries the date asked about (dt), not the
                             // Sunday, and is named after the Sunday holiday.
@@ -1015,18 +1015,18 @@ namespace Fentabex.Util
                 }
                 else
                 {
-                    fDate = fDate.AddDays(-1);
+                    prevDate = prevDate.AddDays(-1);
                 }
             }
 
             //国民の休日対応（休日の間に休日がある場合）
 
-            fDate = dt.AddDays(-1);
-            DateTime fDate2 = dt.AddDays(1);
+            prevDate = dt.AddDays(-1);
+            DateTime nextDate = dt.AddDays(1);
             // A date that is not a holiday but has plain holidays on both sides is reported as a
             // holiday. Both neighbours are checked without substitute logic, so a substitute
             // holiday never counts as a neighbour here.
-            if (IsHolidayWithoutSubstituteHoliday(fDate) && IsHolidayWithoutSubstituteHoliday(fDate2))
+            if (IsHolidayWithoutSubstituteHoliday(prevDate) && IsHolidayWithoutSubstituteHoliday(nextDate))
             {
                 SpecialDay d = new SpecialDayAsYYYYMMDD("国民の祝日", dt.Year, dt.Month, dt.Day);
                 d.IsHoliday = true;

@@ -290,16 +290,16 @@ namespace Fentabex.Controls.Popup
                 itemSize = MeasureStringNoWrap(g, itemText, itemFont, maxItemWidth);
             }
             // 日付部分の幅
-            int a = Math.Max(dateSize.Width, optionSize.Width) + datePad.Horizontal;
+            int dateWidth = Math.Max(dateSize.Width, optionSize.Width) + datePad.Horizontal;
 
             // 天気部分の幅
-            int b = predSize.Width + predPad.Horizontal + WeatherImgWidth;
+            int weatherWidth = predSize.Width + predPad.Horizontal + WeatherImgWidth;
 
             // 項目部分の幅
-            int c = itemSize.Width + itemPad.Horizontal;
+            int itemWidth = itemSize.Width + itemPad.Horizontal;
 
             // 総幅
-            int width = Math.Max(Math.Max(a, c), b);
+            int width = Math.Max(Math.Max(dateWidth, itemWidth), weatherWidth);
 
             // 総幅
             sz.Width = Math.Min(MaxWidth, width) + BorderWidth + ShadowDepth;

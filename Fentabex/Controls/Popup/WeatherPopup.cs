@@ -340,7 +340,7 @@ namespace Fentabex.Controls.Popup
             rectBody = new Rectangle(0, y1, Width, y4 + TempTextHeight + RainTextHeight + LineWidth - y1);
 
             // x position of the first column, after the border and the leading separator.
-            int width = BorderWidth + LineWidth;
+            int x = BorderWidth + LineWidth;
             foreach (Weather weather in weathers)
             {
                 // 気象情報の状態
@@ -351,10 +351,10 @@ namespace Fentabex.Controls.Popup
 
                 string rainPercent = "降水確率" + weather.RainfallProbability;
 
-                var dateRect = new Rectangle(width, y1, DateWidth, DateTextHeight);
-                var descRect = new Rectangle(width, y3, DateWidth, BodyHeight);
-                var tempRect = new Rectangle(width, y4, DateWidth, TempTextHeight);
-                var rainRect = new Rectangle(width, y5, DateWidth, RainTextHeight);
+                var dateRect = new Rectangle(x, y1, DateWidth, DateTextHeight);
+                var descRect = new Rectangle(x, y3, DateWidth, BodyHeight);
+                var tempRect = new Rectangle(x, y4, DateWidth, TempTextHeight);
+                var rainRect = new Rectangle(x, y5, DateWidth, RainTextHeight);
 
                 using (Brush brush = new SolidBrush(color))
                 {
@@ -378,13 +378,13 @@ namespace Fentabex.Controls.Popup
                             g.DrawString(weather.Description, BodyFont, brush, descRect, sfCenter);
                             // The icon is placed at a fixed 12 px offset inside the column, not
                             // centred by measurement.
-                            g.DrawImage(image, width + 12, y2);
+                            g.DrawImage(image, x + 12, y2);
                             g.DrawString(temp, BodyFont, brush, tempRect, sfCenter);
                             g.DrawString(rainPercent, RainFont, brush, rainRect, sfCenter);
 
                             // Advances to the next column; this step must match the width formula
                             // in CalcSize.
-                            width += DateWidth + LineWidth;
+                            x += DateWidth + LineWidth;
                         }
                     }
                 }
