@@ -54,17 +54,23 @@ namespace Fentabex.Calendar
             {
                 // The end is always stored as 23:59 of its day, so days compared against it count
                 // the whole final day.
-                if (this.selectionEnd == value.Date.Add(new TimeSpan(23, 59, 0)))
+                if (this.selectionEnd == EndOfDay(value))
                     return;
                 if (0 < this.MaxSelectionCount)
                 {
                     if (Math.Abs(value.Subtract(this.SelectionStart).TotalDays) >= this.MaxSelectionCount)
                         return;
                 }
-                this.selectionEnd = value.Date.Add(new TimeSpan(23, 59, 0));
+                this.selectionEnd = EndOfDay(value);
                 this.Invalidate();
                 this.OnSelectionChanged(EventArgs.Empty);
             }
+        }
+
+        /// <summary>23:59 of the day, as a selection's end is kept.</summary>
+        static DateTime EndOfDay(DateTime day)
+        {
+            return day.Date.Add(new TimeSpan(23, 59, 0));
         }
 
         /// <summary>
@@ -242,7 +248,7 @@ namespace Fentabex.Calendar
                 offset += 7;
             // The start and end are set together, so the limit is checked against the whole
             // range and the change is announced once.
-            this.SelectRange(hit.AddDays(-offset), hit.AddDays(6 - offset).Date.Add(new TimeSpan(23, 59, 0)));
+            this.SelectRange(hit.AddDays(-offset), EndOfDay(hit.AddDays(6 - offset)));
         }
 
         /// <summary>
@@ -255,12 +261,12 @@ namespace Fentabex.Calendar
             // Offset from Monday. On a Sunday this is -1, which selects the following Monday to
             // Friday.
             int offset = map[(int)hit.DayOfWeek] - 1;
-            this.SelectRange(hit.AddDays(-offset), hit.AddDays(Math.Abs(1-5) - offset).Date.Add(new TimeSpan(23, 59, 0)));
+            this.SelectRange(hit.AddDays(-offset), EndOfDay(hit.AddDays(Math.Abs(1-5) - offset)));
         }
 
         private void SelectMonth(DateTime hit)
         {
-            this.SelectRange(new DateTime(hit.Year, hit.Month, 1), new DateTime(hit.Year, hit.Month, DateTime.DaysInMonth(hit.Year, hit.Month), 23, 59, 0));
+            this.SelectRange(new DateTime(hit.Year, hit.Month, 1), EndOfDay(new DateTime(hit.Year, hit.Month, DateTime.DaysInMonth(hit.Year, hit.Month))));
         }
 
         private void SelectDays(MouseEventArgs e)
@@ -286,7 +292,7 @@ namespace Fentabex.Calendar
             {
                 case CalendarSelection.Manual:
                 case CalendarSelection.Day:
-                    this.SelectRange(start.Date, end.Date.Add(new TimeSpan(23, 59, 0)));
+                    this.SelectRange(start.Date, EndOfDay(end));
                     break;
                 case CalendarSelection.Test:
                     break;
