@@ -26,9 +26,6 @@ namespace Fentabex.Sync.Google {
 		/// <summary>遅延同期用データ</summary>
 		protected Dictionary<string, GoogleDelaySyncData> delaySyncData;
 
-		/// <summary>直前に処理した1件が成功したかどうか</summary>
-		private bool commitItemSucceeded = true;
-
 		/// <summary>直前のコミットで失敗した項目があったかどうか</summary>
 		private bool hasCommitFailure = false;
 
@@ -164,9 +161,7 @@ namespace Fentabex.Sync.Google {
 			// errors, so one failure does not stop the rest.
 			var failedKeys = new List<string>();
 			foreach (var p in this.delaySyncData) {
-				this.commitItemSucceeded = true;
-				this.CommitItem(p.Value);
-				if (!this.commitItemSucceeded) {
+				if (!this.CommitItem(p.Value)) {
 					failedKeys.Add(p.Key);
 				}
 			}
@@ -185,7 +180,8 @@ namespace Fentabex.Sync.Google {
 		/// 1件分のデータをコミットを行う
 		/// </summary>
 		/// <param name="data">遅延同期データ</param>
-		private void CommitItem(GoogleDelaySyncData data) {
+		/// <returns>失敗しなかったかどうか（対象がなく処理しなかった場合も true）</returns>
+		private bool CommitItem(GoogleDelaySyncData data) {
 			switch (data.Operation) {
 				case DelaySyncType.Add:
 					// The item is reloaded at commit time, so the current contents are sent and
@@ -197,8 +193,7 @@ namespace Fentabex.Sync.Google {
 					}
 					// An entry without a calendar goes to the user's primary calendar.
 					string calendar = string.IsNullOrEmpty(data.Calendar) ? "primary" : data.Calendar;
-					this.commitItemSucceeded = this.AddTargetItem(addItem, calendar);
-					break;
+					return this.AddTargetItem(addItem, calendar);
 				case DelaySyncType.Update:
 					var updItem = ItemDBUtil.Load(data.ItemId);
 					if (updItem == null) {
@@ -212,18 +207,17 @@ namespace Fentabex.Sync.Google {
 						Log.Debug("更新対象となっていますが、Googleイベントが登録されていません。ItemId= " + updItem.ID);
 						break;
 					}
-					this.commitItemSucceeded = this.UpdateTargetItem(updItem, ge);
-					break;
+					return this.UpdateTargetItem(updItem, ge);
 				case DelaySyncType.Delete:
 					// A delete builds its target only from the queued ids, because the local item
 					// may already be gone.
 					var gg = new GoogleEvent(data.GoogleId, data.Calendar);
-					this.commitItemSucceeded = this.DeleteTargetItem(gg);
-					break;
+					return this.DeleteTargetItem(gg);
 				case DelaySyncType.None:
 					Log.Debug("操作区分がNopです。GoogleId=" + data.GoogleId);
 					break;
 			}
+			return true;
 		}
 
 		/// <summary>
