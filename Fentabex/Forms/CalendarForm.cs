@@ -289,15 +289,15 @@ namespace Fentabex.Forms {
         #region 検索
 
         /// <summary>
-        /// バックグラウンドスレッドを走らせる
+        /// 表示処理が終わってから、GUIスレッドで予定を読み込む
         /// </summary>
         private void LoadMonthlyScheduleAsync() {
-            ThreadPool.QueueUserWorkItem(delegate { this.ForceRepaint(); });
+            this.BeginInvoke(new Action(this.ForceRepaint));
         }
 
         #region サブルーチン群
         /// <summary>
-        /// バックグラウンドスレッドで動作するメインルーチン
+        /// GUIスレッドで動作するメインルーチン
         /// </summary>
         private void LoadMonthlyScheduleMain(object o) {
             ThreadUtil.MarkThread("LoadMonthlyScheduleMain");
