@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Common.Controls;
+using Common.Util;
 using Fentabex.Calendar;
 using Fentabex.Calendar.Menu;
 using Fentabex.Forms;
@@ -356,7 +357,7 @@ namespace Fentabex.Tests
                     Form overlay = Ui.Run(() => (Form)Cal.Get(Cal.Get(view, "renderer"), "layredForm"));
                     Assert.NotNull(overlay);
                     // Mono has no layered windows: the overlay would cover the calendar.
-                    if (Type.GetType("Mono.Runtime") != null)
+                    if (CommonUtil.IsMono)
                     {
                         Assert.False(Ui.Run(() => overlay.Visible));
                     }

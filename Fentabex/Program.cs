@@ -446,7 +446,7 @@ namespace Fentabex
         /// </summary>
         private static bool LockInstanceFile()
         {
-            if (Type.GetType("Mono.Runtime") == null)
+            if (!CommonUtil.IsMono)
             {
                 return true;
             }

@@ -1,3 +1,5 @@
+using System;
+
 namespace Common.Util
 {
     /// <summary>
@@ -5,6 +7,11 @@ namespace Common.Util
     /// </summary>
     public static class CommonUtil
     {
+        /// <summary>
+        /// True when the program runs on Mono, where some Windows Forms behaviour differs.
+        /// </summary>
+        public static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
+
         /// <summary>
         /// Exchanges the values of a and b.
         /// </summary>

@@ -136,7 +136,7 @@ namespace Common.Util
         private static void CreateDesktopEntry(string path, string target, string arguments)
         {
             string command = "\"" + target + "\"";
-            if (Type.GetType("Mono.Runtime") != null)
+            if (CommonUtil.IsMono)
             {
                 command = "env MONO_IOMAP=all mono " + command;
             }

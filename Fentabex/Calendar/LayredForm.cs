@@ -132,7 +132,7 @@ namespace Fentabex.Calendar
         /// </summary>
         protected override void SetVisibleCore(bool value)
         {
-            base.SetVisibleCore(value && Type.GetType("Mono.Runtime") == null);
+            base.SetVisibleCore(value && !CommonUtil.IsMono);
         }
 
         /// <summary>

@@ -607,7 +607,7 @@ namespace Fentabex.Forms {
             // Under Mono, the X server's late answer to one of the calendar's own size changes is
             // taken for a resize by the user, and ResizeEnd follows; a second easing would then
             // fight the first. The borderless calendar is resized only by its own corner drag.
-            if (Type.GetType("Mono.Runtime") != null) {
+            if (CommonUtil.IsMono) {
                 return;
             }
             this.FitCalendarSize();

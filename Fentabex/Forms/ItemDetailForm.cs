@@ -1413,7 +1413,7 @@ namespace Fentabex.Forms
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            if (Type.GetType("Mono.Runtime") != null && this.StartPosition == FormStartPosition.CenterParent)
+            if (CommonUtil.IsMono && this.StartPosition == FormStartPosition.CenterParent)
             {
                 this.StartPosition = FormStartPosition.Manual;
                 this.CenterToParent();

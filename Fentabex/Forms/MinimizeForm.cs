@@ -53,7 +53,7 @@ namespace Fentabex.Forms
 				// Under Mono every window the window manager takes in is at least 110x22, which
 				// made the 40x40 icon a wide bar; as a popup window the window manager leaves it
 				// alone and it keeps its size.
-				if(Type.GetType("Mono.Runtime") != null)
+				if(CommonUtil.IsMono)
 				{
 					cp.Style |= unchecked((int)0x80000000); // WS_POPUP
 				}

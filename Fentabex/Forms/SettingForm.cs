@@ -286,7 +286,7 @@ namespace Fentabex.Forms
 
             // Mono's ShowDialog disables its owner window through Enabled, which these group boxes,
             // bound both ways, would write into their settings; under Mono they only follow them.
-            if (Type.GetType("Mono.Runtime") != null)
+            if (CommonUtil.IsMono)
             {
                 this.groupBox22.DataBindings["Enabled"].DataSourceUpdateMode = DataSourceUpdateMode.Never;
                 this.groupBoxGoogle.DataBindings["Enabled"].DataSourceUpdateMode = DataSourceUpdateMode.Never;

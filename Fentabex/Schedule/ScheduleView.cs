@@ -2069,7 +2069,7 @@ namespace Fentabex.Schedule
 
             // Mono's ContainerControl takes arrows with Ctrl (and Shift) for focus movement too,
             // where .NET leaves them to the control.
-            if (Type.GetType("Mono.Runtime") != null && (keyData & (Keys.Control | Keys.Alt)) == Keys.Control)
+            if (CommonUtil.IsMono && (keyData & (Keys.Control | Keys.Alt)) == Keys.Control)
             {
                 return IsInputKey(keyData & ~(Keys.Control | Keys.Shift));
             }

@@ -10,6 +10,7 @@ using Fentabex.Forms;
 using Fentabex.Properties;
 using Common;
 using Common.Controls;
+using Common.Util;
 using Ionic.Zip;
 using Microsoft.VisualBasic.FileIO;
 using Settings = Fentabex.Properties.Settings;
@@ -189,7 +190,7 @@ namespace Fentabex.Util
         {
             Type provider = typeof(SettingsProvider).Assembly.GetType("System.Configuration.CustomizableFileSettingsProvider");
             PropertyInfo path = provider == null ? null : provider.GetProperty("UserLocalFullPath", BindingFlags.Static | BindingFlags.NonPublic);
-            if (Type.GetType("Mono.Runtime") != null && path != null)
+            if (CommonUtil.IsMono && path != null)
             {
                 return (string)path.GetValue(null, null);
             }

@@ -415,7 +415,7 @@ namespace Fentabex.Calendar.Menu
 		/// </summary>
 		protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
 		{
-			if (Type.GetType("Mono.Runtime") != null)
+			if (CommonUtil.IsMono)
 			{
 				height = Math.Max(height, SystemInformation.MinimumWindowSize.Height);
 			}
