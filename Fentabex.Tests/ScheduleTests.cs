@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Common.Controls;
 using Fentabex.Controls;
@@ -212,6 +213,16 @@ namespace Fentabex.Tests
             Item inserted = Stored("p2 inserted", day, day.AddDays(1)).Single();
             Assert.Equal(day.AddHours(14), inserted.StartDate);
             Assert.Equal(2, CountOnCalendar(day));
+
+            // A Shift-click after the range has moved on reaches from the time chosen before, so
+            // the selection spans two days and opens the item window.
+            Click(UnitCentre(day.AddHours(16)));
+            Ui.Run(() => Ui.Call(Window, "btnNextDay_Click", null, EventArgs.Empty));
+            ScrollTo(9);
+            Point later = UnitCentre(day.AddDays(1).AddHours(10));
+            var asked = Task.Run(() => Respond<ItemDetailForm>(() => ShiftClick(later), form => form.Close()));
+            Assert.True(asked.Wait(10000));
+            Assert.Equal(1, asked.Result);
             ItemDBUtil.Delete(stored, Caller.Chornus);
             ItemDBUtil.Delete(inserted, Caller.Chornus);
         }
@@ -265,6 +276,15 @@ namespace Fentabex.Tests
             Open(day, day.AddDays(1));
             ScrollTo(9);
             Assert.Equal(1, CountOnCalendar(day));
+
+            // A move of under 25 px counts as a click, so the item stays even if it crossed a row.
+            Rectangle before = Ui.Run(() => Shown(item.ID).Bounds);
+            var grab = new Point(before.Left + 20, before.Top + before.Height / 2);
+            var nudge = new Point(grab.X, grab.Y + Ui.Run(() => Grid.Renderer.TimeScaleUnitHeight) + 1);
+            Down(grab);
+            Move(nudge);
+            Up(nudge);
+            Assert.Equal(day.AddHours(10), Shown(item.ID).StartDate);
 
             // "No" puts it back.
             DragTo(item, day.AddDays(1).AddHours(12), "いいえ");

@@ -210,6 +210,25 @@ namespace Fentabex.Tests
             Up(p);
         }
 
+        /// <summary>A click with Shift held: the selection reaches from where it starts to p.</summary>
+        public static void ShiftClick(Point p)
+        {
+            PointerTo(p, () =>
+            {
+                MarkCtrl();
+                KeyStates()[VkShift] = 0x80;
+                try
+                {
+                    Ui.Call(Grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+                }
+                finally
+                {
+                    KeyStates()[VkShift] = 0;
+                }
+            });
+            Up(p);
+        }
+
         public static void Key(Keys key)
         {
             Ui.Run(() =>

@@ -969,8 +969,8 @@ namespace Fentabex.Schedule
             {
                 var found = false;
                 // Time units are selected from the start unit onward, carrying over into following
-                // days, until the end unit is reached.
-                for (var i = startUnit.Day.Index; !found; i++)
+                // days, until the end unit or the last day is reached.
+                for (var i = startUnit.Day.Index; !found && i < Days.Length; i++)
                 {
                     for (var j = i == startUnit.Day.Index ? startUnit.Index : 0;
                         i < Days.Length && j < Days[i].TimeUnits.Length; j++)
@@ -2582,7 +2582,7 @@ namespace Fentabex.Schedule
 
                 case ScheduleState.DraggingItem:
                     // A mouse travel of 25 px or less counts as a click, so no move or copy dialog
-                    // is shown.
+                    // is shown and the item goes back to where it was.
                     if (FormUtil.CalcDistance(dragCursorPos, e.Location) > 25)
                     {
                         if (ctrl)
@@ -2593,6 +2593,10 @@ namespace Fentabex.Schedule
                         {
                             MoveItem();
                         }
+                    }
+                    else
+                    {
+                        CancelMoveOrCopyItem();
                     }
 
                     // Clearing the snapshot also stops the CheckMouseLeave loop.
