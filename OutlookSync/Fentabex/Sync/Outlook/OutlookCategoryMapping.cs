@@ -28,11 +28,12 @@ namespace Fentabex.Sync.Outlook
 
         /// <summary>
         /// name is a comma-separated list. The first entry whose colour is also found in
-        /// Category.List wins, e.g. "A,B" with only B known gives B's ID. A null name throws.
+        /// Category.List wins, e.g. "A,B" with only B known gives B's ID. A null name, like an
+        /// empty one, gives NONE_ID.
         /// </summary>
         public static int GetCategoryMap(string name)
         {
-            foreach (var categoryName in name.Split(','))
+            foreach (var categoryName in (name ?? String.Empty).Split(','))
             {
                 Color? color = null;
                 foreach (var category in OutlookCategories(false))
