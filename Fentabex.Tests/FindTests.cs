@@ -76,11 +76,12 @@ namespace Fentabex.Tests
             Item survey = Add("P3kelp survey", "", new DateTime(2051, 6, 5, 10, 0, 0), TimeSpan.FromHours(2));
             Add("P3 diving", "around the P3kelp bed", new DateTime(2051, 6, 6, 13, 0, 0), TimeSpan.FromHours(25));
             Add("P3 lunch", "", new DateTime(2051, 6, 6, 12, 0, 0), TimeSpan.FromHours(1));
+            Item season = Add("P3kelp season", "", new DateTime(2051, 6, 7, 9, 0, 0), TimeSpan.FromDays(40));
 
             FindForm form = OpenFind("p3KELP");
             try
             {
-                Assert.Equal(new[] { "P3kelp survey", "P3 diving" }, Find(form));
+                Assert.Equal(new[] { "P3kelp survey", "P3 diving", "P3kelp season" }, Find(form));
                 Ui.Run(() =>
                 {
                     // The rows paint, the item cell included.
@@ -96,6 +97,11 @@ namespace Fentabex.Tests
                 });
                 Assert.True(Ui.Run(() => CalendarForm.Instance.ScheduleForm.Visible));
                 Assert.InRange(survey.StartDate, Ui.Run(() => ScheduleView.Instance.ViewStart), Ui.Run(() => ScheduleView.Instance.ViewEnd));
+
+                // One longer than the most days the view shows opens on as many from its start.
+                Ui.Run(() => Click(form, "Item", 2));
+                Assert.Equal(season.StartDate.Date, Ui.Run(() => ScheduleView.Instance.ViewStart));
+                Assert.Equal(season.StartDate.Date.AddDays(34), Ui.Run(() => ScheduleView.Instance.ViewEnd.Date));
             }
             finally
             {

@@ -149,6 +149,15 @@ namespace Fentabex.Tests
             Assert.Equal(day.AddDays(7), Ui.Run(() => Grid.ViewStart));
             Press(Keys.Control | Keys.Shift | Keys.Left);
             Assert.Equal(day.AddDays(-21), Ui.Run(() => Grid.ViewStart));
+
+            // Widened to week rows with a time still selected, → steps on from that time's day.
+            for (int i = 0; i < 8; i++)
+            {
+                Ui.Run(() => Ui.Call(Window, "btnAddDay_Click", null, EventArgs.Empty));
+            }
+            Assert.Equal(DaysMode.Short, Ui.Run(() => Grid.DaysMode));
+            Press(Keys.Right);
+            Assert.Equal(day.AddDays(-20), Ui.Run(() => Grid.SelectedElementStart.Date));
         }
 
         [Fact]
@@ -177,6 +186,18 @@ namespace Fentabex.Tests
                 }
                 Assert.Equal(-bar.Maximum, Grid.TimeUnitsOffset);
                 Assert.Equal(bar.Maximum, bar.Value);
+            });
+
+            // In week rows a click on the bar's lower arrow shows the next week.
+            Open(day, day.AddDays(13));
+            Ui.Run(() =>
+            {
+                var bar = Ui.Field<ScrollBarEx>(Window, "scrollBarEx");
+                DateTime shown = Grid.ViewStart;
+                var arrow = new MouseEventArgs(MouseButtons.Left, 1, bar.Width / 2, bar.Height - 2, 0);
+                Ui.Call(bar, "OnMouseDown", arrow);
+                Ui.Call(bar, "OnMouseUp", arrow);
+                Assert.Equal(shown.AddDays(7), Grid.ViewStart);
             });
         }
 
@@ -223,6 +244,14 @@ namespace Fentabex.Tests
             var asked = Task.Run(() => Respond<ItemDetailForm>(() => ShiftClick(later), form => form.Close()));
             Assert.True(asked.Wait(10000));
             Assert.Equal(1, asked.Result);
+
+            // So does one on the first day of the next month's rows, back to the last day of a
+            // month with a row more.
+            Open(new DateTime(2045, 4, 1), new DateTime(2045, 4, 30));
+            Click(Ui.Run(() => Centre(Grid.Days[Grid.Days.Length - 1].BodyBounds)));
+            Key(Keys.PageDown);
+            Point first = Ui.Run(() => Centre(Grid.Days[0].BodyBounds));
+            Assert.Equal(1, Respond<ItemDetailForm>(() => ShiftClick(first), form => form.Close()));
             ItemDBUtil.Delete(stored, Caller.Chornus);
             ItemDBUtil.Delete(inserted, Caller.Chornus);
         }
@@ -311,6 +340,20 @@ namespace Fentabex.Tests
             Assert.Equal(day.AddDays(1).AddHours(14), ItemDBUtil.Load(item.ID).EndDate);
             Assert.Equal(day.AddDays(1).AddHours(12), ItemDBUtil.Load(item.ID).StartDate);
             ItemDBUtil.Delete(moved, Caller.Chornus);
+
+            // In week rows an item keeps its times and its length: Monday 10:00 to Wednesday 9:00
+            // dropped on Thursday ends on Saturday.
+            Item days = Add("p2 moved days", day.AddDays(14).AddHours(10), 47 * 60);
+            Open(day.AddDays(13), day.AddDays(26));
+            Rectangle bar = Ui.Run(() => Shown(days.ID).Bounds);
+            var hold = new Point(bar.Left + 10, bar.Top + bar.Height / 2);
+            var thursday = new Point(hold.X + 3 * Ui.Run(() => Grid.Days[0].Bounds.Width), hold.Y);
+            Down(hold);
+            Move(thursday);
+            Dialogs.Answer(() => Up(thursday), "はい");
+            Assert.Equal(day.AddDays(17).AddHours(10), ItemDBUtil.Load(days.ID).StartDate);
+            Assert.Equal(day.AddDays(19).AddHours(9), ItemDBUtil.Load(days.ID).EndDate);
+            ItemDBUtil.Delete(days, Caller.Chornus);
         }
 
         [Fact]
@@ -451,6 +494,17 @@ namespace Fentabex.Tests
             Assert.Equal(new[] { day.AddDays(1).AddHours(14), new DateTime(2045, 8, 16, 9, 0, 0) }, stored.Select(i => i.StartDate));
             Assert.Equal(new DateTime(2045, 8, 16, 10, 30, 0), stored[1].EndDate);
             Assert.Equal(1, CountOnCalendar(new DateTime(2045, 8, 16)));
+            stored.ForEach(i => ItemDBUtil.Delete(i, Caller.Chornus));
+
+            // An item over three days is pasted on a day whole.
+            Item days = Add("p2 clip days", new DateTime(2045, 8, 2), 3 * 24 * 60 - 1);
+            Open(new DateTime(2045, 8, 1), new DateTime(2045, 8, 20));
+            Click(Centre(Shown(days.ID).Bounds));
+            WithCtrl(() => Key(Keys.C));
+            Click(Ui.Run(() => Centre(Grid.FindDay(new DateTime(2045, 8, 14)).BodyBounds)));
+            WithCtrl(() => Key(Keys.V));
+            stored = Stored("p2 clip days", day.AddDays(-6), day.AddDays(30));
+            Assert.Equal(new DateTime(2045, 8, 16, 23, 59, 0), stored[1].EndDate);
             stored.ForEach(i => ItemDBUtil.Delete(i, Caller.Chornus));
         }
 

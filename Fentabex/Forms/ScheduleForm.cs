@@ -904,7 +904,8 @@ namespace Fentabex.Forms
                 {
                     // In collapsed mode the directions are inverted: a decrement passes +1 to
                     // ScrollSchedule and an increment passes -1. A drag passes OldValue -
-                    // NewValue, with the same sign.
+                    // NewValue, with the same sign; the end of a move, which changes no value,
+                    // passes nothing.
                     case ScrollEventType.SmallDecrement:
                     case ScrollEventType.LargeDecrement:
                         this.sv.ScrollSchedule(1);
@@ -915,7 +916,10 @@ namespace Fentabex.Forms
                         break;
                     default:
                         int movePosition = e.OldValue - e.NewValue;
-                        this.sv.ScrollSchedule(movePosition);
+                        if (movePosition != 0)
+                        {
+                            this.sv.ScrollSchedule(movePosition);
+                        }
                         break;
                 }
             }

@@ -989,7 +989,7 @@ namespace Fentabex.Schedule
             }
             else if (startDayTop != null && endDayTop != null)
             {
-                for (var i = startDayTop.Day.Index; i <= endDayTop.Day.Index; i++)
+                for (var i = startDayTop.Day.Index; i <= endDayTop.Day.Index && i < Days.Length; i++)
                 {
                     var titleToSelect = Days[i].DayTop;
                     titleToSelect.Selected = true;
@@ -999,7 +999,7 @@ namespace Fentabex.Schedule
             }
             else if (startDay != null && endDay != null)
             {
-                for (var i = startDay.Index; i <= endDay.Index; i++)
+                for (var i = startDay.Index; i <= endDay.Index && i < Days.Length; i++)
                 {
                     var bodyToSelect = Days[i];
                     bodyToSelect.Selected = true;
@@ -1012,9 +1012,10 @@ namespace Fentabex.Schedule
         }
 
         /// <summary>
-        /// Expects the selection start to be a Day. When the target leaves the grid, the view
-        /// shifts by one whole week either way. For example, delta -1 gives (-7/7)*7 = -7, and
-        /// delta 7 gives (13/7)*7 = 7.
+        /// Starts from the shown day of the selection start's date, which may be a time unit or a
+        /// day of an earlier range; nothing moves when that day is not shown. When the target
+        /// leaves the grid, the view shifts by one whole week either way. For example, delta -1
+        /// gives (-7/7)*7 = -7, and delta 7 gives (13/7)*7 = 7.
         /// </summary>
         private void MoveDayForShort(int delta)
         {
@@ -1028,7 +1029,11 @@ namespace Fentabex.Schedule
                 return;
             }
 
-            var day = selectedElementStart as Day;
+            var day = FindDay(selectedElementStart.Date);
+            if (day == null)
+            {
+                return;
+            }
             if (day.Index + delta < 0 || day.Index + delta >= Days.Length)
             {
                 var fixSize = day.Index + delta < 0 ? ((delta - 6) / 7) * 7 : ((delta + 6) / 7) * 7;
@@ -1173,11 +1178,13 @@ namespace Fentabex.Schedule
 
         /// <summary>
         /// End is made visible first and start last, so when both cannot fit, the start wins. Times
-        /// outside the shown days fall back to the last or the first unit.
+        /// outside the shown days fall back to the last or the first unit. A range longer than
+        /// MaximumViewDays is shown for that many days from its start.
         /// </summary>
         public void SetViewRangeAsPossible(DateTime start, DateTime end)
         {
-            SetViewRange(start, end);
+            var lastDay = start.Date.AddDays(MaximumViewDays - 1);
+            SetViewRange(start, end > lastDay ? lastDay : end);
 
             var timeUnits = Days[0].TimeUnits;
             var afterEndUnit = GetTimeUnit(end.AddMinutes(30));
@@ -1376,7 +1383,7 @@ namespace Fentabex.Schedule
             if (DaysMode == DaysMode.Short)
             {
                 itemOnState.StartDate = DateUtil.Combine(itemOnState.StartDate, dragingItem.StartDate);
-                itemOnState.EndDate = DateUtil.Combine(itemOnState.EndDate, dragingItem.EndDate);
+                itemOnState.EndDate = itemOnState.StartDate.Add(dragingItem.Duration);
             }
 
             OnItemDatesChanged(new ItemEventArgs(itemOnState));
@@ -1444,9 +1451,8 @@ namespace Fentabex.Schedule
                 itemOnState.StartDate = dragingItem.StartDate;
                 dragingItem.StartDate = DateUtil.Combine(droppedStart, itemOnState.StartDate);
 
-                var droppedEnd = itemOnState.EndDate;
                 itemOnState.EndDate = dragingItem.EndDate;
-                dragingItem.EndDate = DateUtil.Combine(droppedEnd, itemOnState.EndDate);
+                dragingItem.EndDate = dragingItem.StartDate.Add(itemOnState.Duration);
             }
 
             // OnMouseUp has already called SetCursorAsCopy(false), which removes the copy-mode
@@ -1587,7 +1593,7 @@ namespace Fentabex.Schedule
                 if (pasteDay.Hour == 0 && pasteDay.Minute == 0)
                 {
                     cp.StartDate = DateUtil.Combine(pasteDay, item.StartDate);
-                    cp.EndDate = DateUtil.Combine(pasteDay, item.EndDate);
+                    cp.EndDate = cp.StartDate.Add(item.Duration);
                 }
                 else
                 {
