@@ -28,9 +28,9 @@ namespace Fentabex.Sync.Outlook
         {
             if (!Start.Equals(item.StartDate))
                 return true;
-            // Both ends are normalised the same way, so a midnight end on either side counts as
-            // the previous day.
-            if (!AdjustEndTimeFromOutlook(End).Equals(AdjustEndTimeFromOutlook(item)))
+            // The stored end is turned back into Outlook's form, as it is when written to Outlook,
+            // because CopyTo already moved an all-day end to the previous day.
+            if (!End.Equals(AdjustEndTimeToOutlook(item)))
                 return true;
             if (!IsAllDay.Equals(item.IsAllDay))
                 return true;
