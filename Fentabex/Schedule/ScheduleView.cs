@@ -973,7 +973,7 @@ namespace Fentabex.Schedule
                 for (var i = startUnit.Day.Index; !found && i < Days.Length; i++)
                 {
                     for (var j = i == startUnit.Day.Index ? startUnit.Index : 0;
-                        i < Days.Length && j < Days[i].TimeUnits.Length; j++)
+                        j < Days[i].TimeUnits.Length; j++)
                     {
                         var timeUnit = Days[i].TimeUnits[j];
                         timeUnit.Selected = true;
